@@ -1,0 +1,24 @@
+using System.Web;
+using System.Web.Services;
+using LorsaLin;
+
+
+namespace ZaldaRia
+{
+    /// <summary>
+    /// Summary description for AracTakip
+    /// </summary>
+    [WebService(Namespace = "http://tempuri.org/")]
+    [WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
+    [System.ComponentModel.ToolboxItem(false)]
+    public class AracTakip : System.Web.Services.WebService
+    {
+        [WebMethod]
+        public Lorrimex.Main.LoginReturn KullaniciKontrol(string kullanicikodu, string kullanicisifre)
+        {
+            var returnParam = new Lorrimex.Main.LoginReturn();
+
+            return returnParam;
+        }
+    }
+}

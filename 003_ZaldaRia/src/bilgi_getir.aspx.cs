@@ -1,0 +1,38 @@
+using System;
+using System.Data;
+using System.Data.Common;
+using System.Configuration;
+using LorsaLin;
+
+namespace ZaldaRia
+{
+    public partial class bilgi_getir : System.Web.UI.Page
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            Response.ContentEncoding = System.Text.Encoding.UTF8;
+
+            Database db = new Database(Database.FProviderType.ORACLE, ConfigurationSettings.AppSettings["ConnectionString"]);   
+
+            db.ConnectionOpen();
+            db.BeginTransaction();
+
+            DbCommand pc = db.NewSp();
+
+            db.SpParameterAdd(ref pc, "PSIRKET_KOD", 1, Database.FParameterType.NUMBER);
+            db.SpParameterAdd(ref pc, "PKULLANICI",Request.QueryString["KULLANICI"], Database.FParameterType.VARCHAR2);
+            db.SpParameterAdd(ref pc, "PMESAJ1", new string(' ', 1000), Database.FParameterType.VARCHAR2, ParameterDirection.InputOutput);
+            db.SpParameterAdd(ref pc, "PMESAJ2", new string(' ', 1000), Database.FParameterType.VARCHAR2, ParameterDirection.InputOutput);
+            db.SpParameterAdd(ref pc, "PMESAJ3", new string(' ', 1000), Database.FParameterType.VARCHAR2, ParameterDirection.InputOutput);
+            db.SpParameterAdd(ref pc, "PMESAJ4", new string(' ', 1000), Database.FParameterType.VARCHAR2, ParameterDirection.InputOutput);
+            db.SpParameterAdd(ref pc, "PMESAJ5", new string(' ', 1000), Database.FParameterType.VARCHAR2, ParameterDirection.InputOutput);
+            db.SpParameterAdd(ref pc, "PRETURN", 0, Database.FParameterType.NUMBER, ParameterDirection.ReturnValue);
+            db.SpExec(ref pc, "SIRKET_BILGI_GOSTER");
+
+            Label1.Text = pc.Parameters["PMESAJ1"].Value.ToString() + pc.Parameters["PMESAJ2"].Value.ToString() + pc.Parameters["PMESAJ3"].Value.ToString() + pc.Parameters["PMESAJ4"].Value.ToString() + pc.Parameters["PMESAJ5"].Value.ToString();
+            db.Commit();
+            db.ConnectionClose();
+            db.Dispose();
+        }
+    }
+}
