@@ -80,7 +80,7 @@ namespace DisaridanMuhasebe
             result.Sucsess = true;
             try
             {
-                d1 = new Database(Database.FProviderType.SqlClient, this.ConnectionString);
+                d1 = new Database(Database.FProviderType.SqlServer, this.ConnectionString);
                 d1.ConnectionOpen();
             }
             catch (Exception ex)

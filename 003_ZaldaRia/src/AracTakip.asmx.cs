@@ -14,9 +14,9 @@ namespace ZaldaRia
     public class AracTakip : System.Web.Services.WebService
     {
         [WebMethod]
-        public Lorrimex.Main.LoginReturn KullaniciKontrol(string kullanicikodu, string kullanicisifre)
+        public global::Lorrimex.Main.LoginReturn KullaniciKontrol(string kullanicikodu, string kullanicisifre)
         {
-            var returnParam = new Lorrimex.Main.LoginReturn();
+            var returnParam = new global::Lorrimex.Main.LoginReturn();
 
             return returnParam;
         }

@@ -380,10 +380,10 @@ namespace ZaldaRia
                        pc = db.NewSp();
                        pc.CommandType = CommandType.StoredProcedure;
 
-                       db.SpParameterAdd(ref pc, "PSIRKET_KOD", SirketKod, LorsaLin.Database.FParameterType.NUMBER);
-                       db.SpParameterAdd(ref pc, "PVERGI_NO", VergiNo, LorsaLin.Database.FParameterType.VARCHAR2);
-                       db.SpParameterAdd(ref pc, "PFATURA_NO", FatNo, LorsaLin.Database.FParameterType.VARCHAR2);
-                       db.SpParameterAdd(ref pc, "PESLENECEK_MUST_KOD", MUST_KOD, LorsaLin.Database.FParameterType.VARCHAR2);
+                       db.SpParameterAdd(ref pc, "PSIRKET_KOD", SirketKod, LorsaLin.Database.FParameterType.Number);
+                       db.SpParameterAdd(ref pc, "PVERGI_NO", VergiNo, LorsaLin.Database.FParameterType.String);
+                       db.SpParameterAdd(ref pc, "PFATURA_NO", FatNo, LorsaLin.Database.FParameterType.String);
+                       db.SpParameterAdd(ref pc, "PESLENECEK_MUST_KOD", MUST_KOD, LorsaLin.Database.FParameterType.String);
 
                        db.SpExec(ref pc,"GELEN_FATURA_MUHASEBELESTIR");
                    }                   

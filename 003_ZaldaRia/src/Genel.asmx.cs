@@ -215,7 +215,7 @@ namespace ZaldaRia
             Database Db;
             try
             {
-                Db = new Database(Database.FProviderType.prOracle, Connectionstring);
+                Db = new Database(Database.FProviderType.Oracle, Connectionstring);
                 Db.ConnectionOpen();
                 Db.BeginTransaction();
             }
@@ -315,7 +315,7 @@ namespace ZaldaRia
             Database Db;
             try
             {
-                Db = new Database(Database.FProviderType.prOracle, Connectionstring);
+                Db = new Database(Database.FProviderType.Oracle, Connectionstring);
                 Db.ConnectionOpen();
             }
             catch (Exception e)

@@ -50,7 +50,7 @@ namespace ZaldaRia
             Database d1;
             try
             {
-                d1 = new Database(Database.FProviderType.OracleClient, Connectionstring);
+                d1 = new Database(Database.FProviderType.Oracle, Connectionstring);
                 d1.ConnectionOpen();
                 var sr = SetToken(ref d1, TokenId);
                 if (!sr.Sucsess)
@@ -92,7 +92,7 @@ namespace ZaldaRia
             Database d1;
             try
             {
-                d1 = new Database(Database.FProviderType.OracleClient, Connectionstring);
+                d1 = new Database(Database.FProviderType.Oracle, Connectionstring);
                 d1.ConnectionOpen();
                 var sr = SetToken(ref d1, TokenId);
                 if (!sr.Sucsess)
@@ -134,7 +134,7 @@ namespace ZaldaRia
             Database d1;
             try
             {
-                d1 = new Database(Database.FProviderType.OracleClient, Connectionstring);
+                d1 = new Database(Database.FProviderType.Oracle, Connectionstring);
                 d1.ConnectionOpen();
                 var sr = SetToken(ref d1, TokenId);
                 if (!sr.Sucsess)
@@ -243,7 +243,7 @@ namespace ZaldaRia
             Database d1;
             try
             {
-                d1 = new Database(Database.FProviderType.OracleClient, Connectionstring);
+                d1 = new Database(Database.FProviderType.Oracle, Connectionstring);
                 d1.ConnectionOpen();
                 var sr = SetToken(ref d1, TokenId);
                 if (!sr.Sucsess)

@@ -489,7 +489,7 @@ namespace LorsaLin
             mcmd.Dispose();
             return sonuc;
         }
-        public int ExecuteQuery(string psql, object[] parameter)
+        public int ExecuteQuery(string psql, params object[] parameter)
         {
             System.Data.Common.DbCommand mcmd = CreateCommand();
             mcmd.Connection = _Conn;
@@ -626,7 +626,7 @@ namespace LorsaLin
             mcmd.Dispose();
             return msonuc;
         }
-        public System.Data.Common.DbDataReader SetQuery(string psql, object[] parameter)
+        public System.Data.Common.DbDataReader SetQuery(string psql, params object[] parameter)
         {
             System.Data.Common.DbCommand mcmd = CreateCommand();
             mcmd.Connection = _Conn;

@@ -3,76 +3,6 @@ using System.Runtime.Serialization;
 
 namespace ZaldaRia.Lorrimex.AnaService 
 {
-    #region Language
-    [System.Runtime.Serialization.DataContractAttribute(Name = "Language", Namespace = "http://tempuri.org/")]
-    [System.SerializableAttribute()] [System.Diagnostics.DebuggerStepThroughAttribute()] [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "3.0.0.0")]
-    public partial class Language : object, System.Runtime.Serialization.IExtensibleDataObject, System.ComponentModel.INotifyPropertyChanged
-    {
-        [System.NonSerializedAttribute()]
-        private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
-        private int IDField;
-        [System.Runtime.Serialization.OptionalFieldAttribute()]
-        private string langField;
-
-        [System.ComponentModel.BrowsableAttribute(false)]
-        public System.Runtime.Serialization.ExtensionDataObject ExtensionData
-        {
-            get
-            {
-                return this.extensionDataField;
-            }
-            set
-            {
-                this.extensionDataField = value;
-            }
-        }
-
-        [System.Runtime.Serialization.DataMemberAttribute(IsRequired = true)]
-        public int ID
-        {
-            get
-            {
-                return this.IDField;
-            }
-            set
-            {
-                if ((this.IDField.Equals(value) != true))
-                {
-                    this.IDField = value;
-                    this.RaisePropertyChanged("ID");
-                }
-            }
-        }
-
-        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue = false)]
-        public string lang
-        {
-            get
-            {
-                return this.langField;
-            }
-            set
-            {
-                if ((object.ReferenceEquals(this.langField, value) != true))
-                {
-                    this.langField = value;
-                    this.RaisePropertyChanged("lang");
-                }
-            }
-        }
-
-        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
-
-        protected void RaisePropertyChanged(string propertyName)
-        {
-            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
-            if ((propertyChanged != null))
-            {
-                propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
-            }
-        }
-    }
-    #endregion
 
 
     #region LorrimexReturn
@@ -211,33 +141,4 @@ namespace ZaldaRia.Lorrimex.AnaService
     }
     #endregion
 
-    #region CompanyReturn
-    [System.SerializableAttribute()]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "3.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name = "CompanyReturn", Namespace = "http://tempuri.org/")]
-    public partial class CompanyReturn : ZaldaRia.Lorrimex.AnaService.LorrimexReturn
-    {
-
-        [System.Runtime.Serialization.OptionalFieldAttribute()]
-        private string CompanyWebServiceURLField;
-
-        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue = false)]
-        public string CompanyWebServiceURL
-        {
-            get
-            {
-                return this.CompanyWebServiceURLField;
-            }
-            set
-            {
-                if ((object.ReferenceEquals(this.CompanyWebServiceURLField, value) != true))
-                {
-                    this.CompanyWebServiceURLField = value;
-                    this.RaisePropertyChanged("CompanyWebServiceURL");
-                }
-            }
-        }
-    }
-    #endregion
 }

@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="AracTakip.asmx.cs" Class="ZaldaRia.AracTakip" %>

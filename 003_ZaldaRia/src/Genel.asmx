@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="Genel.asmx.cs" Class="ZaldaRia.Genel" %>

@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="Musteri.asmx.cs" Class="ZaldaRia.Musteri" %>

@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="WhatsApp.asmx.cs" Class="ZaldaRia.WhatsApp" %>

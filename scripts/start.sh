@@ -1,0 +1,10 @@
+#!/bin/bash
+# Builds the program, starts what it needs and serves it on http://127.0.0.1:8080/ until stopped.
+set -e
+source "$(dirname "$0")/services.sh"
+build_all
+trap stop_all EXIT
+trap 'exit 0' INT TERM
+start_site
+echo "ZaldaRia serves on http://127.0.0.1:8080/ (Genel.asmx, Musteri.asmx, AracTakip.asmx, WhatsApp.asmx, Service1.asmx, bilgi_getir.aspx); Ctrl-C stops it."
+while true; do sleep 3600 & wait $!; done
