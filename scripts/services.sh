@@ -7,7 +7,13 @@ SITE="$ROOT/003_ZaldaRia/src"
 export MONO_IOMAP=all
 
 build_all() {
-    dotnet build "$ROOT/Program.sln" -nologo -v q -clp:ErrorsOnly
+    flock /tmp/zaldaria-build.lock dotnet build "$ROOT/Program.sln" -nologo -v q -clp:ErrorsOnly
+}
+
+# One run at a time holds the ports on this machine.
+lock_stack() {
+    exec 9>/tmp/zaldaria-stack.lock
+    flock 9
 }
 
 wait_port() { # port, seconds

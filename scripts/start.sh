@@ -2,6 +2,7 @@
 # Builds the program, starts what it needs and serves it on http://127.0.0.1:8080/ until stopped.
 set -e
 source "$(dirname "$0")/services.sh"
+lock_stack
 build_all
 trap stop_all EXIT
 trap 'exit 0' INT TERM

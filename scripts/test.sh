@@ -2,6 +2,7 @@
 # Builds, starts what the tests need on 127.0.0.1, runs the tests and stops what it started.
 set -e
 source "$(dirname "$0")/services.sh"
+lock_stack
 build_all
 trap stop_all EXIT
 start_site
