@@ -25,6 +25,31 @@ wait_port() { # port, seconds
     return 1
 }
 
+MARIADB="mariadb --no-defaults --socket=$RUN/mariadb.sock -uroot"
+
+# The main database: a MariaDB of this run's own on 127.0.0.1:3316 (data in run/mariadb), standing
+# in for Oracle behind stubs/OracleClient. A new data folder gets the owner account ZALDARIA, the
+# Oracle built-ins (stubs/OracleClient/oracle.sql) and the schema (003_ZaldaRia/db/schema.sql).
+start_mariadb() {
+    mkdir -p "$RUN"
+    local fresh=""
+    if [ ! -d "$RUN/mariadb" ]; then
+        mariadb-install-db --no-defaults --datadir="$RUN/mariadb" --user=root --skip-test-db \
+            --auth-root-authentication-method=normal --lower-case-table-names=1 > "$RUN/mariadb-install.log" 2>&1
+        fresh=1
+    fi
+    mariadbd --no-defaults --datadir="$RUN/mariadb" --socket="$RUN/mariadb.sock" --port=3316 \
+        --bind-address=127.0.0.1 --user=root --lower-case-table-names=1 --character-set-server=utf8mb4 \
+        --collation-server=utf8mb4_turkish_ci --pid-file="$RUN/mariadb.pid" > "$RUN/mariadb.log" 2>&1 &
+    wait_port 3316 60
+    if [ -n "$fresh" ]; then
+        $MARIADB -e "CREATE DATABASE ZALDARIA; CREATE USER ZALDARIA IDENTIFIED BY 'ZALDARIA';
+                     GRANT ALL PRIVILEGES ON *.* TO ZALDARIA WITH GRANT OPTION;"
+        cat "$ROOT/stubs/OracleClient/oracle.sql" "$ROOT/003_ZaldaRia/db/schema.sql" \
+            | awk -f "$ROOT/scripts/oracle-load.awk" | $MARIADB ZALDARIA
+    fi
+}
+
 start_site() {
     mkdir -p "$RUN"
     fastcgi-mono-server4 /applications=/:"$SITE" /socket=tcp:127.0.0.1:9000 \
@@ -40,6 +65,8 @@ stop_all() {
     for f in "$RUN"/*.pid; do
         [ -f "$f" ] || continue
         kill "$(cat "$f")" 2>/dev/null
+        local pid="$(cat "$f")"
+        for _ in $(seq 1 100); do kill -0 "$pid" 2>/dev/null || break; sleep 0.1; done
         rm -f "$f"
     done
     return 0

@@ -5,6 +5,7 @@ source "$(dirname "$0")/services.sh"
 lock_stack
 build_all
 trap stop_all EXIT
+start_mariadb
 trap 'exit 0' INT TERM
 start_site
 echo "ZaldaRia serves on http://127.0.0.1:8080/ (Genel.asmx, Musteri.asmx, AracTakip.asmx, WhatsApp.asmx, Service1.asmx, bilgi_getir.aspx); Ctrl-C stops it."

@@ -5,6 +5,8 @@ source "$(dirname "$0")/services.sh"
 lock_stack
 build_all
 trap stop_all EXIT
+rm -rf "$RUN/mariadb"
+start_mariadb
 start_site
 set +e
 dotnet test "$ROOT/tests/Tests.csproj" -nologo --no-build 2>&1 | tee "$RUN/test.log"

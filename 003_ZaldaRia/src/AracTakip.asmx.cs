@@ -18,6 +18,19 @@ namespace ZaldaRia
         {
             var returnParam = new global::Lorrimex.Main.LoginReturn();
 
+            Database Db = new Database();
+            string strHata = UGDB.OracleLogin(ref Db, kullanicikodu, kullanicisifre);
+            if (strHata.Length > 0)
+            {
+                returnParam.ErrorNo = "SNK_DAT_1000";
+                returnParam.Sucsess = false;
+                returnParam.Error = strHata;
+                return returnParam;
+            }
+            Db.ConnectionClose();
+            Db.Dispose();
+
+            returnParam.Sucsess = true;
             return returnParam;
         }
     }

@@ -210,14 +210,13 @@ namespace LorsaLin
                 {
                     PramIndex = parsql.IndexOf("@", PramIndex);
                 }
-                // The separators are tried in this array order, and the first one found anywhere
-                // after the marker ends the name. If none is found, the name runs to the end of
-                // the text.
+                // The nearest of these separators after the marker ends the name. If none is
+                // found, the name runs to the end of the text.
                 string[] seps = new string[] { " ", ",", "(", ")", "+", "-", "/", "*", "&", "<", "|", ">", "%", "^" };
                 foreach (string sep in seps)
                 {
-                    SeperatorIndex = parsql.IndexOf(sep, PramIndex);
-                    if (SeperatorIndex > -1) break;
+                    int sepIndex = parsql.IndexOf(sep, PramIndex);
+                    if (sepIndex > -1 && (SeperatorIndex == -1 || sepIndex < SeperatorIndex)) SeperatorIndex = sepIndex;
                 }
                 if (SeperatorIndex == -1)
                 {

@@ -28,7 +28,7 @@ namespace Lorrimex.Main
         public string ErrorNo
         {
             get { return _ErrorNo; }
-            // Setting ErrorNo to null or "" clears ErrorMessage, and SKN_DAT_1000 overwrites it,
+            // Setting ErrorNo to null or "" clears ErrorMessage, and SNK_DAT_1000 overwrites it,
             // so set ErrorMessage after ErrorNo when both are given.
             set
             {
@@ -46,7 +46,7 @@ namespace Lorrimex.Main
                 {
                     // Only this code fills ErrorMessage; any other code keeps whatever message was
                     // already there.
-                    if (value == "SKN_DAT_1000") ErrorMessage = "Database Bağlantı Hatası";
+                    if (value == "SNK_DAT_1000") ErrorMessage = "Database Bağlantı Hatası";
                     _ErrorNo = value;
                 }
             }
