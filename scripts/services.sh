@@ -52,7 +52,7 @@ start_mariadb() {
 
 start_site() {
     mkdir -p "$RUN"
-    fastcgi-mono-server4 /applications=/:"$SITE" /socket=tcp:127.0.0.1:9000 \
+    fastcgi-mono-server4 /applications=/:"$SITE",/stubs:"$ROOT/stubs/Services" /socket=tcp:127.0.0.1:9000 \
         > "$RUN/fastcgi.log" 2>&1 &
     echo $! > "$RUN/fastcgi.pid"
     sed -e "s|@RUN@|$RUN|g" -e "s|@SITE@|$SITE|g" "$ROOT/scripts/nginx.conf" > "$RUN/nginx.conf"
