@@ -50,9 +50,31 @@ start_mariadb() {
     fi
 }
 
+# SMTP: Debian's aiosmtpd on 127.0.0.1:2525, keeping each mail it receives in the maildir run/mail
+# (with X-MailFrom and X-RcptTo headers).
+start_smtp() {
+    mkdir -p "$RUN/mail/tmp" "$RUN/mail/new" "$RUN/mail/cur"
+    /usr/bin/python3 -m aiosmtpd -n -l 127.0.0.1:2525 -c aiosmtpd.handlers.Mailbox "$RUN/mail" \
+        > "$RUN/smtp.log" 2>&1 &
+    echo $! > "$RUN/smtp.pid"
+    wait_port 2525 30
+}
+
+# The accounting database of 002_DisaridanMuhasebe: the TDS stand-in for SQL Server (stubs/TdsServer)
+# on 127.0.0.1:14330, user muhasebe, password muhasebe. Each database a login names is a SQLite file
+# in run/tds made from 002_DisaridanMuhasebe/db/schema.sql; run/tds starts empty.
+start_tds() {
+    mkdir -p "$RUN"
+    mono "$ROOT/stubs/TdsServer/bin/Debug/net48/TdsServer.exe" 14330 "$RUN/tds" \
+        "$ROOT/002_DisaridanMuhasebe/db/schema.sql" muhasebe muhasebe > "$RUN/tds.log" 2>&1 &
+    echo $! > "$RUN/tds.pid"
+    wait_port 14330 30
+}
+
 start_site() {
     mkdir -p "$RUN"
-    fastcgi-mono-server4 /applications=/:"$SITE",/stubs:"$ROOT/stubs/Services" /socket=tcp:127.0.0.1:9000 \
+    cd "$ROOT" # the site's relative paths in Web.config (CollectApi.WhatsApp.Path) are from here
+    fastcgi-mono-server4 /applications=/:"$SITE",/stubs:"$ROOT/stubs/Services",/lorsalin:"$ROOT/001_LorsaLin/web" /socket=tcp:127.0.0.1:9000 \
         > "$RUN/fastcgi.log" 2>&1 &
     echo $! > "$RUN/fastcgi.pid"
     sed -e "s|@RUN@|$RUN|g" -e "s|@SITE@|$SITE|g" "$ROOT/scripts/nginx.conf" > "$RUN/nginx.conf"

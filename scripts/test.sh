@@ -5,8 +5,10 @@ source "$(dirname "$0")/services.sh"
 lock_stack
 build_all
 trap stop_all EXIT
-rm -rf "$RUN/mariadb"
+rm -rf "$RUN/mariadb" "$RUN/mail"
 start_mariadb
+start_smtp
+start_tds
 start_site
 set +e
 dotnet test "$ROOT/tests/Tests.csproj" -nologo --no-build 2>&1 | tee "$RUN/test.log"

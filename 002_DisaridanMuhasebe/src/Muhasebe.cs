@@ -229,6 +229,7 @@ namespace DisaridanMuhasebe
             }
             catch (Exception ex)
             {
+                d1.Rollback();
                 result.Sucsess = false;
                 result.ErrorNo = "SNKMUH0000";
                 result.ErrorMessage = "Bilinmeyen Hata CariKodBul";

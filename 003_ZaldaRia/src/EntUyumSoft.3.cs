@@ -346,7 +346,7 @@ namespace ZaldaRia
                 {
                     DB.BeginTransaction();
                     //toplam sayfa sayisini okur
-                    int totalPages = answer.Value.TotalPages;
+                    totalPages = answer.Value.TotalPages;
                     for (i = 0; i < totalPages && answer.Value.Items != null; ++i)
                     {
                         if (i > 0)

@@ -1626,13 +1626,13 @@ namespace ZaldaRia
 
                         EArchiveInvoiceInfo = new EArchiveInvoiceInformation()
                         {
-                            DeliveryType = ( ZarfAliciDurum == "E" ? InvoiceDeliveryType.Electronic : InvoiceDeliveryType.Printed),
+                            DeliveryType = ( ZarfAliciDurum == "E" ? InvoiceDeliveryType.Electronic : InvoiceDeliveryType.Paper),
                         },
 
                         Notification = notifyInfo
 
                          ,
-                        Scenario = (FaturaTipi == "H" ? InvoiceScenarioChoosen.eArchive : InvoiceScenarioChoosen.Commercial)
+                        Scenario = (FaturaTipi == "H" ? InvoiceScenarioChoosen.eArchive : InvoiceScenarioChoosen.eInvoice)
 
 
                     };                    

@@ -534,7 +534,7 @@ namespace ZaldaRia
                     {
                         try
                         {
-                            EntegratorGenel.insert_temp_Vergi_PK_Table(d2, x.TaxNumber, x.Alias, x.FirstCreationTime);
+                            EntegratorGenel.insert_temp_Vergi_PK_Table(d2, x.TaxNumber, x.Alias, "", x.FirstCreationTime?.ToString("yyyy/MM/dd", System.Globalization.CultureInfo.InvariantCulture));
                         }
                         catch { }
                         if (x.FirstCreationTime != null && xEFaturaTarih != x.FirstCreationTime.ToString())

@@ -336,7 +336,7 @@ namespace ZaldaRia
             DbCommand pc;
             string MUST_KOD = "";
 
-            db.Dr1 = db.SetQuery("select GELEN_EFATURA_MUHASEBE from sirket_tanim_table where sirket_kod= :sirket_kod", SirketKod);
+            db.Dr1 = db.SetQuery("select GELEN_EFATURA_MUHASEBE from sirket_tanim_table where sirket_kod= :sirket_kod", new object[] { SirketKod });
 
             if (db.Dr1.HasRows)
             {

@@ -56,7 +56,7 @@ namespace ZaldaRia
 
 
             Db.Dr1 = Db.SetQuery("SELECT A.MAIL_HOST,A.MAIL_USER,A.MAIL_PASSWORD,A.MAIL_PORT,A.MAIL_SSL " +
-                                 " FROM SIRKET_TANIM_TABLE A WHERE A.SIRKET_KOD= :SIRKET_KOD" , SirketKod);
+                                 " FROM SIRKET_TANIM_TABLE A WHERE A.SIRKET_KOD= :SIRKET_KOD" , new object[] { SirketKod });
 
             Double Mesaj_No, Bagli_Mesaj_no;
             string SmptHost, SmptKullanici, SmptSifre, SmptPort, SmptSecure, SmptDomain, SmptTimeout, SmptDomainTarget;
@@ -371,7 +371,7 @@ namespace ZaldaRia
                     Db.BeginTransaction();
                       wc.Headers.Clear();
                       string token = ConfigurationSettings.AppSettings["CollectApi.Mazot.Token"];
-                      string url = @"https://api.collectapi.com/gasPrice/turkeyDiesel?district="+ ConfigurationSettings.AppSettings["CollectApi.Mazot.district"]+ "&city="+ ConfigurationSettings.AppSettings["CollectApi.Mazot.city"];
+                      string url = ConfigurationSettings.AppSettings["CollectApi.Mazot.Url"] + "gasPrice/turkeyDiesel?district="+ ConfigurationSettings.AppSettings["CollectApi.Mazot.district"]+ "&city="+ ConfigurationSettings.AppSettings["CollectApi.Mazot.city"];
 
                       wc.Timeout =Convert.ToInt32(ConfigurationSettings.AppSettings["CollectApi.Mazot.TimeOut"]+"000");
                       wc.Headers.Add(HttpRequestHeader.ContentType, "application/json");
@@ -469,7 +469,7 @@ namespace ZaldaRia
                 Db.BeginTransaction();
                 wc.Headers.Clear();
                 string token = ConfigurationSettings.AppSettings["CollectApi.Mazot.Token"];
-                string url = @"https://api.opet.com.tr/api/fuelprices/prices/archive?DistrictCode="+ distirictcode + "&StartDate="+bastar+"T21:00:00.000Z&EndDate="+bittar+"T21:00:00.000Z&IncludeAllProducts=true";
+                string url = ConfigurationSettings.AppSettings["Opet.Url"] + "api/fuelprices/prices/archive?DistrictCode="+ distirictcode + "&StartDate="+bastar+"T21:00:00.000Z&EndDate="+bittar+"T21:00:00.000Z&IncludeAllProducts=true";
 
                 wc.Timeout = Convert.ToInt32(ConfigurationSettings.AppSettings["CollectApi.Mazot.TimeOut"] + "000");
                 string htmlResult = wc.DownloadString(url);

@@ -476,7 +476,7 @@ namespace ZaldaRia
                     formDb.BeginTransaction();
                     SayacNo = 0;
                     MesajNo = 0;
-                    formDb.Dr1 = formDb.SetQuery("select mesaj_sayac_no from sirket_tanim_table a where a.sirket_kod= :sirket_kod", SirketKod);
+                    formDb.Dr1 = formDb.SetQuery("select mesaj_sayac_no from sirket_tanim_table a where a.sirket_kod= :sirket_kod", new object[] { SirketKod });
                     if (formDb.Dr1.HasRows)
                     {
                         formDb.Dr1.Read();

@@ -49,7 +49,7 @@ namespace LorsaLin
         public static int SayfaAdet = 0;
         /// <summary>
         /// Only the first construction takes effect; once initComplete is true the tempPath
-        /// argument is ignored. A trailing backslash is added if missing, e.g. "C:\temp" becomes
+        /// argument is ignored. A trailing separator is added if missing, e.g. "C:\temp" becomes
         /// "C:\temp\". CreateDirectory does nothing if the folder already exists.
         /// </summary>
         public TiffUtil(String tempPath)
@@ -58,8 +58,8 @@ namespace LorsaLin
             {
                 if (!initComplete)
                 {
-                    if (!tempPath.EndsWith("\\"))
-                        tempDir = (tempPath + "\\");
+                    if (!tempPath.EndsWith(Path.DirectorySeparatorChar.ToString()))
+                        tempDir = (tempPath + Path.DirectorySeparatorChar);
                     else
                         tempDir = tempPath; 
 
@@ -353,7 +353,7 @@ namespace LorsaLin
                     // Example: "scan.tif" gives targetDirectory\scan_PAGE001.tif,
                     // scan_PAGE002.tif, and so on. Past 999 the number just gets longer, e.g.
                     // _PAGE1000.
-                    String targetFile = targetDirectory + "\\" +
+                    String targetFile = targetDirectory + Path.DirectorySeparatorChar +
                         fi.Name.Substring(0, fi.Name.Length - fi.Extension.Length) +
                         "_PAGE" + (i + 1).ToString().PadLeft(3, '0') + fi.Extension;
 
@@ -924,7 +924,7 @@ namespace LorsaLin
 
 
         /// <summary>
-        /// Thresholds each pixel into a 1 bpp image. The three bytes at offsets 1-3 of every 4-byte
+        /// Thresholds each pixel into a 1 bpp image. The three bytes at offsets 0-2 of every 4-byte
         /// pixel are summed, and a sum above 500 sets the bit (the second entry of the default
         /// black/white palette). Example: 200+200+150 = 550 sets it; 180+160+150 = 490 leaves it
         /// clear.
@@ -1005,7 +1005,7 @@ namespace LorsaLin
                 for (int x = 0; x < width; x++)
                 {
                     // Compute pixel brightness (i.e. total of Red, Green, and Blue values)
-                    pixelTotal = sourceBuffer[sourceIndex + 1] + sourceBuffer[sourceIndex + 2] + sourceBuffer[sourceIndex + 3];
+                    pixelTotal = sourceBuffer[sourceIndex] + sourceBuffer[sourceIndex + 1] + sourceBuffer[sourceIndex + 2];
                     if (pixelTotal > threshold)
                     {
                         destinationValue += (byte)pixelValue;

@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="Efaturas.asmx.cs" Class="ZaldaRia.EfaturaEntegrator" %>
