@@ -7,7 +7,7 @@ SITE="$ROOT/003_ZaldaRia/src"
 export MONO_IOMAP=all
 
 build_all() {
-    flock /tmp/zaldaria-build.lock dotnet build "$ROOT/Program.sln" -nologo -v q -clp:ErrorsOnly
+    flock /tmp/zaldaria-build.lock dotnet build "$ROOT/Program.sln" -nologo -v q -clp:ErrorsOnly -nodeReuse:false 9>&-
 }
 
 # One run at a time holds the ports on this machine.
@@ -40,7 +40,7 @@ start_mariadb() {
     fi
     mariadbd --no-defaults --datadir="$RUN/mariadb" --socket="$RUN/mariadb.sock" --port=3316 \
         --bind-address=127.0.0.1 --user=root --lower-case-table-names=1 --character-set-server=utf8mb4 \
-        --collation-server=utf8mb4_turkish_ci --pid-file="$RUN/mariadb.pid" > "$RUN/mariadb.log" 2>&1 &
+        --collation-server=utf8mb4_turkish_ci --pid-file="$RUN/mariadb.pid" > "$RUN/mariadb.log" 2>&1 9>&- &
     wait_port 3316 60
     if [ -n "$fresh" ]; then
         $MARIADB -e "CREATE DATABASE ZALDARIA; CREATE USER ZALDARIA IDENTIFIED BY 'ZALDARIA';
@@ -55,7 +55,7 @@ start_mariadb() {
 start_smtp() {
     mkdir -p "$RUN/mail/tmp" "$RUN/mail/new" "$RUN/mail/cur"
     /usr/bin/python3 -m aiosmtpd -n -l 127.0.0.1:2525 -c aiosmtpd.handlers.Mailbox "$RUN/mail" \
-        > "$RUN/smtp.log" 2>&1 &
+        > "$RUN/smtp.log" 2>&1 9>&- &
     echo $! > "$RUN/smtp.pid"
     wait_port 2525 30
 }
@@ -66,7 +66,7 @@ start_smtp() {
 start_tds() {
     mkdir -p "$RUN"
     mono "$ROOT/stubs/TdsServer/bin/Debug/net48/TdsServer.exe" 14330 "$RUN/tds" \
-        "$ROOT/002_DisaridanMuhasebe/db/schema.sql" muhasebe muhasebe > "$RUN/tds.log" 2>&1 &
+        "$ROOT/002_DisaridanMuhasebe/db/schema.sql" muhasebe muhasebe > "$RUN/tds.log" 2>&1 9>&- &
     echo $! > "$RUN/tds.pid"
     wait_port 14330 30
 }
@@ -75,10 +75,10 @@ start_site() {
     mkdir -p "$RUN"
     cd "$ROOT" # the site's relative paths in Web.config (CollectApi.WhatsApp.Path) are from here
     fastcgi-mono-server4 /applications=/:"$SITE",/stubs:"$ROOT/stubs/Services",/lorsalin:"$ROOT/001_LorsaLin/web" /socket=tcp:127.0.0.1:9000 \
-        > "$RUN/fastcgi.log" 2>&1 &
+        > "$RUN/fastcgi.log" 2>&1 9>&- &
     echo $! > "$RUN/fastcgi.pid"
     sed -e "s|@RUN@|$RUN|g" -e "s|@SITE@|$SITE|g" "$ROOT/scripts/nginx.conf" > "$RUN/nginx.conf"
-    nginx -c "$RUN/nginx.conf" -p "$RUN"
+    nginx -c "$RUN/nginx.conf" -p "$RUN" 9>&-
     wait_port 9000 30 && wait_port 8080 30
 }
 

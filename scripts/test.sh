@@ -5,7 +5,7 @@ source "$(dirname "$0")/services.sh"
 lock_stack
 build_all
 trap stop_all EXIT
-rm -rf "$RUN/mariadb" "$RUN/mail"
+rm -rf "$RUN/mariadb" "$RUN/mail" "$RUN/uyumsoft" "$RUN/efatura" "$RUN/efaturagelen"
 start_mariadb
 start_smtp
 start_tds

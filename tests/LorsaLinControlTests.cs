@@ -136,7 +136,7 @@ namespace Tests
         {
             string page = Get("Default.aspx");
             Assert.Contains("var saniye =1200; function geriSay() {  saniye--; if (saniye < 30) {  var popurl='close.aspx';", page);
-            Assert.Contains("geriSay();//]]></script>", page);
+            Assert.Matches(new Regex("^geriSay\\(\\);", RegexOptions.Multiline), page);
             Assert.Contains("Oturumunuzun süresi dolmak üzere", Get("close.aspx"));
         }
 

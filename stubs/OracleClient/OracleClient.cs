@@ -232,7 +232,37 @@ namespace System.Data.OracleClient
                 text = Regex.Replace(text, @"\bGLOBAL\s+|\bON\s+COMMIT\s+PRESERVE\s+ROWS\b", "", RegexOptions.IgnoreCase);
                 text = Regex.Replace(text, @"\bNVARCHAR2\b", "VARCHAR2", RegexOptions.IgnoreCase);
             }
-            return text;
+            return RowAssignment(text);
+        }
+
+        /// <summary>Oracle's "UPDATE .. SET (A, B) = (SELECT X, Y FROM ..)", which MariaDB lacks, as
+        /// one subquery a column: "A = (SELECT X FROM ..), B = (SELECT Y FROM ..)".</summary>
+        private static string RowAssignment(string text)
+        {
+            Match m = Regex.Match(text, @"^\s*UPDATE\b.*?\bSET\b(?:(?!\bWHERE\b).)*?(\(([^()']+,[^()']+)\)\s*=\s*\(\s*SELECT\s+(DISTINCT\s+)?)",
+                RegexOptions.IgnoreCase | RegexOptions.Singleline);
+            if (!m.Success) return text;
+            int start = m.Groups[1].Index + m.Groups[1].Length, from = -1, end = -1, depth = 0;
+            var bounds = new List<int> { start };
+            bool quoted = false;
+            for (int i = start; i < text.Length && end < 0; i++)
+            {
+                char c = text[i];
+                if (c == '\'') quoted = !quoted;
+                if (quoted || from >= 0 && c != '(' && c != ')') continue;
+                if (c == '(') depth++;
+                else if (c == ')' && depth-- == 0) end = i;
+                else if (depth == 0 && c == ',') bounds.Add(i + 1);
+                else if (depth == 0 && Regex.IsMatch(text.Substring(i - 1, Math.Min(6, text.Length - i + 1)), @"^\WFROM\b", RegexOptions.IgnoreCase)) from = i;
+            }
+            string[] columns = m.Groups[2].Value.Split(',');
+            if (from < 0 || end < 0 || columns.Length != bounds.Count) return text;
+            bounds.Add(from + 1);
+            var sets = new List<string>();
+            for (int k = 0; k < columns.Length; k++)
+                sets.Add(columns[k].Trim() + " = (SELECT " + m.Groups[3].Value + text.Substring(bounds[k], bounds[k + 1] - bounds[k] - 1).Trim()
+                    + " " + text.Substring(from, end - from) + ")");
+            return text.Substring(0, m.Groups[1].Index) + string.Join(", ", sets) + text.Substring(end + 1);
         }
 
         private static string Name(OracleParameter p) { return "@" + p.ParameterName.TrimStart(':'); }
