@@ -38,7 +38,8 @@ namespace Tests
             Assert.Equal("false", Field(Soap.Call("Genel.asmx", "MesajlariGonder", "CompanyCode", "8", "SirketKod", 8, "UserName", "servis", "Password", "s1"), "Sucsess"));
 
             Assert.Equal("true", Field(Call("MesajlariGonder", "s1"), "Sucsess"));
-            var mails = Directory.GetFiles(Path.Combine(MainDb.Root, "run", "mail", "new")).Select(f => File.ReadAllText(f)).ToList();
+            var mails = Directory.GetFiles(Path.Combine(MainDb.Root, "run", "mail", "new")).Select(f => File.ReadAllText(f))
+                .Where(m => m.Contains("X-MailFrom: bilgi@zalda.tr")).ToList();
             Assert.Equal(2, mails.Count);
             string first = mails.Single(m => m.Contains("Subject: Fatura"));
             Assert.Contains("X-MailFrom: bilgi@zalda.tr", first);

@@ -142,7 +142,8 @@ namespace ZaldaRia
 							r1 = EntUyumSoft.GetNewInvoices(args[2], sirketKod, userName, pass, SirketKod, KullaniciKod, Sifre);
 
 							//Gelen GIB
-							r1 = EntUyumSoft.GetNewInvoicesGib(args[2], sirketKod, userName, pass, SirketKod, KullaniciKod, Sifre);
+							UGEntSonuc r2 = EntUyumSoft.GetNewInvoicesGib(args[2], sirketKod, userName, pass, SirketKod, KullaniciKod, Sifre);
+							if (r1.Basarili) r1 = r2;
 						}
 
 						if (args[1] == "SERVIS")
@@ -174,7 +175,7 @@ namespace ZaldaRia
                     if (args[0].Equals("INVOCEKONTROL")) {if (entSelect==1 )
                     {
                         r1 = EntUyumSoft.InvoiceKontrol(args[2],sirketKod,userName,pass,SirketKod,KullaniciKod,Sifre,args[3],args[4] );
-                        
+                        return r1;
                     }
 }
                     

@@ -119,7 +119,7 @@ namespace ZaldaRia
                 hesap = db.Dr1["EFATURA_ODEME_HESAP"].ToString();
                 sseri = db.Dr1["EFATURA_SERI"].ToString();
                 eseri = db.Dr1["EARSIV_SERI"].ToString();
-                seri = FaturaTipi=="H"?sseri:sseri;
+                seri = FaturaTipi=="H"?eseri:sseri;
                 profil = db.Dr1["EFATURA_PROFIL"].ToString() == "0" ? "TEMELFATURA" : "TICARIFATURA";
                
                 // Without a counter number for the company, no invoice number can be assigned, so

@@ -4,6 +4,7 @@
 // the program calls are here. oracle.sql beside this file adds the Oracle built-ins the program's
 // SQL uses and MariaDB lacks.
 using System.Collections;
+using System.Globalization;
 using System.Collections.Generic;
 using System.Data.Common;
 using System.Text;
@@ -355,7 +356,9 @@ namespace System.Data.OracleClient
 
         private static DataTable Fill(MySqlCommand cmd)
         {
-            var t = new DataTable();
+            // Columns are found by name ignoring case the invariant way, as OracleDataReader finds
+            // them (under tr-TR, "tevkifat_limit" would not match "TEVKIFAT_LIMIT").
+            var t = new DataTable { Locale = CultureInfo.InvariantCulture };
             using (MySqlDataReader r = cmd.ExecuteReader())
             {
                 for (int i = 0; i < r.FieldCount; i++)
