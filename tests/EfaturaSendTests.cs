@@ -161,6 +161,20 @@ namespace Tests
         }
 
         [Fact]
+        public void DeleteEArchiveInvoiceDeletesTheRangesUnsentRowsOnly()
+        {
+            Company(77, "ZSN", "ZSO");
+            foreach (var r in new[] { new { Sube = 1, Sira = 1, Durum = (object)DBNull.Value }, new { Sube = 1, Sira = 2, Durum = (object)2 }, new { Sube = 1, Sira = 3, Durum = (object)5 },
+                new { Sube = 1, Sira = 4, Durum = (object)DBNull.Value }, new { Sube = 2, Sira = 2, Durum = (object)DBNull.Value } })
+                MainDb.Exec("INSERT INTO KESILEN_FAT_SERI_TAKIP_TABLE (SIRKET_KOD, SUBE_KOD, ISLEM_TAR, ISLEM_REF, SERI, SIRA, EARSIV, EFATURA_DURUM) VALUES (77, :SUBE, :T, 'S1', 'ZSO', :SIRA, 'E', :DURUM)", r.Sube, Tarih, r.Sira, r.Durum);
+            object[] range = { "Fat_Ref", "S1", "Fat_Tar", "15/03/2024", "Sube", "1", "Seri", "ZSO", "Sira1", "1", "Sira2", "3" };
+
+            Assert.Equal("true Faturalar Silindi. [S1-15/03/2024]", Outcome(Call("DeleteEArchiveInvoice", 77, range.Concat(new object[] { "TakipId", "DE1" }).ToArray())));
+            Assert.Equal(new[] { "1 2", "1 4", "2 2" }, MainDb.Column("SELECT SUBE_KOD || ' ' || SIRA FROM KESILEN_FAT_SERI_TAKIP_TABLE WHERE SIRKET_KOD = 77 ORDER BY SUBE_KOD, SIRA"));
+            Assert.Equal("false HATA(33) Silinecek Fatura Kaydı Bulunamadı.", Outcome(Call("DeleteEArchiveInvoice", 77, range.Concat(new object[] { "TakipId", "DE2" }).ToArray())));
+        }
+
+        [Fact]
         public void GibEArchiveKontrolTakesInThePortalsInvoicesAndWritesTheirGibXml()
         {
             Company(75, "ZSJ", "ZSK");

@@ -18,7 +18,7 @@ namespace Tests
         static EfaturaTests()
         {
             MainDb.CreateUser("efatura", "e1");
-            foreach (var c in new[] { new { Kod = 61, Pass = "Zalda.2024" }, new { Kod = 62, Pass = "yanlis" }, new { Kod = 64, Pass = "Zalda.2024" }, new { Kod = 65, Pass = "Zalda.2024" } })
+            foreach (var c in new[] { new { Kod = 61, Pass = "Zalda.2024" }, new { Kod = 62, Pass = "yanlis" }, new { Kod = 64, Pass = "Zalda.2024" }, new { Kod = 65, Pass = "Zalda.2024" }, new { Kod = 66, Pass = "Zalda.2024" } })
                 MainDb.Exec("INSERT INTO SIRKET_TANIM_TABLE (SIRKET_KOD, UZUN_AD1, VERGI_NO, EFATURA, EFATURA_ENTEGRATOR, EFATURA_SIRKETKOD, EFATURA_USERNAME, EFATURA_PASSWORD) VALUES (:KOD, 'ZALDA', '1234567890', 'E', 1, 'ZALDA', 'zaldaria', :PASS)", c.Kod, c.Pass);
             MainDb.Exec("INSERT INTO SIRKET_TANIM_TABLE (SIRKET_KOD, UZUN_AD1, EFATURA, EFATURA_ENTEGRATOR) VALUES (63, 'ENTEGRATORSUZ', 'H', 0)");
         }
@@ -114,6 +114,17 @@ namespace Tests
             Assert.Equal(new[] { "Q1 2 Approved", "Q2 5 Error Alıcının urn:mail:yok@beta.example etiketi yok; fatura iletilemedi." },
                 MainDb.Column("SELECT ISLEM_REF || ' ' || EFATURA_DURUM || ' ' || EFATURA_DURUM_MESAJ FROM KESILEN_FAT_SERI_TAKIP_TABLE WHERE SIRKET_KOD = 64 ORDER BY ISLEM_REF"));
             Assert.Equal("2 Fatura Durumu Güncellendi", MainDb.Scalar("SELECT ACIKLAMA FROM EFATURA_SONUC_TABLE WHERE ID = 'QS1'"));
+        }
+
+        [Fact]
+        public void GidenFaturaSorgulaRecordsTheSentInvoicesStates()
+        {
+            var lost = Send("zaldaria", "Zalda.2024", "ZLD", "1234567890", "7890001113", new DateTime(2024, 4, 2), "urn:mail:yok@beta.example");
+            MainDb.Exec("INSERT INTO KESILEN_FAT_SERI_TAKIP_TABLE (SIRKET_KOD, ISLEM_REF, EFATURA_GIB_NO, EFATURA_GUID, EFATURA, EFATURA_DURUM) VALUES (66, 'G1', :NO, :ID, 'E', 2)", lost.Number, lost.Id);
+
+            Assert.Equal("true", Field(Call("GidenFaturaSorgula", 66, "e1", "TakipId", "GS1"), "Basarili"));
+            Assert.Equal("5 Error", MainDb.Scalar("SELECT EFATURA_DURUM || ' ' || SUBSTR(EFATURA_DURUM_MESAJ, 1, 5) FROM KESILEN_FAT_SERI_TAKIP_TABLE WHERE SIRKET_KOD = 66"));
+            Assert.Equal("1 Fatura Durumu Güncellendi", MainDb.Scalar("SELECT ACIKLAMA FROM EFATURA_SONUC_TABLE WHERE ID = 'GS1'"));
         }
 
         [Fact]

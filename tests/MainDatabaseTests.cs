@@ -79,6 +79,11 @@ namespace Tests
                 "sql", "SELECT KATAGORI_KOD, KATAGORI_AD FROM KATAGORI_TANIM_TABLE ORDER BY KATAGORI_KOD", "search", "");
             var rows = r.Descendants().Where(e => e.Name.LocalName == "KATAGORI_AD").Select(e => e.Value).ToArray();
             Assert.Equal(new[] { "GIDA", "TEMIZLIK" }, rows);
+            Assert.Equal("true", Field(r, "Sucsess"));
+
+            var refused = Soap.Call("Genel.asmx", "FindSQL", "TokenId", "", "Connectionstring", MainDb.Owner.Replace("Password=ZALDARIA", "Password=YANLIS"),
+                "sql", "SELECT 1 FROM DUAL", "search", "");
+            Assert.Equal("false SNK_DAT_1000", Field(refused, "Sucsess") + " " + Field(refused, "ErrorNo"));
         }
 
         [Fact]

@@ -85,16 +85,16 @@ namespace Tests
             Assert.Equal(101, Convert.ToInt32(Db("SELECT MAX_NO FROM SAYAC_TABLE WHERE SIRKET_KOD = 505 AND SAYAC_NO = 7")));
             Assert.Equal("905321112233@c.us", Db("SELECT S.CHATID FROM WHATSAPP_MESAJ_SONUC_TABLE S, MESAJ_GONDER_TABLE M WHERE S.SIRKET_KOD = 505 AND S.MESAJ_NO = 101 AND M.SIRKET_KOD = 505 AND M.MESAJ_NO = 101 AND M.TESLIM_TARIH IS NOT NULL"));
 
-            // Batches of 2, then a wait of an hour: the third message waits for the next batch.
+            // Batches of 2, then a wait of an hour: of three queued messages one waits for the next batch.
             const string insert = "INSERT INTO MESAJ_GONDER_TABLE (SIRKET_KOD, MESAJ_NO, ALICI, MESAJ, MESAJ_TIPI, MESAJ_KONU, TUR) VALUES (505, :NO, :ALICI, :MESAJ, 'WHT', 'KAMPANYA', :TUR)";
             MainDb.Exec(insert, 1, "0532 111 22 44", "İndirim başladı", "TEXT");
             MainDb.Exec(insert, 2, "05321112255", "41.0123-29.0456^Depo kapısı", "LOCATION");
+            MainDb.Exec(insert, 3, "5321112266", "Son gün", "TEXT");
             object[] batch = { "PhoneID", id, "mesaj_konu", "KAMPANYA", "bekle_adet", 2, "bekle_sn", 3600 };
             Ok("TopluMesajGonder", batch);
-            MainDb.Exec(insert, 3, "5321112266", "Son gün", "TEXT");
             Ok("TopluMesajGonder", batch);
-            Assert.Equal(1, Convert.ToInt32(Db("SELECT COUNT(DISTINCT TESLIM_TARIH) FROM MESAJ_GONDER_TABLE WHERE SIRKET_KOD = 505 AND MESAJ_NO IN (1, 2)")));
-            Assert.Equal(DBNull.Value, Db("SELECT TESLIM_TARIH FROM MESAJ_GONDER_TABLE WHERE SIRKET_KOD = 505 AND MESAJ_NO = 3"));
+            const string sent = "SELECT COUNT(*) || ' ' || COUNT(DISTINCT TESLIM_TARIH) FROM MESAJ_GONDER_TABLE WHERE SIRKET_KOD = 505 AND MESAJ_NO IN (1, 2, 3) AND TESLIM_TARIH IS NOT NULL";
+            Assert.Equal("2 1", Db(sent));
             Ok("TopluMesajGonder", "PhoneID", id, "mesaj_konu", "KAMPANYA", "bekle_adet", 0, "bekle_sn", 0);
             Assert.Equal(3, Convert.ToInt32(Db("SELECT COUNT(*) FROM WHATSAPP_MESAJ_SONUC_TABLE S, MESAJ_GONDER_TABLE M WHERE S.SIRKET_KOD = 505 AND S.ID = :ID AND S.MESAJ_NO IN (1, 2, 3) AND M.SIRKET_KOD = 505 AND M.MESAJ_NO = S.MESAJ_NO AND M.TESLIM_TARIH IS NOT NULL", id)));
             Assert.Contains("905321112255@c.us location", Api("logs"));

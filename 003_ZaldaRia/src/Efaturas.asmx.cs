@@ -182,14 +182,14 @@ namespace ZaldaRia
 					if (args[0].Equals("QUERYINVOICESTATUS")) { if (entSelect == 1) EntUyumSoft.QueryInvoiceStatus(args[1], sirketKod, userName, pass, SirketKod, KullaniciKod, Sifre); }
 
 
-										if (args[0].Equals("GIDENFATURASORGULA")) { }
+										if (args[0].Equals("GIDENFATURASORGULA")) { if (entSelect == 1) EntUyumSoft.QueryInvoiceStatus(args[1], sirketKod, userName, pass, SirketKod, KullaniciKod, Sifre); }
                     if (args[0].Equals("CANCELEARCHIVEINVOICE")) {if (entSelect==1 )return EntUyumSoft.CancelEArchiveInvoices(args[1],Convert.ToDateTime(args[2]),args[3],sirketKod,userName,pass,SirketKod,KullaniciKod,Sifre); }
                     if (args[0].Equals("GIBEARCHIVEKONTROL"))
                     {
                       if (entSelect==1 ) return EntUyumSoft.GibEArchiveKontrol(args[1],new DateTime(System.Convert.ToInt16(args[2].Substring(6,4)),System.Convert.ToInt16(args[2].Substring(3,2)),System.Convert.ToInt16(args[2].Substring(0,2))),args[3],sirketKod,userName,pass,SirketKod,KullaniciKod,Sifre);
                     }
 
-                    if (args[0].Equals("DELETEEARCHIVEINVOICE")) { }
+                    if (args[0].Equals("DELETEEARCHIVEINVOICE")) {if (entSelect==1 )return EntUyumSoft.DeleteEArchiveInvoices(args[1],Convert.ToDateTime(args[2]),args[3],args[4],args[5],args[6],args[7],SirketKod,KullaniciKod,Sifre); }
 
                     return new UGEntSonuc("","",true);
           

@@ -281,6 +281,61 @@ namespace ZaldaRia
             return new UGEntSonuc(takip_id, "Faturalar İptal Edildi. [" + Fat_Ref + "-" + Fat_Tar.ToString("dd/MM/yyyy") + "]", true);
         }
 
+        /// <summary>
+        /// Deletes the company's e-archive rows of one invoice at branch Sube and series Seri whose
+        /// numbers lie from Sira1 to Sira2. Rows that the integrator holds as sent (status 2) stay:
+        /// those are cancelled with CancelEArchiveInvoices first.
+        /// </summary>
+        public static UGEntSonuc DeleteEArchiveInvoices(String Fat_Ref, DateTime Fat_Tar, string Sube, string Seri, string Sira1, string Sira2, string takip_id, Int32 SirketKod, string KullaniciKod, string Sifre)
+        {
+            Database ddd = new Database();
+            string Sonuc = UGDB.OracleLogin(ref ddd, KullaniciKod, Sifre);
+            if (Sonuc.Length > 0)
+            {
+                ddd.Rollback();
+                EntegratorGenel.mesaj_yaz(takip_id, "HATA : " + Sonuc, KullaniciKod, Sifre);
+                return new UGEntSonuc(takip_id, "HATA : " + Sonuc, false);
+            }
+
+            int Silinen;
+            ddd.BeginTransaction();
+            try
+            {
+                Silinen = ddd.ExecuteQuery("delete from KESILEN_FAT_SERI_TAKIP_TABLE " +
+                " where sirket_kod= :sirket_kod " +
+                " and EARSIV = 'E' and nvl(eFatura_Durum, 0) <> 2 " +
+                " and islem_tar = :islem_tar " +
+                " and islem_ref = :islem_ref " +
+                " and sube_kod = :sube_kod and seri = :seri " +
+                " and sira between :sira1 and :sira2 ",
+                    new object[] { SirketKod, Fat_Tar, Fat_Ref, Convert.ToInt32(Sube), Seri, Convert.ToInt64(Sira1), Convert.ToInt64(Sira2) });
+            }
+            catch (Exception hata)
+            {
+                ddd.Rollback();
+                ddd.ConnectionClose();
+                ddd.Dispose();
+                EntegratorGenel.mesaj_yaz(takip_id, "HATA(22) " + hata, KullaniciKod, Sifre);
+                return new UGEntSonuc(takip_id, "HATA(22) " + hata, false);
+            }
+
+            if (Silinen == 0)
+            {
+                ddd.Rollback();
+                ddd.ConnectionClose();
+                ddd.Dispose();
+                EntegratorGenel.mesaj_yaz(takip_id, "HATA(33) Silinecek Fatura Kaydı Bulunamadı.", KullaniciKod, Sifre);
+                return new UGEntSonuc(takip_id, "HATA(33) Silinecek Fatura Kaydı Bulunamadı.", false);
+            }
+
+            ddd.Commit();
+            ddd.ConnectionClose();
+            ddd.Dispose();
+            EntegratorGenel.sonuc_yaz(takip_id, "2", "Faturalar Silindi. [" + Fat_Ref + "-" + Fat_Tar.ToString("dd/MM/yyyy") + "]", KullaniciKod, Sifre);
+
+            return new UGEntSonuc(takip_id, "Faturalar Silindi. [" + Fat_Ref + "-" + Fat_Tar.ToString("dd/MM/yyyy") + "]", true);
+        }
+
 
         public static string UlkeIlIlce(ref Database d1, Int32 SirketKod, string ulke_kod, string il_kod, string ilce_kod)
         {

@@ -328,6 +328,7 @@ namespace ZaldaRia
 
             Db.Da1 = Db.SetDataAdapter(sql);
             Db.Da1.Fill(ret.FindResult);
+            ret.Sucsess = true;
             Db.ConnectionClose();
             Db.Dispose();
             return ret;

@@ -385,7 +385,7 @@ namespace ZaldaRia
                             sonuc.Sucsess = true;
                                 dongu++;
 
-                            if (son_dongu > 0 && dongu > son_dongu)
+                            if (son_dongu > 0 && dongu >= son_dongu)
                             {
                                     formDb.Commit();
                                     formDb.ConnectionClose();
