@@ -59,6 +59,7 @@ namespace Tests
         public void GdsRaisesTheEventOfTheChoicePostedFromItsDialog()
         {
             // BeforeShow runs first; the example's handler offers only Enter/Cancel while no unit is chosen.
+            Assert.Contains("function ShowGds(ptype,program){  var Page_IsValid = Page_ClientValidate('');if (Page_IsValid) {", Get("Default.aspx"));
             Assert.Contains("Gds.aspx?gds_tip=1&giris=E&degis=E&silme=E&vazgec=E&gor=E&kopya=E", Post("gds_secim", "7", "gds_tip", "3"));
             string dialog = Get("Gds.aspx?gds_tip=3&giris=E&degis=E&silme=H&vazgec=E&gor=E&kopya=E");
             Assert.Contains("w.document.forms[0].gds_secim.value = secim;", dialog);
@@ -72,7 +73,13 @@ namespace Tests
         [Fact]
         public void TextBoxRendersCaptionFormattingAndValidatorsOfItsEditType()
         {
-            string page = Get("Default.aspx");
+            string page;
+            using (var wc = Client())
+            {
+                page = wc.DownloadString(Soap.SiteUrl + "lorsalin/Default.aspx");
+                // A browser reads the Turkish captions right only when the answer names UTF-8.
+                Assert.Equal("text/html; charset=utf-8", wc.ResponseHeaders[HttpResponseHeader.ContentType]);
+            }
             Assert.Contains("<span id=\"Tarih_LBL\" class=\"textbox_caption_enabled_true\" style=\"font-weight:bold;\">Tarih</span><input type=\"text\" maxlength=\"10\" name=\"Tarih\" id=\"Tarih\" onkeypress=\"DateFormat(this,event);\"", page);
             Assert.Contains("class=\"aspNetDisabled textbox_caption_enabled_false\" style=\"font-weight:bold;\">Açıklama</span>", page);
             Assert.Contains("id=\"Birim\" onChange=\"javascript:this.value=this.value.toUpperCase();\"", page);
@@ -125,7 +132,9 @@ namespace Tests
             Assert.DoesNotContain("<li>", Get("Default.aspx"));
             string page = Save("Tarih", "", "Tutar", "-3", "Eposta", "ali");
             string summary = Regex.Match(page, "<div id=\"Ozet\"[^>]*position=\"BottomRigth\"[^>]*>(.*?)</div>", RegexOptions.Singleline).Groups[1].Value;
-            Assert.Contains("<td align=Center>Hatalar</td><td style=\"border-left:1px;cursor: hand\"  width=10px onclick=\"setvalidatorvisiblefalse('Ozet');\"", summary);
+            Assert.Contains("<td align=Center>Hatalar</td><td style='border-left:1px;cursor: hand'  width=10px onclick='setvalidatorvisiblefalse(&quot;Ozet&quot;);'", summary);
+            // The header reaches the validators' script as one string: it holds no double quote.
+            Assert.Matches(new Regex("^Ozet.headertext = \"<table [^\"]*</Table>\";$", RegexOptions.Multiline), Get("Default.aspx"));
             Assert.Contains("<ul><li>(Tarih) Bilgi Alanı Boş Geçilemez</li><li>(Tutar) Eksi olamaz</li><li>(E-posta)Geçersiz Eposta adresi</li></ul>", summary);
             Assert.Contains("function setvalidatorvisiblefalse(pobject)", page);
             Assert.DoesNotContain("Kaydedildi", Result(page));
@@ -135,7 +144,7 @@ namespace Tests
         public void TimerCountsTheSessionDownToItsClosePage()
         {
             string page = Get("Default.aspx");
-            Assert.Contains("var saniye =1200; function geriSay() {  saniye--; if (saniye < 30) {  var popurl='close.aspx';", page);
+            Assert.Contains("var saniye =1200; function geriSay() {  saniye--; if (saniye < 30) {  var popurl='close.aspx';if (window.showModalDialog) {window.showModalDialog(popurl,window,'dialogWidth=470px;dialogHeight=180px');} else {window.open(popurl,window,'height=180,width=470,", page);
             Assert.Matches(new Regex("^geriSay\\(\\);", RegexOptions.Multiline), page);
             Assert.Contains("Oturumunuzun süresi dolmak üzere", Get("close.aspx"));
         }

@@ -182,14 +182,14 @@ namespace LorsaLin.Component
                         // opens the dialog directly and skips the server round trip.
                         if (beforeShowHandler != null)
                         {
-                            providesstr += "  Page_ClientValidate('" + ValidatorGroup + "');";
+                            providesstr += "  var Page_IsValid = Page_ClientValidate('" + ValidatorGroup + "');";
                             // Writes 7 (BeforeShow) and the type, then submits so OnLoad can run
                             // the BeforeShow handler.
                             providesstr += "if (Page_IsValid) {document.forms[0]." + GDS_Secim + ".value='" + Convert.ToInt16(GdsType.BeforeShow) + "';document.forms[0]." + GDS_Tip + ".value=ptype;document.forms[0].submit();};";
                         }
                         else
                         {
-                            providesstr += "  Page_ClientValidate('" + ValidatorGroup + "');";
+                            providesstr += "  var Page_IsValid = Page_ClientValidate('" + ValidatorGroup + "');";
                             providesstr += " if (Page_IsValid) {if (window.showModalDialog) {window.showModalDialog('Gds.aspx?" + GDS_Tip + "='+ptype,window,'dialogWidth=230px;dialogHeight=220px');} else {window.open('Gds.aspx?" + GDS_Tip + "='+ptype,window,'height=220,width=230,toolbar=no,directories=no,status=no,menubar=no,scrollbars=yes,resizable=yes ,modal=yes');}}";
                         }
                         providesstr += "}";

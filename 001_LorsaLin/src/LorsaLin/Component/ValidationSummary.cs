@@ -49,10 +49,10 @@ namespace LorsaLin.Component
         private void SetHeaderText()
         {
             HeaderText = "<table" + " " +
-               " style=\"" + "BORDER-RIGHT: " + ColorTranslator.ToHtml(BorderColor) + " 1px " + "solid; BORDER-TOP: " + ColorTranslator.ToHtml(BorderColor) + " 1px " + "solid; BORDER-LEFT: " + ColorTranslator.ToHtml(BorderColor) + " 1px solid;  BORDER-BOTTOM: " + ColorTranslator.ToHtml(BorderColor) + " 1px solid\"" + " " +
+               " style='" + "BORDER-RIGHT: " + ColorTranslator.ToHtml(BorderColor) + " 1px " + "solid; BORDER-TOP: " + ColorTranslator.ToHtml(BorderColor) + " 1px " + "solid; BORDER-LEFT: " + ColorTranslator.ToHtml(BorderColor) + " 1px solid;  BORDER-BOTTOM: " + ColorTranslator.ToHtml(BorderColor) + " 1px solid'" + " " +
                " Width=100%><tr><td align=Center>" + this.ErrorHeader +
-               "</td><td style=\"" + "border-left:1px;cursor: " + "hand\"" + " " +
-               " width=10px onclick=" + "\"" + "setvalidatorvisiblefalse('" + ClientID + "');\"" + " " +
+               "</td><td style='" + "border-left:1px;cursor: " + "hand'" + " " +
+               " width=10px onclick=" + "'" + "setvalidatorvisiblefalse(&quot;" + ClientID + "&quot;);'" + " " +
                " ><b>x</b></td></tr></Table>";
         }
         private void SetStyle()
