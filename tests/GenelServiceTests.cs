@@ -65,6 +65,7 @@ namespace Tests
         public void MazotFiyatAlOpetKeepsEachDayOfTheArchive()
         {
             Assert.Equal("SNK_DAT_1000", Field(Call("MazotFiyatAlOpet", "yanlis", "bastar", "2024-02-29", "bittar", "2024-03-02", "distirictcode", "034"), "ErrorNo"));
+            Assert.Equal("false", Field(Call("MazotFiyatAlOpet", "s1", "bastar", "2024-02-29", "bittar", "2024-03-02", "distirictcode", "999"), "Sucsess"));
             Assert.Equal("true", Field(Call("MazotFiyatAlOpet", "s1", "bastar", "2024-02-29", "bittar", "2024-03-02", "distirictcode", "034"), "Sucsess"));
             var days = MainDb.Column("SELECT TO_CHAR(TARIH, 'YYYY-MM-DD') || '=' || MOTORIN || '/' || KATKILI FROM MAZOT_FIYAT_TABLE WHERE SIRKET_KOD = 7 AND MARKA = 'Opet' AND TARIH < TO_DATE('2024-12-31', 'yyyy-mm-dd') ORDER BY TARIH");
             Assert.Equal(new[] { "2024-03-01=39.87/40.12", "2024-03-02=40.02/40.3", "2024-03-03=40.44/40.44" }, days);

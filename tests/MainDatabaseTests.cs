@@ -37,10 +37,10 @@ namespace Tests
             return (string)Login(user, password).Element(Soap.Ns + "TokenId");
         }
 
-        public XElement Login(string user, string password)
+        public XElement Login(string user, string password, string connection = null)
         {
             return Soap.Call("Genel.asmx", "UserControl", "CompanyCode", "1", "UserName", user, "Password", password,
-                "Connectionstring", MainDb.Owner, "DeviceImeiNo", "IMEI1", "Language", 1, "DeviceType", "TEST",
+                "Connectionstring", connection ?? MainDb.Owner, "DeviceImeiNo", "IMEI1", "Language", 1, "DeviceType", "TEST",
                 "LATITUDE", 41.0, "LONGITUDE", 29.0, "OldDeviceImeiNo", "");
         }
     }
@@ -70,20 +70,39 @@ namespace Tests
             Assert.Equal("false", Field(wrong, "Sucsess"));
             Assert.Equal("SNK_KUL_1000", Field(wrong, "ErrorNo"));
             Assert.Equal("0", MainDb.Scalar("SELECT STATUS FROM INT_GIRIS_LOG_TABLE WHERE TOKEN_ID = :T", Field(wrong, "TokenId")));
+
+            Assert.Equal("true", Field(data.Login("ayse", "gizli", ""), "Sucsess"));
+        }
+
+        [Fact]
+        public void UserControlLogsNoPasswordAndAnUnguessableToken()
+        {
+            foreach (var login in new[] { data.Login("ayse", "gizli"), data.Login("ayse", "yanlis") })
+            {
+                string token = Field(login, "TokenId");
+                Assert.Matches("^[0-9a-f]{32}$", token);
+                Assert.Equal(DBNull.Value, MainDb.Scalar("SELECT PASSWORD FROM INT_GIRIS_LOG_TABLE WHERE TOKEN_ID = :T", token));
+                string id = Convert.ToDouble(MainDb.Scalar("SELECT ID FROM INT_GIRIS_LOG_TABLE WHERE TOKEN_ID = :T", token)).ToString();
+                var today = DateTime.Today;
+                using (var md5 = System.Security.Cryptography.MD5.Create())
+                    Assert.NotEqual(BitConverter.ToString(md5.ComputeHash(System.Text.Encoding.UTF8.GetBytes(id + "_" + today.Year + "_" + today.Month + "_" + today.Day))).Replace("-", "").ToLowerInvariant(), token);
+            }
         }
 
         [Fact]
         public void FindSqlReturnsTheRowsOfTheQuery()
         {
-            var r = Soap.Call("Genel.asmx", "FindSQL", "TokenId", "", "Connectionstring", MainDb.Owner,
-                "sql", "SELECT KATAGORI_KOD, KATAGORI_AD FROM KATAGORI_TANIM_TABLE ORDER BY KATAGORI_KOD", "search", "");
+            Func<string, string, XElement> find = (token, sql) => Soap.Call("Genel.asmx", "FindSQL", "TokenId", token, "Connectionstring", MainDb.Owner, "sql", sql, "search", "");
+            var r = find(data.Token("ayse", "gizli"), "SELECT KATAGORI_KOD, KATAGORI_AD FROM KATAGORI_TANIM_TABLE ORDER BY KATAGORI_KOD");
             var rows = r.Descendants().Where(e => e.Name.LocalName == "KATAGORI_AD").Select(e => e.Value).ToArray();
             Assert.Equal(new[] { "GIDA", "TEMIZLIK" }, rows);
             Assert.Equal("true", Field(r, "Sucsess"));
 
-            var refused = Soap.Call("Genel.asmx", "FindSQL", "TokenId", "", "Connectionstring", MainDb.Owner.Replace("Password=ZALDARIA", "Password=YANLIS"),
-                "sql", "SELECT 1 FROM DUAL", "search", "");
-            Assert.Equal("false SNK_DAT_1000", Field(refused, "Sucsess") + " " + Field(refused, "ErrorNo"));
+            foreach (string token in new[] { "", "yok", data.Token("ayse", "yanlis") })
+            {
+                var refused = find(token, "SELECT 1 FROM DUAL");
+                Assert.Equal("false SNK_KUL_1004", Field(refused, "Sucsess") + " " + Field(refused, "ErrorNo"));
+            }
         }
 
         [Fact]
@@ -98,6 +117,9 @@ namespace Tests
 
             var unknown = Soap.Call("Musteri.asmx", "StokDepoListesi", "TokenId", "yok", "Connectionstring", MainDb.Owner);
             Assert.Equal("SNK_KUL_1004", Field(unknown, "ErrorNo"));
+
+            var serverDb = Soap.Call("Musteri.asmx", "StokKategoriListesi", "TokenId", token, "Connectionstring", "");
+            Assert.Equal(new[] { "GIDA", "TEMIZLIK" }, serverDb.Descendants(Soap.Ns + "KATAGORI_AD").Select(e => e.Value).ToArray());
         }
 
         [Fact]

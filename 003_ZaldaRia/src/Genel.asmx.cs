@@ -215,7 +215,7 @@ namespace ZaldaRia
             Database Db;
             try
             {
-                Db = new Database(Database.FProviderType.Oracle, Connectionstring);
+                Db = new Database(Database.FProviderType.Oracle, ConfigurationSettings.AppSettings["ConnectionString"]);
                 Db.ConnectionOpen();
                 Db.BeginTransaction();
             }
@@ -273,7 +273,9 @@ namespace ZaldaRia
 
             Db.Dr1.Close();
 
-            ret.TokenId = MD5Olustur(logId.ToString()+"_"+DateTime.Today.Year.ToString()+"_"+DateTime.Today.Month.ToString()+"_"+ DateTime.Today.Day.ToString());
+            byte[] rastgele = new byte[16];
+            new RNGCryptoServiceProvider().GetBytes(rastgele);
+            ret.TokenId = BitConverter.ToString(rastgele).Replace("-", "").ToLowerInvariant();
 
 
 
@@ -288,7 +290,7 @@ namespace ZaldaRia
                               LATITUDE,
                               LONGITUDE,
                               UserName,
-                              Password,
+                              null,
                               DeviceImeiNo,
                               DeviceType,
                               ret.ErrorNo,
@@ -315,7 +317,7 @@ namespace ZaldaRia
             Database Db;
             try
             {
-                Db = new Database(Database.FProviderType.Oracle, Connectionstring);
+                Db = new Database(Database.FProviderType.Oracle, ConfigurationSettings.AppSettings["ConnectionString"]);
                 Db.ConnectionOpen();
             }
             catch (Exception e)
@@ -323,6 +325,18 @@ namespace ZaldaRia
                 ret.ErrorNo = "SNK_DAT_1000";
                 ret.Sucsess = false;
                 ret.Error = e.Message;
+                return ret;
+            }
+
+            Db.Dr1 = Db.SetQuery("SELECT A.ID FROM INT_GIRIS_LOG_TABLE A WHERE A.TOKEN_ID= :TOKEN_ID AND A.STATUS= :STATUS", TokenId, "1");
+            bool girisVar = Db.Dr1.HasRows;
+            Db.Dr1.Close();
+            if (!girisVar)
+            {
+                ret.ErrorNo = "SNK_KUL_1004";
+                ret.Sucsess = false;
+                Db.ConnectionClose();
+                Db.Dispose();
                 return ret;
             }
 
@@ -388,7 +402,7 @@ namespace ZaldaRia
                           
                           ret.Sucsess = true;
                           ret.ErrorMessage = htmlResult;
-                          string ondalikAyrac = System.Globalization.CultureInfo.CurrentUICulture.NumberFormat.NumberDecimalSeparator;
+                          string ondalikAyrac = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
                           
                           Db.ExecuteQuery("DELETE MAZOT_FIYAT_TABLE WHERE SIRKET_KOD= :SIRKET_KOD AND TARIH= :TARIH",SirketKod,DateTime.Today);
                           for (int i = 0; i < d.result.Count; i++)
@@ -426,6 +440,13 @@ namespace ZaldaRia
                 ret.Sucsess = false;
                 ret.Error = ex.Message;
                 ret.ErrorMessage = res + " " + ex.StackTrace;
+            }
+            catch (Exception ex)
+            {
+                Db.Rollback();
+                ret.Sucsess = false;
+                ret.Error = ex.Message;
+                ret.ErrorMessage = ex.StackTrace;
             }
 
     
@@ -465,60 +486,70 @@ namespace ZaldaRia
                 return ret;
             }
 
-            using (TimedWebClient wc = new TimedWebClient())
+            try
             {
-                Db.BeginTransaction();
-                wc.Headers.Clear();
-                string token = ConfigurationSettings.AppSettings["CollectApi.Mazot.Token"];
-                string url = ConfigurationSettings.AppSettings["Opet.Url"] + "api/fuelprices/prices/archive?DistrictCode="+ distirictcode + "&StartDate="+bastar+"T21:00:00.000Z&EndDate="+bittar+"T21:00:00.000Z&IncludeAllProducts=true";
-
-                wc.Timeout = Convert.ToInt32(ConfigurationSettings.AppSettings["CollectApi.Mazot.TimeOut"] + "000");
-                string htmlResult = wc.DownloadString(url);
-                htmlResult = htmlResult == null ? "" : htmlResult;
-                JavaScriptSerializer serializer = new JavaScriptSerializer();
-
-                htmlResult = "{\"result\":" + htmlResult + "}";
-                OpetResult d = serializer.Deserialize<OpetResult>(htmlResult);
-                ret.ErrorMessage = htmlResult;
-
-                ret.Sucsess = true;
-                string ondalikAyrac = System.Globalization.CultureInfo.CurrentUICulture.NumberFormat.NumberDecimalSeparator;
-                for (int i = 0; i < d.result.Count; i++)
+                using (TimedWebClient wc = new TimedWebClient())
                 {
-                    string Tarih = d.result[i].day.Substring(0, 10);
-                    Db.ExecuteQuery("DELETE MAZOT_FIYAT_TABLE WHERE SIRKET_KOD= :SIRKET_KOD AND TARIH=  to_Date( :TARIH ,'yyyy-mm-dd') and marka='Opet' ", SirketKod, Tarih);
-                    double distil = 0;
-                    double motorin = 0;
+                    Db.BeginTransaction();
+                    wc.Headers.Clear();
+                    string token = ConfigurationSettings.AppSettings["CollectApi.Mazot.Token"];
+                    string url = ConfigurationSettings.AppSettings["Opet.Url"] + "api/fuelprices/prices/archive?DistrictCode="+ distirictcode + "&StartDate="+bastar+"T21:00:00.000Z&EndDate="+bittar+"T21:00:00.000Z&IncludeAllProducts=true";
 
-                    string Sec = "E";
-                    for (int ix = 0; ix < d.result[i].prices.Count; ix++)
+                    wc.Timeout = Convert.ToInt32(ConfigurationSettings.AppSettings["CollectApi.Mazot.TimeOut"] + "000");
+                    string htmlResult = wc.DownloadString(url);
+                    htmlResult = htmlResult == null ? "" : htmlResult;
+                    JavaScriptSerializer serializer = new JavaScriptSerializer();
+
+                    htmlResult = "{\"result\":" + htmlResult + "}";
+                    OpetResult d = serializer.Deserialize<OpetResult>(htmlResult);
+                    ret.ErrorMessage = htmlResult;
+
+                    ret.Sucsess = true;
+                    string ondalikAyrac = System.Globalization.CultureInfo.CurrentUICulture.NumberFormat.NumberDecimalSeparator;
+                    for (int i = 0; i < d.result.Count; i++)
                     {
-                        if (d.result[i].prices[ix].productCode == "A128")
-                        {
-                            motorin = d.result[i].prices[ix].amount;
-                        }
-                        else if (d.result[i].prices[ix].productCode == "A121")
-                        {
-                            distil = d.result[i].prices[ix].amount;
-                        }
-                        if (motorin > 0 && distil > 0) break;
-                    }
-                    if (motorin == 0) motorin = distil;
-                    Sec = "E";
-                    Db.ExecuteQuery("INSERT INTO MAZOT_FIYAT_TABLE(SIRKET_KOD,TARIH,CITY,DISTIRCT,MARKA,KATKILI,MOTORIN,SECILI) VALUES " +
-                                    "( :SIRKET_KOD , to_date( :TARIH ,'yyyy-mm-dd'), :CITY , :DISTIRCT , :MARKA , :KATKILI , :MOTORIN , :SECILI )",
-                                    SirketKod,
-                                    Tarih,
-                                    ConfigurationSettings.AppSettings["CollectApi.Mazot.city"],
-                                    ConfigurationSettings.AppSettings["CollectApi.Mazot.district"],
-                                    "Opet",
-                                    distil,
-                                    motorin,
-                                    Sec);
+                        string Tarih = d.result[i].day.Substring(0, 10);
+                        Db.ExecuteQuery("DELETE MAZOT_FIYAT_TABLE WHERE SIRKET_KOD= :SIRKET_KOD AND TARIH=  to_Date( :TARIH ,'yyyy-mm-dd') and marka='Opet' ", SirketKod, Tarih);
+                        double distil = 0;
+                        double motorin = 0;
 
+                        string Sec = "E";
+                        for (int ix = 0; ix < d.result[i].prices.Count; ix++)
+                        {
+                            if (d.result[i].prices[ix].productCode == "A128")
+                            {
+                                motorin = d.result[i].prices[ix].amount;
+                            }
+                            else if (d.result[i].prices[ix].productCode == "A121")
+                            {
+                                distil = d.result[i].prices[ix].amount;
+                            }
+                            if (motorin > 0 && distil > 0) break;
+                        }
+                        if (motorin == 0) motorin = distil;
+                        Sec = "E";
+                        Db.ExecuteQuery("INSERT INTO MAZOT_FIYAT_TABLE(SIRKET_KOD,TARIH,CITY,DISTIRCT,MARKA,KATKILI,MOTORIN,SECILI) VALUES " +
+                                        "( :SIRKET_KOD , to_date( :TARIH ,'yyyy-mm-dd'), :CITY , :DISTIRCT , :MARKA , :KATKILI , :MOTORIN , :SECILI )",
+                                        SirketKod,
+                                        Tarih,
+                                        ConfigurationSettings.AppSettings["CollectApi.Mazot.city"],
+                                        ConfigurationSettings.AppSettings["CollectApi.Mazot.district"],
+                                        "Opet",
+                                        distil,
+                                        motorin,
+                                        Sec);
+
+
+                    }
 
                 }
-
+            }
+            catch (Exception hata)
+            {
+                Db.Rollback();
+                ret.Sucsess = false;
+                ret.Error = hata.Message;
+                ret.ErrorMessage = hata.StackTrace;
             }
 
             Db.Commit();

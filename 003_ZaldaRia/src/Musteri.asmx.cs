@@ -6,6 +6,7 @@ using Lorrimex.Main;
 using System.Data.SqlClient;
 using LorsaLin;
 using System.Web.Script.Serialization;
+using System.Configuration;
 
 namespace ZaldaRia
 {
@@ -47,10 +48,10 @@ namespace ZaldaRia
         public global::Lorrimex.Nakliye.Musteri.StokDepoReturn StokDepoListesi(string TokenId, string Connectionstring)
         {
             var donecekOlan = new global::Lorrimex.Nakliye.Musteri.StokDepoReturn();
-            Database d1;
+            Database d1 = null;
             try
             {
-                d1 = new Database(Database.FProviderType.Oracle, Connectionstring);
+                d1 = new Database(Database.FProviderType.Oracle, ConfigurationSettings.AppSettings["ConnectionString"]);
                 d1.ConnectionOpen();
                 var sr = SetToken(ref d1, TokenId);
                 if (!sr.Sucsess)
@@ -76,6 +77,7 @@ namespace ZaldaRia
             }
             catch (Exception e)
             {
+                if (d1 != null) { d1.ConnectionClose(); d1.Dispose(); }
                 donecekOlan.ErrorNo = "SNK_DAT_1000";
                 donecekOlan.Sucsess = false;
                 donecekOlan.Error = e.Message;
@@ -89,10 +91,10 @@ namespace ZaldaRia
         public global::Lorrimex.Nakliye.Musteri.StokKategoriReturn StokKategoriListesi(string TokenId, string Connectionstring)
         {
             var donecekOlan = new global::Lorrimex.Nakliye.Musteri.StokKategoriReturn();
-            Database d1;
+            Database d1 = null;
             try
             {
-                d1 = new Database(Database.FProviderType.Oracle, Connectionstring);
+                d1 = new Database(Database.FProviderType.Oracle, ConfigurationSettings.AppSettings["ConnectionString"]);
                 d1.ConnectionOpen();
                 var sr = SetToken(ref d1, TokenId);
                 if (!sr.Sucsess)
@@ -118,6 +120,7 @@ namespace ZaldaRia
             }
             catch (Exception e)
             {
+                if (d1 != null) { d1.ConnectionClose(); d1.Dispose(); }
                 donecekOlan.ErrorNo = "SNK_DAT_1000";
                 donecekOlan.Sucsess = false;
                 donecekOlan.Error = e.Message;
@@ -131,10 +134,10 @@ namespace ZaldaRia
         public global::Lorrimex.Nakliye.Musteri.StokUrunReturn StokUrunListesi(string TokenId, string Connectionstring, global::Lorrimex.Nakliye.Musteri.StokUrunInput inputparam)
         {
             var donecekOlan = new global::Lorrimex.Nakliye.Musteri.StokUrunReturn();
-            Database d1;
+            Database d1 = null;
             try
             {
-                d1 = new Database(Database.FProviderType.Oracle, Connectionstring);
+                d1 = new Database(Database.FProviderType.Oracle, ConfigurationSettings.AppSettings["ConnectionString"]);
                 d1.ConnectionOpen();
                 var sr = SetToken(ref d1, TokenId);
                 if (!sr.Sucsess)
@@ -226,6 +229,7 @@ namespace ZaldaRia
             }
             catch (Exception e)
             {
+                if (d1 != null) { d1.ConnectionClose(); d1.Dispose(); }
                 donecekOlan.ErrorNo = "SNK_DAT_1000";
                 donecekOlan.Sucsess = false;
                 donecekOlan.Error = e.Message;
@@ -240,10 +244,10 @@ namespace ZaldaRia
         public global::Lorrimex.Nakliye.Musteri.StokHareketReturn StokHareketListesi(string TokenId, string Connectionstring, global::Lorrimex.Nakliye.Musteri.StokHareketInput inputparam)
         {
             var donecekOlan = new global::Lorrimex.Nakliye.Musteri.StokHareketReturn();
-            Database d1;
+            Database d1 = null;
             try
             {
-                d1 = new Database(Database.FProviderType.Oracle, Connectionstring);
+                d1 = new Database(Database.FProviderType.Oracle, ConfigurationSettings.AppSettings["ConnectionString"]);
                 d1.ConnectionOpen();
                 var sr = SetToken(ref d1, TokenId);
                 if (!sr.Sucsess)
@@ -379,6 +383,7 @@ namespace ZaldaRia
             }
             catch (Exception e)
             {
+                if (d1 != null) { d1.ConnectionClose(); d1.Dispose(); }
                 donecekOlan.ErrorNo = "SNK_DAT_1000";
                 donecekOlan.Sucsess = false;
                 donecekOlan.Error = e.Message;

@@ -24,9 +24,8 @@ namespace ZaldaRia
                 if (ConfigurationSettings.AppSettings["RM.HttpProxy.IP"] != "")
                 {
 
-                    // A missing port converts to 0; non-numeric text or values above 32767 throw
-                    // here.
-                    WebProxy MyProxy = new WebProxy(ConfigurationSettings.AppSettings["RM.HttpProxy.IP"], Convert.ToInt16(ConfigurationSettings.AppSettings["RM.HttpProxy.Port"]));
+                    // A missing port converts to 0; non-numeric text throws here.
+                    WebProxy MyProxy = new WebProxy(ConfigurationSettings.AppSettings["RM.HttpProxy.IP"], Convert.ToInt32(ConfigurationSettings.AppSettings["RM.HttpProxy.Port"]));
                     if (ConfigurationSettings.AppSettings["RM.HttpProxy.UserName"] != null)
                     {
                         if (ConfigurationSettings.AppSettings["RM.HttpProxy.UserName"] != "")
