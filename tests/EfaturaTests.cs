@@ -18,6 +18,7 @@ namespace Tests
         static EfaturaTests()
         {
             MainDb.CreateUser("efatura", "e1");
+            MainDb.CreateUser("efkontrol", "k1");
             foreach (var c in new[] { new { Kod = 61, Pass = "Zalda.2024" }, new { Kod = 62, Pass = "yanlis" }, new { Kod = 64, Pass = "Zalda.2024" }, new { Kod = 65, Pass = "Zalda.2024" }, new { Kod = 66, Pass = "Zalda.2024" } })
                 MainDb.Exec("INSERT INTO SIRKET_TANIM_TABLE (SIRKET_KOD, UZUN_AD1, VERGI_NO, EFATURA, EFATURA_ENTEGRATOR, EFATURA_SIRKETKOD, EFATURA_USERNAME, EFATURA_PASSWORD) VALUES (:KOD, 'ZALDA', '1234567890', 'E', 1, 'ZALDA', 'zaldaria', :PASS)", c.Kod, c.Pass);
             MainDb.Exec("INSERT INTO SIRKET_TANIM_TABLE (SIRKET_KOD, UZUN_AD1, EFATURA, EFATURA_ENTEGRATOR) VALUES (63, 'ENTEGRATORSUZ', 'H', 0)");
@@ -171,8 +172,41 @@ namespace Tests
 
             // The stand-in refuses company 62's integrator password; the job notes the refusal.
             MainDb.Exec("INSERT INTO KESILEN_FAT_SERI_TAKIP_TABLE (SIRKET_KOD, ISLEM_REF, EFATURA_GUID, EFATURA_DURUM) VALUES (62, 'R1', :ID, 2)", Guid.NewGuid().ToString());
-            Call("QueryInvoiceStatus", 62, "e1", "TakipId", "ER3");
+            Assert.Equal("false", Field(Call("QueryInvoiceStatus", 62, "e1", "TakipId", "ER3"), "Basarili"));
             Assert.Equal("HATA(42) Kullanıcı adı veya şifre hatalı.", MainDb.Scalar("SELECT MESAJ FROM EFATURA_HATA_TABLE WHERE ID = 'ER3'"));
+            Assert.Equal("false", Field(Call("GidenFaturaSorgula", 62, "e1", "TakipId", "ER4"), "Basarili"));
+
+            // A refused answer leaves the queued customer's flag as it was.
+            MainDb.Exec("INSERT INTO MUST_TANIM_TABLE (SIRKET_KOD, MUST_KOD, VERGI_NO, EFATURA) VALUES (62, 'R1', '6660001116', 'E')");
+            MainDb.Exec("INSERT INTO EFATURA_USER_KONTROL_TABLE (VERGI_NO, OP_ID) VALUES ('6660001116', 'efkontrol')");
+            var control = Soap.Call("Efaturas.asmx", "UsersControl", "SirketKod", 62, "KullaniciKod", "efkontrol", "Sifre", "k1", "TakipId", "ER5");
+            Assert.Equal("false HATA : Kullanıcı adı veya şifre hatalı.", Field(control, "Basarili") + " " + Field(control, "HataAciklama"));
+            Assert.Equal("E", MainDb.Scalar("SELECT EFATURA FROM MUST_TANIM_TABLE WHERE SIRKET_KOD = 62 AND MUST_KOD = 'R1'"));
+
+            var html = Call("HtmlOlustur", 61, "yanlis", "IslemRef", "YOK", "IslemTar", "20240101", "TakipId", "ER6", "Efatura", "E", "FaturaBasimTipi", "NAKLIYE");
+            Assert.Equal("false 710 Kullanici Sifre Hatali", Field(html, "Basarili") + " " + Field(html, "HataKodu") + " " + Field(html, "HataAciklama"));
+        }
+
+        [Fact]
+        public void MusteriBakiyeAndOtomatikMuhasebeCloseTheirConnections()
+        {
+            for (int i = 0; i < 3; i++)
+            {
+                Soap.Call("Efaturas.asmx", "MusteriBakiye", "SirketKod", 61, "id", "MB9", "KullaniciKod", "efkontrol", "Sifre", "k1", "MustKod", "YOK", "FatTar", "2024-03-15T00:00:00", "FatRef", "F9");
+                Assert.Equal("Ok", Soap.Call("Efaturas.asmx", "OtomatikMuhasebe", "SirketKod", 61, "KullaniciKod", "efkontrol", "Sifre", "k1", "VergiNo", "1", "FaturaKesen", "YOK", "FatNo", "YOK").Value);
+            }
+            int open = 0;
+            for (int i = 0; i < 50 && (open = Convert.ToInt32(MainDb.Scalar("SELECT COUNT(*) FROM INFORMATION_SCHEMA.PROCESSLIST WHERE UPPER(USER) = 'UGUSR_EFKONTROL'"))) > 0; i++)
+                System.Threading.Thread.Sleep(100);
+            Assert.Equal(0, open);
+        }
+
+        [Fact]
+        public void BeautifyXMLIndentsXmlAndAnswersNothingForOtherText()
+        {
+            var beautify = typeof(EfaturaEntegrator).Assembly.GetType("ZaldaRia.EntegratorGenel").GetMethod("BeautifyXML");
+            Assert.Contains("<a>" + Environment.NewLine + "  <b />", (string)beautify.Invoke(null, new object[] { "<a><b/></a>" }));
+            Assert.Equal("", beautify.Invoke(null, new object[] { "<a>" }));
         }
     }
 }

@@ -88,7 +88,7 @@ namespace ZaldaRia
           d1.ConnectionClose();
           d1.Dispose();
 
-          if (entSelect==0)
+          if (entSelect!=1)
           {
 				r1.Basarili=false;
 				r1.HataKodu="603";
@@ -179,10 +179,10 @@ namespace ZaldaRia
                     }
 }
                     
-					if (args[0].Equals("QUERYINVOICESTATUS")) { if (entSelect == 1) EntUyumSoft.QueryInvoiceStatus(args[1], sirketKod, userName, pass, SirketKod, KullaniciKod, Sifre); }
+					if (args[0].Equals("QUERYINVOICESTATUS")) { if (entSelect == 1) return EntUyumSoft.QueryInvoiceStatus(args[1], sirketKod, userName, pass, SirketKod, KullaniciKod, Sifre); }
 
 
-										if (args[0].Equals("GIDENFATURASORGULA")) { if (entSelect == 1) EntUyumSoft.QueryInvoiceStatus(args[1], sirketKod, userName, pass, SirketKod, KullaniciKod, Sifre); }
+										if (args[0].Equals("GIDENFATURASORGULA")) { if (entSelect == 1) return EntUyumSoft.QueryInvoiceStatus(args[1], sirketKod, userName, pass, SirketKod, KullaniciKod, Sifre); }
                     if (args[0].Equals("CANCELEARCHIVEINVOICE")) {if (entSelect==1 )return EntUyumSoft.CancelEArchiveInvoices(args[1],Convert.ToDateTime(args[2]),args[3],sirketKod,userName,pass,SirketKod,KullaniciKod,Sifre); }
                     if (args[0].Equals("GIBEARCHIVEKONTROL"))
                     {
@@ -225,6 +225,15 @@ namespace ZaldaRia
         [WebMethod]
          public UGEntSonuc HtmlOlustur(int SirketKod,string KullaniciKod,string Sifre,string IslemRef,string IslemTar, string TakipId, string Efatura, string FaturaBasimTipi)
         {
+            LorsaLin.Database d1 = new LorsaLin.Database();
+            string a1 = UGDB.OracleLogin(ref d1, KullaniciKod, Sifre); //Bağlan
+            if (a1.Length > 0)
+            {
+                return new UGEntSonuc("710", a1, false);
+            }
+            d1.ConnectionClose();
+            d1.Dispose();
+
             string gecici_dir = HttpContext.Current.Server.MapPath("gecici/");
             string xslt_file = "";
             string html_file="";
@@ -450,10 +459,17 @@ namespace ZaldaRia
 				}
 				else
 				{
-
-					string AliasName = EntegratorGenel.OtomatikMuhasebe(d1,SirketKod,VergiNo,FaturaKesen,FatNo);
-					d1.Commit();
-					return AliasName;
+					try
+					{
+						string AliasName = EntegratorGenel.OtomatikMuhasebe(d1,SirketKod,VergiNo,FaturaKesen,FatNo);
+						d1.Commit();
+						return AliasName;
+					}
+					finally
+					{
+						d1.ConnectionClose();
+						d1.Dispose();
+					}
  				}
 
 			}

@@ -248,6 +248,9 @@ namespace ZaldaRia
                         {
                             // The first refused link stops the run; links committed for earlier
                             // rows stay.
+                            d1.Dr1.Close();
+                            d1.ConnectionClose();
+                            d1.Dispose();
                             return new UGEntSonuc("710",sonuc.Message , false);
                         }
                 }
@@ -497,6 +500,8 @@ namespace ZaldaRia
             if (ErrorCodeMsg.Length > 0)
             {
                 d2.Rollback();
+                dm.ConnectionClose();
+                dm.Dispose();
                 EntegratorGenel.mesaj_yaz(takip_id, "HATA : " + ErrorCodeMsg, KullaniciKod, Sifre);
                 return new UGEntSonuc(takip_id, "HATA : " + ErrorCodeMsg, false);
             }
@@ -567,6 +572,12 @@ namespace ZaldaRia
             }
             catch (System.Exception hata)
             {
+                dm.ConnectionClose();
+                dm.Dispose();
+
+                d2.ConnectionClose();
+                d2.Dispose();
+
                 return new UGEntSonuc(takip_id, "HATA : " + hata.Message + System.Environment.NewLine + hata.StackTrace, false);
             }
             dm.ConnectionClose();
@@ -744,6 +755,14 @@ namespace ZaldaRia
                     string vergino = d1.Dr1[0].ToString();
                     // Makes one provider call per tax number, all on a single client.
                     var result = client.IsEInvoiceUser(vergino, string.Empty);
+                    if (!result.IsSucceded)
+                    {
+                        d1.ConnectionClose();
+                        d1.Dispose();
+
+                        EntegratorGenel.mesaj_yaz(takip_id, "HATA : " + result.Message, KullaniciKod, Sifre);
+                        return new UGEntSonuc(takip_id, "HATA : " + result.Message, false);
+                    }
 
                     if (result.Value==true)
                     {

@@ -85,6 +85,9 @@ namespace ZaldaRia
 
                 toplam_alacak = Convert.ToDouble(db.Dr1["TOPLAM_ALACAK"]);
                 toplam_borc = Convert.ToDouble(db.Dr1["TOPLAM_BORC"]);
+                db.Dr1.Close();
+                db.ConnectionClose();
+                db.Dispose();
             
 
 
@@ -310,8 +313,10 @@ namespace ZaldaRia
 
             if (db.Dr1.HasRows)
             {
+                db.Dr1.Close();
                 drop_temp_Vergi_PK_Table(db);
             }
+            db.Dr1.Close();
 
             try
             {
@@ -548,8 +553,8 @@ namespace ZaldaRia
                 // Return nothing
             }
 
-            mStream.Close();
             writer.Close();
+            mStream.Close();
 
             return result;
         }
