@@ -90,15 +90,17 @@ namespace Tests
             string dir = Path.Combine(MainDb.Root, "003_ZaldaRia", "src", "whatsapp");
             var before = Directory.Exists(dir) ? Directory.GetFiles(dir) : new string[0];
             string body = "{\"event\":\"message\",\"data\":{\"from\":\"905551112233\",\"text\":\"Merhaba\"}}";
-            using (var wc = new WebClient { Encoding = Encoding.UTF8 })
-            {
-                wc.Headers[HttpRequestHeader.ContentType] = "application/json";
-                wc.UploadString(Soap.SiteUrl + "Service1.asmx/WebHookDataRecieve", body);
-            }
+            // Two deliveries within the same second keep a file each.
+            string[] bodies = { body, body.Replace("Merhaba", "Tekrar") };
+            foreach (string b in bodies)
+                using (var wc = new WebClient { Encoding = Encoding.UTF8 })
+                {
+                    wc.Headers[HttpRequestHeader.ContentType] = "application/json";
+                    wc.UploadString(Soap.SiteUrl + "Service1.asmx/WebHookDataRecieve", b);
+                }
             var added = Directory.GetFiles(dir).Except(before).ToList();
-            Assert.Single(added);
-            Assert.Equal(body, File.ReadAllText(added[0]));
-            File.Delete(added[0]);
+            Assert.Equal(bodies.OrderBy(b => b), added.Select(f => File.ReadAllText(f)).OrderBy(b => b));
+            added.ForEach(File.Delete);
         }
     }
 }

@@ -150,6 +150,20 @@ namespace Tests
         }
 
         [Fact]
+        public void ATaxNumberWithNoAccountPostsNothing()
+        {
+            NewAccount(VergiNo);
+            var fatura = m.FaturaKesimYarat("9876543210", "F1", "20240315", "A", "000123", "", 1000, 180, 1180);
+            Assert.False(fatura.Sucsess);
+            Assert.Equal("SNKMUH0000", fatura.ErrorNo);
+            var tahsilat = m.NakitTahsilatYarat("9876543210", "T1", "20240320", "100 01 001", "", "", "NAKIT", 500);
+            Assert.False(tahsilat.Sucsess);
+            Assert.Equal(0L, Scalar("SELECT COUNT(*) FROM CARFIS"));
+            Assert.Equal(0L, Scalar("SELECT COUNT(*) FROM MUHHAR"));
+            Assert.Equal(0, Scalar("SELECT EVRNO FROM EVRAKNO WHERE EVRNOMODUL = @M AND EVRSIRANO = @S", 2, 1));
+        }
+
+        [Fact]
         public void TheExampleRunsTheJobsOnItsCommandLine()
         {
             string exe = Path.Combine(MainDb.Root, "002_DisaridanMuhasebe", "example", "bin", "Debug", "net48", "MuhasebeOrnek.exe");

@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Xml.Linq;
 using Xunit;
 
@@ -123,6 +124,39 @@ namespace Tests
             Ok("LoglariGetir");
             Assert.Equal("1 messages", Db("SELECT NAME FROM WHATSAPP_TELEFON_TABLE WHERE SIRKET_KOD = 505 AND ID = :ID AND TYPE = 'purgeQueue'", id));
             Assert.Equal(3, Convert.ToInt32(Db("SELECT COUNT(*) FROM WHATSAPP_TELEFON_TABLE WHERE SIRKET_KOD = 505 AND ID = :ID AND TYPE IN ('redeploy', 'screen', 'factoryreset')", id)));
+        }
+
+        [Fact]
+        public void QuotedTextGoesAsItIsAndABatchRowOfAnotherTypeIsNotSentAsTheRowBefore()
+        {
+            string id = AddPhone("905320000004");
+            // A company of its own, so that 505's message numbers stay as the tests above count them.
+            MainDb.Exec("INSERT INTO SIRKET_TANIM_TABLE (SIRKET_KOD, UZUN_AD1, MESAJ_SAYAC_NO) VALUES (507, 'TIRNAK', 8)");
+            MainDb.Exec("INSERT INTO SAYAC_TABLE (SIRKET_KOD, SAYAC_NO, SAYAC_TIPI, MAX_NO) VALUES (507, 8, 'MSJ', 0)");
+            var r = Soap.Call("WhatsApp.asmx", "MesajGonder", "CompanyCode", "507", "SirketKod", 507, "UserName", "wapp", "Password", "w1",
+                "PhoneID", id, "Phone", "05321113300", "message", "Depo \"A\" kapısı", "type", "text");
+            Assert.Equal("true", Field(r, "Sucsess"));
+
+            const string insert = "INSERT INTO MESAJ_GONDER_TABLE (SIRKET_KOD, MESAJ_NO, ALICI, MESAJ, MESAJ_TIPI, MESAJ_KONU, TUR) VALUES (505, :NO, :ALICI, :MESAJ, 'WHT', 'TURLER', :TUR)";
+            MainDb.Exec(insert, 21, "05321113344", "Kapı \"B\" açık", "TEXT");
+            MainDb.Exec(insert, 22, "05321113355", "http://127.0.0.1/a.png", "IMAGE");
+            Job("TopluMesajGonder", "PhoneID", id, "mesaj_konu", "TURLER", "bekle_adet", 0, "bekle_sn", 0);
+            Assert.NotEqual(DBNull.Value, Db("SELECT TESLIM_TARIH FROM MESAJ_GONDER_TABLE WHERE SIRKET_KOD = 505 AND MESAJ_NO = 21"));
+            Assert.Equal(DBNull.Value, Db("SELECT TESLIM_TARIH FROM MESAJ_GONDER_TABLE WHERE SIRKET_KOD = 505 AND MESAJ_NO = 22"));
+            Assert.Single(Regex.Matches(Api("logs"), "905321113344@c.us text").Cast<Match>());
+        }
+
+        [Fact]
+        public void AFailureOtherThanTheCallsAnswersFalseAndLetsTheConnectionGo()
+        {
+            // A company with no message counter.
+            MainDb.Exec("INSERT INTO SIRKET_TANIM_TABLE (SIRKET_KOD, UZUN_AD1) VALUES (506, 'SAYACSIZ')");
+            var r = Soap.Call("WhatsApp.asmx", "MesajGonder", "CompanyCode", "506", "SirketKod", 506, "UserName", "wapp", "Password", "w1",
+                "PhoneID", "1001", "Phone", "05320000009", "message", "Merhaba", "type", "text");
+            Assert.Equal("false", Field(r, "Sucsess"));
+            const string open = "SELECT COUNT(*) FROM information_schema.PROCESSLIST WHERE USER = 'UGUSR_WAPP'";
+            for (int i = 0; i < 50 && Convert.ToInt32(Db(open)) > 0; i++) System.Threading.Thread.Sleep(100);
+            Assert.Equal(0, Convert.ToInt32(Db(open)));
         }
 
         [Fact]

@@ -323,9 +323,10 @@ namespace DisaridanMuhasebe
                 int NewFaturaCariRefNo = RefNoBul("CARFIS", "CARFISREFNO");
                 int NewMuhasebeFisRefNo = RefNoBul("MUHFIS", "MUHFISREFNO");
 
-                // CariKodBul catches its own errors into its result, so a failed lookup does not
-                // reach this method's catch.
+                // CariKodBul catches its own errors into its result, so a failed lookup, like a tax
+                // number with no account, is thrown here to reach this method's catch.
                 CariKodBulResult CariKod = CariKodBul(VergiNo);
+                if (CariKod.CariKod == "") throw new Exception("Cari Kod Bulunamadı " + VergiNo + " " + CariKod.Error);
 
                 // An invoice raises the debit total and the balance by the gross amount.
                 d1.ExecuteQuery("UPDATE CARKART  SET CARBORCTOP= CARBORCTOP+ @CARBORCTOP , CARBAKIYE= CARBAKIYE + @CARBAKIYE   WHERE CARKOD= @CARKOD ", new object[] { ToplamTutar, ToplamTutar, CariKod.CariKod });
@@ -398,6 +399,7 @@ namespace DisaridanMuhasebe
                 
                                 
                 CariKodBulResult CariKod = CariKodBul(VergiNo); 
+                if (CariKod.CariKod == "") throw new Exception("Cari Kod Bulunamadı " + VergiNo + " " + CariKod.Error);
                 
                 // A collection is the reverse of an invoice: it raises the credit total and lowers
                 // the balance.

@@ -25,7 +25,7 @@ namespace ZaldaRia
                 string dir_ = HttpContext.Current.Server.MapPath("whatsapp/");
                 if (!Directory.Exists(dir_))
                     Directory.CreateDirectory(dir_);
-                File.WriteAllText(dir_ + DateTime.Now.ToString("yyyyMMddHHmmss") + ".json", response);
+                File.WriteAllText(dir_ + DateTime.Now.ToString("yyyyMMddHHmmss") + "_" + Guid.NewGuid().ToString("N") + ".json", response);
 
             }
 

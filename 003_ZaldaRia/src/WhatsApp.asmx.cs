@@ -111,6 +111,13 @@ namespace ZaldaRia
                 sonuc.ErrorMessage = x + " " + err.StackTrace;
 
             }
+            catch (Exception err)
+            {
+                formDb.Rollback();
+                sonuc.Sucsess = false;
+                sonuc.Error = err.Message;
+                sonuc.ErrorMessage = err.StackTrace;
+            }
 
             formDb.Commit();
             formDb.ConnectionClose();
@@ -202,6 +209,13 @@ namespace ZaldaRia
                 sonuc.Error = err.Message;
                 sonuc.ErrorMessage = x + " " + err.StackTrace;
 
+            }
+            catch (Exception err)
+            {
+                formDb.Rollback();
+                sonuc.Sucsess = false;
+                sonuc.Error = err.Message;
+                sonuc.ErrorMessage = err.StackTrace;
             }
 
             formDb.Commit();
@@ -324,9 +338,10 @@ namespace ZaldaRia
                         client.Headers.Add(HttpRequestHeader.ContentType, "application/json");
                         client.Headers.Add("Authorization", "apikey " + token);
 
+                            liste = "";
                             if (type.ToUpper() == "TEXT")
                             {
-                            liste = "{\"to_number\":\"" + tel + "\",\"type\":\"" + type + "\",\"message\":\"" + msg + "\"}";
+                            liste = "{\"to_number\":\"" + tel + "\",\"type\":\"" + type + "\",\"message\":\"" + HttpUtility.JavaScriptStringEncode(msg) + "\"}";
                         }
                         liste2 = "";
                             if (type.ToUpper().Replace("İ","I") == "LOCATION")
@@ -334,7 +349,7 @@ namespace ZaldaRia
                                var Konum =  msg.Split('^');
                                 var ktm = Konum[0].Split('-');
                             liste = "{\"to_number\":\"" + tel + "@c.us\",\"type\":\"" + type + "\",\"text\":\"Yukleme Noktası \",\"latitude\":\"" + ktm[0].Replace("\n", "") + "\",\"longitude\":\"" + ktm[1].Replace("\n", "") + "\"}";
-                                if (Konum[1].Length > 0) liste2 = "{\"to_number\":\"" + tel + "\",\"type\":\"text\",\"message\":\"" + Konum[1] + "\"}";
+                                if (Konum[1].Length > 0) liste2 = "{\"to_number\":\"" + tel + "\",\"type\":\"text\",\"message\":\"" + HttpUtility.JavaScriptStringEncode(Konum[1]) + "\"}";
                             }
 
 
@@ -428,6 +443,13 @@ namespace ZaldaRia
                 sonuc.ErrorMessage = x + " " + err.StackTrace;
        
             }
+            catch (Exception err)
+            {
+                formDb.Rollback();
+                sonuc.Sucsess = false;
+                sonuc.Error = err.Message;
+                sonuc.ErrorMessage = err.StackTrace;
+            }
 
             formDb.ConnectionClose();
             formDb.Dispose();
@@ -508,7 +530,7 @@ namespace ZaldaRia
                     
 
                     client.Timeout = Convert.ToInt32(ConfigurationSettings.AppSettings["CollectApi.WhatsApp.TimeOut"] + "000");
-                    liste = "{\"to_number\":\"" + tel + "\",\"type\":\"" + type + "\",\"message\":\"" + message + "\"}";
+                    liste = "{\"to_number\":\"" + HttpUtility.JavaScriptStringEncode(tel) + "\",\"type\":\"" + HttpUtility.JavaScriptStringEncode(type) + "\",\"message\":\"" + HttpUtility.JavaScriptStringEncode(message) + "\"}";
                     client.Headers.Add(HttpRequestHeader.ContentType, "application/json");
                     client.Headers.Add("Authorization", "apikey " + token);
                     var data = client.UploadData(new Uri(url), "POST", Encoding.UTF8.GetBytes(liste));
@@ -547,6 +569,13 @@ namespace ZaldaRia
                 sonuc.Error = err.Message;
                 sonuc.ErrorMessage = x + " " + err.StackTrace;
 
+            }
+            catch (Exception err)
+            {
+                formDb.Rollback();
+                sonuc.Sucsess = false;
+                sonuc.Error = err.Message;
+                sonuc.ErrorMessage = err.StackTrace;
             }
 
             formDb.Commit();
@@ -665,6 +694,13 @@ namespace ZaldaRia
                 sonuc.Error = err.Message;
                 sonuc.ErrorMessage = x + "  RESPONSE: " + liste + " RESULT:" + response + err.StackTrace;
             }
+            catch (Exception err)
+            {
+                formDb.Rollback();
+                sonuc.Sucsess = false;
+                sonuc.Error = err.Message;
+                sonuc.ErrorMessage = err.StackTrace;
+            }
 
             formDb.Commit();
             formDb.ConnectionClose();
@@ -753,6 +789,13 @@ namespace ZaldaRia
                 sonuc.Sucsess = false;
                 sonuc.Error = err.Message;
                 sonuc.ErrorMessage = x + "  RESPONSE: " + liste + " RESULT:" + response + err.StackTrace;
+            }
+            catch (Exception err)
+            {
+                formDb.Rollback();
+                sonuc.Sucsess = false;
+                sonuc.Error = err.Message;
+                sonuc.ErrorMessage = err.StackTrace;
             }
 
             formDb.Commit();
@@ -843,6 +886,13 @@ namespace ZaldaRia
                 sonuc.Sucsess = false;
                 sonuc.Error = err.Message;
                 sonuc.ErrorMessage = x + "  RESPONSE: " + liste + " RESULT:" + response + err.StackTrace;
+            }
+            catch (Exception err)
+            {
+                formDb.Rollback();
+                sonuc.Sucsess = false;
+                sonuc.Error = err.Message;
+                sonuc.ErrorMessage = err.StackTrace;
             }
 
             formDb.Commit();
@@ -966,6 +1016,13 @@ namespace ZaldaRia
                 sonuc.Error = err.Message;
                 sonuc.ErrorMessage = x + "  RESPONSE: " + liste + " RESULT:" + response + err.StackTrace;
             }
+            catch (Exception err)
+            {
+                formDb.Rollback();
+                sonuc.Sucsess = false;
+                sonuc.Error = err.Message;
+                sonuc.ErrorMessage = err.StackTrace;
+            }
 
             formDb.Commit();
             formDb.ConnectionClose();
@@ -1059,6 +1116,13 @@ namespace ZaldaRia
                 sonuc.Sucsess = false;
                 sonuc.Error = err.Message;
                 sonuc.ErrorMessage = x + "  RESPONSE: " + liste + " RESULT:" + response + err.StackTrace;
+            }
+            catch (Exception err)
+            {
+                formDb.Rollback();
+                sonuc.Sucsess = false;
+                sonuc.Error = err.Message;
+                sonuc.ErrorMessage = err.StackTrace;
             }
 
             formDb.Commit();
@@ -1156,6 +1220,13 @@ namespace ZaldaRia
                 sonuc.Error = err.Message;
                 sonuc.ErrorMessage = x + "  RESPONSE: " + liste + " RESULT:" + response + err.StackTrace;
             }
+            catch (Exception err)
+            {
+                formDb.Rollback();
+                sonuc.Sucsess = false;
+                sonuc.Error = err.Message;
+                sonuc.ErrorMessage = err.StackTrace;
+            }
 
             formDb.Commit();
             formDb.ConnectionClose();
@@ -1247,6 +1318,13 @@ namespace ZaldaRia
                 sonuc.Sucsess = false;
                 sonuc.Error = err.Message;
                 sonuc.ErrorMessage = x + "  RESPONSE: " + liste + " RESULT:" + response + err.StackTrace;
+            }
+            catch (Exception err)
+            {
+                formDb.Rollback();
+                sonuc.Sucsess = false;
+                sonuc.Error = err.Message;
+                sonuc.ErrorMessage = err.StackTrace;
             }
 
             formDb.Commit();
@@ -1345,6 +1423,13 @@ namespace ZaldaRia
                 sonuc.Error = err.Message;
                 sonuc.ErrorMessage = x + "  RESPONSE: " + liste + " RESULT:" + response + err.StackTrace;
             }
+            catch (Exception err)
+            {
+                formDb.Rollback();
+                sonuc.Sucsess = false;
+                sonuc.Error = err.Message;
+                sonuc.ErrorMessage = err.StackTrace;
+            }
 
             formDb.Commit();
             formDb.ConnectionClose();
@@ -1438,6 +1523,13 @@ namespace ZaldaRia
                 sonuc.Sucsess = false;
                 sonuc.Error = err.Message;
                 sonuc.ErrorMessage = x + "  RESPONSE: " + liste + " RESULT:" + response + err.StackTrace;
+            }
+            catch (Exception err)
+            {
+                formDb.Rollback();
+                sonuc.Sucsess = false;
+                sonuc.Error = err.Message;
+                sonuc.ErrorMessage = err.StackTrace;
             }
 
             formDb.Commit();
