@@ -84,5 +84,30 @@ namespace Tests
                 db.ConnectionClose();
             }
         }
+
+        [Fact]
+        public void AnItemRemovedAndAddedBackIsKept()
+        {
+            MainDb.Exec("DELETE FROM BIRIM_TANIM_TABLE WHERE SIRKET_KOD = :S", 921);
+            MainDb.Exec("INSERT INTO BIRIM_TANIM_TABLE (SIRKET_KOD, BIRIM_KOD, BIRIM_AD) VALUES (:S, :K, :A)", 921, "KG", "KILO");
+            var db = new Database(Database.FProviderType.Oracle, MainDb.Owner);
+            db.ConnectionOpen();
+            try
+            {
+                var list = new CompanyCollection<Birim>();
+                using (var r = db.SetQuery("SELECT * FROM BIRIM_TANIM_TABLE WHERE SIRKET_KOD = :S", (object)921)) list.SetDataFromReader(r);
+                var kg = (Birim)list[0];
+                list.Remove(kg);
+                kg.BIRIM_AD = "KILOGRAM";
+                list.Add(kg);
+                Assert.Empty(list.GetChanges(CompanyCollection<Birim>.ObjectStates.Deleted));
+                list.AcceptChanges(db);
+                Assert.Equal("KILOGRAM", MainDb.Scalar("SELECT BIRIM_AD FROM BIRIM_TANIM_TABLE WHERE SIRKET_KOD = :S AND BIRIM_KOD = :K", 921, "KG"));
+            }
+            finally
+            {
+                db.ConnectionClose();
+            }
+        }
     }
 }

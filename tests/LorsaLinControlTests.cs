@@ -107,8 +107,9 @@ namespace Tests
             MainDb.Exec("INSERT INTO BIRIM_TANIM_TABLE (SIRKET_KOD, BIRIM_KOD, BIRIM_AD) VALUES (:S, :K, :A)", 910, "LT910", "Litre 'sıvı'");
             string page = Get("Default.aspx");
             Assert.Contains("<img id=\"Birim_OPB\" onclick=\"Birimopen();\" src=\"images/find.jpg\"", page);
-            string sql = Regex.Match(page, "openpopup\\('Birim','BirimAd','([^']*)','0'\\)").Groups[1].Value;
-            Assert.Equal("SELECT BIRIM_KOD, BIRIM_AD FROM BIRIM_TANIM_TABLE ORDER BY BIRIM_KOD", sql);
+            // The page carries the handler's query only as the machine key protects it.
+            Assert.DoesNotContain("BIRIM_TANIM_TABLE", page);
+            string sql = Regex.Match(page, "openpopup\\('Birim','BirimAd','([-_0-9A-Za-z]+)','0'\\)").Groups[1].Value;
 
             string list = "openlist.aspx?strsql=" + Uri.EscapeDataString(sql) + "&deger_ata_field=Birim&deger_ata_aciklama=BirimAd&minaramakarakter=3";
             Assert.DoesNotContain("LT910", Get(list + "&ara=LT"));

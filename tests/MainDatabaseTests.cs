@@ -140,6 +140,27 @@ namespace Tests
         }
 
         [Fact]
+        public void EachDatabaseOpensItsOwnConnectionStringAndAnyAdapterBindsItsParameters()
+        {
+            var db = new LorsaLin.Database(LorsaLin.Database.FProviderType.Oracle, MainDb.Owner);
+            new LorsaLin.Database(LorsaLin.Database.FProviderType.Oracle, MainDb.Owner.Replace("Password=ZALDARIA", "Password=YANLIS"));
+            db.ConnectionOpen();
+            db.ConnectionClose();
+
+            var sql = new LorsaLin.Database(LorsaLin.Database.FProviderType.SqlServer, System.Configuration.ConfigurationManager.AppSettings["MuhasebeConnectString"] + ";Initial Catalog=t" + Guid.NewGuid().ToString("N"));
+            sql.ConnectionOpen();
+            try
+            {
+                sql.ExecuteQuery("INSERT INTO MUHHESAP (MUHKOD, MUHADI1) VALUES (@K, @A)", "100", "KASA");
+                sql.ExecuteQuery("INSERT INTO MUHHESAP (MUHKOD, MUHADI1) VALUES (@K, @A)", "102", "BANKA");
+                var table = new System.Data.DataTable();
+                sql.SetDataAdapter("SELECT MUHADI1 FROM MUHHESAP WHERE MUHKOD = @K", new object[] { "102" }).Fill(table);
+                Assert.Equal(new[] { "BANKA" }, table.Rows.Cast<System.Data.DataRow>().Select(row => (string)row[0]));
+            }
+            finally { sql.ConnectionClose(); }
+        }
+
+        [Fact]
         public void BilgiGetirShowsTheCompanyForTheUser()
         {
             string page = Soap.Get("bilgi_getir.aspx?KULLANICI=ayse");

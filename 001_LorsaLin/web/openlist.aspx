@@ -1,9 +1,11 @@
 <%@ Page Language="C#" %>
-<%-- TextBox's lookup list. strsql is the query that the TextBox's OnOpenlist handler supplied: its
-     first column is the value, its second (if any) the description. Choosing a row hands
-     "value^^description" back to a modal opener, or writes the value into the opener's field
-     deger_ata_field and the description into deger_ata_aciklama. With minaramakarakter above 0
-     nothing is listed until at least that many characters are searched for. --%>
+<%-- TextBox's lookup list. strsql is the query that the TextBox's OnOpenlist handler supplied,
+     protected with the site's machine key (MachineKey.Protect, purpose "openlist") so that it
+     cannot be changed on the way: its first column is the value, its second (if any) the
+     description. Choosing a row hands "value^^description" back to a modal opener, or writes the
+     value into the opener's field deger_ata_field and the description into deger_ata_aciklama. With
+     minaramakarakter above 0 nothing is listed until at least that many characters are searched
+     for. --%>
 <script runat="server">
     protected System.Text.StringBuilder Satirlar = new System.Text.StringBuilder();
 
@@ -17,7 +19,7 @@
         db.ConnectionOpen();
         try
         {
-            db.Dr1 = db.SetQuery(Request["strsql"]);
+            db.Dr1 = db.SetQuery(System.Text.Encoding.UTF8.GetString(System.Web.Security.MachineKey.Unprotect(HttpServerUtility.UrlTokenDecode(Request["strsql"]), "openlist")));
             while (db.Dr1.Read())
             {
                 string kod = Convert.ToString(db.Dr1[0]);

@@ -158,7 +158,18 @@ namespace LorsaLin
 
 
         #region Private Methods  
-
+        /// <summary>
+        /// A new item is tracked as Added. An item removed earlier and still kept as Deleted comes
+        /// back as Updated, since its row still exists.
+        /// </summary>
+        private void Track(CompanyTable item)
+        {
+            ObjectStates _ObjectStates;
+            if (InnerDictionary.TryGetValue(item, out _ObjectStates) && _ObjectStates == ObjectStates.Deleted)
+                InnerDictionary[item] = ObjectStates.Updated;
+            else
+                InnerDictionary.Add(item, ObjectStates.Added);
+        }
 
         #endregion
 
@@ -168,13 +179,12 @@ namespace LorsaLin
             return InnerList.IndexOf(item);
         }
         /// <summary>
-        /// Tracked as Added. Dictionary.Add throws if the item is already tracked, e.g. an item
-        /// removed earlier that is still kept as Deleted.
+        /// Tracked by Track. Dictionary.Add throws if the item is already listed.
         /// </summary>
         public void Insert(int index, CompanyTable item)
         {
             InnerList.Insert(index, item);
-            InnerDictionary.Add(item, ObjectStates.Added);
+            Track(item);
         }
 
      
@@ -204,7 +214,8 @@ namespace LorsaLin
 
 
         /// <summary>
-        /// An item whose primary key matches one already listed is ignored without error.
+        /// An item whose primary key matches one already listed is ignored without error. The
+        /// others are tracked by Track.
         /// </summary>
         public void Add(CompanyTable item)
         {          
@@ -218,7 +229,7 @@ namespace LorsaLin
                 }
             }
             InnerList.Add(item);
-            InnerDictionary.Add(item, ObjectStates.Added);
+            Track(item);
         }
 
         public bool Contains(CompanyTable item)

@@ -9,8 +9,8 @@ namespace LorsaLin
 {
     /// <summary>
     /// Wraps one connection, two spare commands, up to three readers and an optional transaction.
-    /// The connection string and provider type are static, so every instance in the application
-    /// domain shares the last values set.
+    /// The provider type is static, so every instance in the application domain shares the last
+    /// value set; each instance keeps the connection string it was constructed with.
     /// </summary>
     public class Database
     {
@@ -34,10 +34,11 @@ namespace LorsaLin
         private System.Data.Common.DbDataReader _Dr3;
 
         /// <summary>
-        /// This is copied onto the connection only in ConnectionOpen. Constructing another instance
-        /// before opening can change what this one connects to.
+        /// The last value a constructor resolved. Each instance keeps its own copy in
+        /// _ConnectionString, which ConnectionOpen puts on the connection.
         /// </summary>
         public static string ConnectionString;
+        private string _ConnectionString;
 
         /// <summary>
         /// When nothing has been assigned, this holds the first enum member, Oracle. The factory
@@ -139,6 +140,7 @@ namespace LorsaLin
             {
                 ex.HelpLink = "http://www.vendor.example";
             }
+            _ConnectionString = ConnectionString;
             _Conn = CreateConnection();
             _Cmd1 = CreateCommand();
             _Cmd2 = CreateCommand();
@@ -171,13 +173,13 @@ namespace LorsaLin
             return cPersonelSifre;
         }
         /// <summary>
-        /// This also overwrites the shared static provider type and connection string for every
-        /// other instance.
+        /// This also overwrites the shared static provider type for every other instance.
         /// </summary>
         public Database(FProviderType PProviderType, string PConnecitonString)
         {
             ProviderType = PProviderType;
             ConnectionString = PConnecitonString;
+            _ConnectionString = PConnecitonString;
             _Conn = CreateConnection();
             _Cmd1 = CreateCommand();
             _Cmd2 = CreateCommand();
@@ -289,7 +291,7 @@ namespace LorsaLin
         }
         public bool ConnectionOpen()
         {
-            this._Conn.ConnectionString = ConnectionString;
+            this._Conn.ConnectionString = _ConnectionString;
             this._Conn.Open();
             return true;
         }
@@ -301,7 +303,7 @@ namespace LorsaLin
         {
             try
             {
-                this._Conn.ConnectionString = ConnectionString;
+                this._Conn.ConnectionString = _ConnectionString;
                 this._Conn.Open();
 
                 return true;
@@ -519,21 +521,29 @@ namespace LorsaLin
                 case FProviderType.Oledb:
                     System.Data.OleDb.OleDbDataAdapter da2 = new System.Data.OleDb.OleDbDataAdapter(psql, (System.Data.OleDb.OleDbConnection)_Conn);
                     da2.SelectCommand.Transaction = (System.Data.OleDb.OleDbTransaction)_Dbt;
+                    mcmd = da2.SelectCommand;
+                    AddParameter(ref mcmd, parameter, psql);
                     SetCommandBuilder(da2);
                     return da2;
                 case FProviderType.Odbc:
                     System.Data.Odbc.OdbcDataAdapter da3 = new System.Data.Odbc.OdbcDataAdapter(psql, (System.Data.Odbc.OdbcConnection)_Conn);
                     da3.SelectCommand.Transaction = (System.Data.Odbc.OdbcTransaction)_Dbt;
+                    mcmd = da3.SelectCommand;
+                    AddParameter(ref mcmd, parameter, psql);
                     SetCommandBuilder(da3);
                     return da3;
                 case FProviderType.SqlServer:
                     System.Data.SqlClient.SqlDataAdapter da4 = new System.Data.SqlClient.SqlDataAdapter(psql, (System.Data.SqlClient.SqlConnection)_Conn);
                     da4.SelectCommand.Transaction = (System.Data.SqlClient.SqlTransaction)_Dbt;
+                    mcmd = da4.SelectCommand;
+                    AddParameter(ref mcmd, parameter, psql);
                     SetCommandBuilder(da4);
                     return da4;
                 case FProviderType.Mysql:
                     System.Data.Odbc.OdbcDataAdapter da5 = new System.Data.Odbc.OdbcDataAdapter(psql, (System.Data.Odbc.OdbcConnection)_Conn);
                     da5.SelectCommand.Transaction = (System.Data.Odbc.OdbcTransaction)_Dbt;
+                    mcmd = da5.SelectCommand;
+                    AddParameter(ref mcmd, parameter, psql);
                     SetCommandBuilder(da5);
                     return da5;
             }

@@ -44,7 +44,8 @@ namespace LorsaLin
 
         /// <summary>
         /// Numbers the temporary JPEG files written by splitTiffPages. saveMultipage(string[], ...)
-        /// resets it to 0, so names restart at converttifjpg0.jpg.
+        /// resets it to 0, so names restart at converttifjpg0.jpg; it releases the files it wrote
+        /// before it returns.
         /// </summary>
         public static int SayfaAdet = 0;
         /// <summary>
@@ -160,7 +161,8 @@ namespace LorsaLin
             }
             finally
             {
-                if (ms != null)
+                // Only a stream that no returned image reads from is closed.
+                if (ms != null && images[images.Length - 1] == null)
                     ms.Close();
             }
 
@@ -198,7 +200,8 @@ namespace LorsaLin
             }
             finally
             {
-                ms.Close();
+                if (ms != null && images[frameCount - 1] == null)
+                    ms.Close();
             }
 
 
@@ -358,8 +361,10 @@ namespace LorsaLin
                         "_PAGE" + (i + 1).ToString().PadLeft(3, '0') + fi.Extension;
 
                     splitImages[i].Save(targetFile);
+                    splitImages[i].Dispose();
                     splitFiles[i] = targetFile;
                 }
+                img.Dispose();
             }
             catch (Exception ex)
             {
@@ -393,6 +398,10 @@ namespace LorsaLin
                     {
                         nullCount++;
                     }
+                    else
+                    {
+                        iTmp.Dispose();
+                    }
 
                 }
             }
@@ -419,6 +428,8 @@ namespace LorsaLin
                         if (img !=null)
                         {
                             splitImages[j] = (Image)iTmp.Clone();
+                            img.Dispose();
+                            iTmp.Dispose();
                             if (convert)
                             {
                                 // Each page is written as JPEG to tempDir and read back, so the
@@ -429,6 +440,7 @@ namespace LorsaLin
                                 string fil = tempDir + "converttifjpg" + SayfaAdet + ".jpg";
                                 SayfaAdet++;
                                 splitImages[j].Save(fil, ImageFormat.Jpeg);
+                                splitImages[j].Dispose();
                                 splitImages[j] = null;
                                 iTmp = Image.FromFile(fil);
                                 splitImages[j] = iTmp;
@@ -557,7 +569,9 @@ namespace LorsaLin
                 bmp = Image.FromFile(filename[i]);
                 bmps2 = splitTiffPages(bmp, false);
                 toplamresim = toplamresim + bmps2.Length;
+                foreach (Image sayfaResim in bmps2) sayfaResim.Dispose();
                 bmps2 = null;
+                bmp.Dispose();
                 bmp = null;
             }
 
@@ -572,9 +586,18 @@ namespace LorsaLin
                     sayfa++;
                 }
                 bmps2 = null;
+                bmp.Dispose();
                 bmp = null;
             }
-            return saveMultipage(bmp2, location, type, encodervalue);
+            try
+            {
+                return saveMultipage(bmp2, location, type, encodervalue);
+            }
+            finally
+            {
+                // Releases the temporary JPEGs, so the next call can write its names again.
+                foreach (Image sayfaResim in bmp2) if (sayfaResim != null) sayfaResim.Dispose();
+            }
         }
 
         /// <summary>
@@ -695,13 +718,15 @@ namespace LorsaLin
 
                 Image imgMain;
                 Image[] imgChilds = new Image[pageNumbers.Length];
-                MemoryStream ms = new MemoryStream();
+                MemoryStream ms = null;
 
                 imgMain = Image.FromFile(sourceFile);
                 Guid objGuid = imgMain.FrameDimensionsList[0];
                 FrameDimension frameDimension = new FrameDimension(objGuid);
                 for (int i = 0; i < pageNumbers.Length; i++)
                 {
+                    // Each page gets its own stream, as in getTiffImages.
+                    ms = new MemoryStream();
                     imgMain.SelectActiveFrame(frameDimension, pageNumbers[i]);
                     imgMain.Save(ms, ImageFormat.Tiff);
                     imgChilds[i] = Image.FromStream(ms);
@@ -719,6 +744,7 @@ namespace LorsaLin
                 }
                 firstImage.SaveAdd(tifEncoderParametersPageLast);
                 firstImage.Dispose();
+                imgMain.Dispose();
 
                 retValue = true;
             }
@@ -769,6 +795,10 @@ namespace LorsaLin
                 mStream = this.mergeTiffStreams(ms);
                 imgChild = Image.FromStream(mStream);
                 imgChild.Save(targetFile);
+                imgChild.Dispose();
+                mStream.Close();
+                foreach (MemoryStream sayfaStream in ms) sayfaStream.Close();
+                imgMain.Dispose();
                 retValue = true;
             }
             catch (Exception ex)
@@ -824,11 +854,13 @@ namespace LorsaLin
                         Image childImg = Image.FromStream(tifsStream[i]);
                         eps.Param[1] = new EncoderParameter(tifEncoderCompression, (long)EncoderValue.CompressionRle);
                         mainImg.SaveAdd(childImg, eps);
+                        childImg.Dispose();
                     }
                     eps = new EncoderParameters(1);
                     eps.Param[0] = new EncoderParameter(tifEncoderSaveFlag, (long)EncoderValue.Flush);
                     mainImg.SaveAdd(eps);
                 }
+                mainImg.Dispose();
             }
             catch (Exception ex)
             {

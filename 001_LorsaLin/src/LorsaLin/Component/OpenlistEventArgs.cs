@@ -438,6 +438,7 @@ namespace LorsaLin.Component
         }
         protected override void OnInit(EventArgs e)
         {
+            base.OnInit(e);
 		    _LabelField .ID =this.ID +"_LBL";
             this.Controls.Add(_LabelField);
 
@@ -571,7 +572,7 @@ namespace LorsaLin.Component
                 _ImageButton.ImageUrl = "images/find.jpg";
 				_ImageButton .ID =this.ID +"_OPB";
 
-                script = Environment.NewLine + " function " + this.ClientID + "open()" + Environment.NewLine + "{" + Environment.NewLine + " var xreturn=openpopup('" + this.ClientID + "','" + e1.AciklamaEdit + "','" + e1.strsql + "','" + e1.MinAramaKarSayisi.ToString() + "');" + Environment.NewLine + " if (window.showModalDialog) {if (xreturn!='^^') {document.getElementById('" + this.ClientID + "').value=xreturn.substring(0, xreturn.indexOf('^^'));" + Environment.NewLine;
+                script = Environment.NewLine + " function " + this.ClientID + "open()" + Environment.NewLine + "{" + Environment.NewLine + " var xreturn=openpopup('" + this.ClientID + "','" + e1.AciklamaEdit + "','" + HttpServerUtility.UrlTokenEncode(System.Web.Security.MachineKey.Protect(System.Text.Encoding.UTF8.GetBytes(e1.strsql), "openlist")) + "','" + e1.MinAramaKarSayisi.ToString() + "');" + Environment.NewLine + " if (window.showModalDialog) {if (xreturn!='^^') {document.getElementById('" + this.ClientID + "').value=xreturn.substring(0, xreturn.indexOf('^^'));" + Environment.NewLine;
 				if (e1.AciklamaEdit.Length >0) 
 				{
 					script = script + " document.getElementById('" + e1.AciklamaEdit  +"').value=xreturn.substring(xreturn.indexOf('^^')+2);" + Environment.NewLine + "";
@@ -708,23 +709,23 @@ namespace LorsaLin.Component
                 base.Render(writer);
                 if (System.Configuration.ConfigurationSettings.AppSettings["texbox_image_class"] == "E") writer.Write("<div class='txtsag'></div>");
                 
-                if (OnOpenlist != null)
+                if ((OnOpenlist != null) && (_ImageButton != null))
 				{
 					_ImageButton.Attributes.Add("STYLE",dtstyle + ";cursor:hand");
 					_ImageButton.RenderControl (writer);
 				}
-                if (Required)
+                if (Required && (_RequiredField != null))
                 {
 					_RequiredField.Attributes.Add("STYLE",dfstyle);
                     _RequiredField.RenderControl(writer);
                 }
 			
-				if ((EditType == TypeEdit.SPhone) ||  (EditType == TypeEdit.SEmail))
+				if (((EditType == TypeEdit.SPhone) ||  (EditType == TypeEdit.SEmail)) && (_RegularExpressionField != null))
 				{
 						_RegularExpressionField.Attributes.Add("STYLE",dfstyle);
                     _RegularExpressionField.RenderControl(writer);
 				}
-                if (EditType == TypeEdit.SDate)
+                if ((EditType == TypeEdit.SDate) && (_CustomValidatorField != null))
                 {
 					_CustomValidatorField.Attributes.Add("STYLE",dfstyle);
                     _CustomValidatorField.RenderControl(writer);
@@ -812,7 +813,7 @@ namespace LorsaLin.Component
         public string GetHtmlText()
         {
 
-           return (CaptionVisible ? "<span " + (LabelWidth.IsEmpty?"":" style='width:"+LabelWidth.ToString()+"'") +"><b>" + Caption + "</b></span> " : "") + Text  ;
+           return (CaptionVisible ? "<span " + (LabelWidth.IsEmpty?"":" style='width:"+LabelWidth.ToString()+"'") +"><b>" + Caption + "</b></span> " : "") + HttpUtility.HtmlEncode(Text)  ;
 
 
         }
