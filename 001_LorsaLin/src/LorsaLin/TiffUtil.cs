@@ -1070,6 +1070,8 @@ namespace LorsaLin
 
             // Unlock destination bitmap
             destination.UnlockBits(destinationData);
+            // The 32 bpp copy made above is no longer needed.
+            if (source != original) source.Dispose();
 
             // Return
             return destination;
