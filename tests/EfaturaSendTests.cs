@@ -111,7 +111,7 @@ namespace Tests
             MainDb.Exec("INSERT INTO MUST_TANIM_TABLE (SIRKET_KOD, MUST_KOD, UZUN_AD1, VERGI_NO, EFATURA_PROFIL) VALUES (72, 'Y1', 'YANLIŞ VKN', '456000111222', 0)");
             Invoice(72, "V1", "Y1", true, 100m, 20m);
 
-            Call("SendInvoice", 72, "IslemRef", "V1", "IslemTar", "15/03/2024", "TakipId", "SV1", "Efatura", "E", "FaturaBasimTipi", "NAKLIYE");
+            Assert.Equal("false Faturalar Gönderilemedi [V1-15/03/2024]", Outcome(Call("SendInvoice", 72, "IslemRef", "V1", "IslemTar", "15/03/2024", "TakipId", "SV1", "Efatura", "E", "FaturaBasimTipi", "NAKLIYE")));
             Assert.Equal("720001  5 ERROR(8) Geçersiz FaturaAlıcının VKN numarası (456000111222) 10 haneli olmalı.",
                 MainDb.Scalar("SELECT EFATURA_NO || ' ' || EFATURA_GIB_NO || ' ' || EFATURA_DURUM || ' ' || EFATURA_DURUM_MESAJ FROM KESILEN_FAT_SERI_TAKIP_TABLE WHERE SIRKET_KOD = 72"));
         }
@@ -141,6 +141,27 @@ namespace Tests
         }
 
         [Fact]
+        public void PreviewInvoiceGivesEachRecordItsOwnNumberAndTheCompanysDistrict()
+        {
+            Company(171, "ZSP", "ZSQ");
+            // District 901 of province 34 in two countries; the company's is Turkey's.
+            MainDb.Exec("INSERT INTO ILCE_TANIM_TABLE (ULKE_KOD, IL_KOD, ILCE_KOD, ILCE_AD) VALUES ('TR', '34', '901', 'KADIKÖY')");
+            MainDb.Exec("INSERT INTO ILCE_TANIM_TABLE (ULKE_KOD, IL_KOD, ILCE_KOD, ILCE_AD) VALUES ('KKTC', '34', '901', 'GİRNE')");
+            MainDb.Exec("UPDATE SIRKET_TANIM_TABLE SET ILCE_KODU = '901' WHERE SIRKET_KOD = 171");
+            // Two records of one invoice: the first numbered by the service already, the second not yet.
+            Invoice(171, "M1", "B1", false, 1000m, 200m);
+            MainDb.Exec("UPDATE KESILEN_FAT_SERI_TAKIP_TABLE SET EFATURA_NO = '1710001', EFATURA_GIB_NO = 'ZSP2024000000005' WHERE SIRKET_KOD = 171");
+            MainDb.Exec("INSERT INTO KESILEN_FAT_SERI_TAKIP_TABLE (SIRKET_KOD, SUBE_KOD, ISLEM_TAR, ISLEM_REF, MUST_KOD, EFATURA_NO) VALUES (171, 1, :T, 'M1', 'B1', '1710002')", Tarih);
+            string xml = Path.Combine(Gecici, "20240315M1.xml");
+            File.Delete(xml);
+
+            Assert.Equal("true Faturalar Gönderildi [M1-15/03/2024]", Outcome(Call("PreviewInvoice", 171, "IslemRef", "M1", "IslemTar", "15/03/2024", "TakipId", "PM1", "Efatura", "E", "FaturaBasimTipi", "NAKLIYE")));
+            // The second record's file, written last: the series, not the first record's number.
+            var x = XDocument.Load(xml);
+            Assert.Equal("ZSP KADIKÖY", (string)x.Root.Element(Cbc + "ID") + " " + (string)Elements(x, "CitySubdivisionName").First());
+        }
+
+        [Fact]
         public void CancelEArchiveInvoiceCancelsItAtTheServiceAndClearsItsFiles()
         {
             Company(74, "ZSH", "ZSI");
@@ -158,6 +179,22 @@ namespace Tests
             client.Close();
 
             Assert.Equal("false HATA(33) İptal Edilecek Fatura Kaydı Bulunamadı.", Outcome(Call("CancelEArchiveInvoice", 74, "Fat_Ref", "C1", "Fat_Tar", "15/03/2024", "TakipId", "CA2")));
+        }
+
+        [Fact]
+        public void CancelEArchiveInvoiceReportsAnInvoiceNotCancelledOrNotMarked()
+        {
+            Company(173, "ZST", "ZSU");
+            // An invoice the service does not hold: it refuses to cancel it.
+            MainDb.Exec("INSERT INTO KESILEN_FAT_SERI_TAKIP_TABLE (SIRKET_KOD, SUBE_KOD, ISLEM_TAR, ISLEM_REF, EFATURA_NO, EFATURA_GUID, EARSIV, EFATURA_DURUM) VALUES (173, 1, :T, 'R1', '1730009', :G, 'E', 2)", Tarih, Guid.NewGuid().ToString());
+            Assert.Equal("false Faturalar İptal Edilemedi. [R1-15/03/2024]", Outcome(Call("CancelEArchiveInvoice", 173, "Fat_Ref", "R1", "Fat_Tar", "15/03/2024", "TakipId", "CR1")));
+
+            // One the service cancels, but the table refuses its new state.
+            Invoice(173, "R2", "K1", true, 500m, 100m);
+            Call("SendInvoice", 173, "IslemRef", "R2", "IslemTar", "15/03/2024", "TakipId", "CR2", "Efatura", "H", "FaturaBasimTipi", "NAKLIYE");
+            MainDb.Exec("ALTER TABLE KESILEN_FAT_SERI_TAKIP_TABLE ADD CONSTRAINT IPTAL_173 CHECK (SIRKET_KOD <> 173 OR EFATURA_DURUM <> 6)");
+            Assert.Equal("false Faturalar İptal Edilemedi. [R2-15/03/2024]", Outcome(Call("CancelEArchiveInvoice", 173, "Fat_Ref", "R2", "Fat_Tar", "15/03/2024", "TakipId", "CR3")));
+            Assert.Equal("2", MainDb.Scalar("SELECT EFATURA_DURUM FROM KESILEN_FAT_SERI_TAKIP_TABLE WHERE SIRKET_KOD = 173 AND ISLEM_REF = 'R2'").ToString());
         }
 
         [Fact]
@@ -195,6 +232,18 @@ namespace Tests
             var x = XDocument.Load(Path.Combine(MainDb.Root, "run", "efaturagelen", "2024", "20240320", "3210004445_GIB2024000000123.xml"));
             Assert.Equal(new[] { "DELTA NAKLİYAT", "ZALDA LOJİSTİK A.Ş." }, Elements(x, "Name").Where(n => n.Parent.Name.LocalName == "PartyName").Select(n => (string)n));
             Assert.Equal("GIB2024000000123 2024-03-20 SATIS 1000.5 200.1 1200.6 1200.6", string.Join(" ", new[] { "ID", "IssueDate", "InvoiceTypeCode", "LineExtensionAmount", "TaxAmount", "TaxInclusiveAmount", "PayableAmount" }.Select(n => (string)Elements(x, n).First())));
+        }
+
+        [Fact]
+        public void GibXMLOlusturKeepsAnAmpersandInTheIssuersName()
+        {
+            Company(172, "ZSR", "ZSS");
+            MainDb.Exec("INSERT INTO EFATURA_GELEN_TABLE (SIRKET_KOD, PROFILEID, ID, UUID, ISSUEDATETIME, ACCSUPVKNTCKNTYPE, ACCSUPVKNTCKNNO, ACCSUPNAME, TAXAMOUNT, ALLOWANCETOTALAMOUNT, PAYABLEAMOUNT, TEVKIFATAMOUNT, ACIKLAMA) "
+                + "VALUES (172, 'GIBEARSIV', 'GIB2024000000300', :U, :T, 'VKN', '4440001112', 'KAYA & OĞULLARI', 20, 120, 120, 0, 'Gib EArsivden Kesilen')", "0d6c2a4e-8f0b-4c55-9d0e-3b1f2a7c9e21", new DateTime(2024, 3, 23));
+
+            Assert.Equal("true", Field(Call("GibXMLOlustur", 172, "Vkn", "4440001112", "FaturaNo", "GIB2024000000300", "TakipId", "GX2"), "Basarili"));
+            var x = XDocument.Load(Path.Combine(MainDb.Root, "run", "efaturagelen", "2024", "20240323", "4440001112_GIB2024000000300.xml"));
+            Assert.Equal("KAYA & OĞULLARI", (string)Elements(x, "Name").First());
         }
 
         [Fact]

@@ -128,6 +128,8 @@ namespace ZaldaRia
                 {
                     db.Dr1.Close();
                     db.Rollback();
+                    db.ConnectionClose();
+                    db.Dispose();
                     return new UGEntSonuc(takip_id, "HATA : SIRKET TANIMLAMADA EFATURA SAYAC NUMARASI TANIMLI DEGIL ", false);
 
                 }
@@ -176,6 +178,8 @@ namespace ZaldaRia
                     {
                         db.Dr1.Close();
                         db.Rollback();
+                        db.ConnectionClose();
+                        db.Dispose();
                         return new UGEntSonuc(takip_id, "HATA : SAYAC TANIMALADA EFATURA SAYAC NUMARASI TANIMLI DEGIL =" + sayac_no.ToString(), false);
                     }
 
@@ -188,6 +192,8 @@ namespace ZaldaRia
             {
                 db.Dr1.Close();
                 db.Rollback();
+                db.ConnectionClose();
+                db.Dispose();
                 return new UGEntSonuc(takip_id, "HATA : FATURA BULUNAMADI SIRKET_KOD,FAT_TAR,FAT_REF= " + SirketKod.ToString() + "," + Fat_Tar.ToShortDateString() + "," + Fat_Ref, false);
             }
 
@@ -481,12 +487,13 @@ namespace ZaldaRia
 
                     // An already assigned number replaces the series prefix as the invoice ID.
                     // Without one, the ID is the series prefix from the company settings.
+                    string fatura_id = seri;
                     if (db.Dr1["EFATURA_GIB_NO"].ToString().Length > 0)
                     {
-                        seri = db.Dr1["EFATURA_GIB_NO"].ToString();
+                        fatura_id = db.Dr1["EFATURA_GIB_NO"].ToString();
                     }
 
-                    fatura.ID = new IDType() { Value = seri };
+                    fatura.ID = new IDType() { Value = fatura_id };
 
 
                     // The type code is overwritten in sequence, and the last match wins. The order
@@ -587,13 +594,14 @@ namespace ZaldaRia
                     try
                     {
                         db.Dr2 = db.SetQuery("select TICARET_SICIL_NO, VERGI_NO, VERGI_DAIRE, WEB, EMAIL, UZUN_AD1 ||' '|| UZUN_AD2 UNVAN, POSTA_KOD, ADRES1, ADRES2, ADRES3, "
-                                + " TEL_NO, FAX_NO, BINA_NO, KAPI_NO, mersis_no,(select a.ilce_ad from ilce_tanim_table a where a.ulke_kod=a.ulke_kod and a.il_kod = m.il_kodu and a.ilce_kod = m.ilce_kodu ) ILCE_AD,(select il_ad from il_tanim_table a where a.ulke_kod=m.ulke_kod and a.il_kod = m.il_kodu ) IL_AD,(select a.ulke_ad from ulke_tanim_table a where A.ULKE_KOD = m.ulke_kod ) ULKE_AD,SAHIS_SOYAD,SAHIS_AD from sirket_tanim_table m "
+                                + " TEL_NO, FAX_NO, BINA_NO, KAPI_NO, mersis_no,(select a.ilce_ad from ilce_tanim_table a where a.ulke_kod=m.ulke_kod and a.il_kod = m.il_kodu and a.ilce_kod = m.ilce_kodu ) ILCE_AD,(select il_ad from il_tanim_table a where a.ulke_kod=m.ulke_kod and a.il_kod = m.il_kodu ) IL_AD,(select a.ulke_ad from ulke_tanim_table a where A.ULKE_KOD = m.ulke_kod ) ULKE_AD,SAHIS_SOYAD,SAHIS_AD from sirket_tanim_table m "
                                 + " where sirket_kod = :SIRKET_KOD", new object[] { db.Dr1["SIRKET_KOD"] });
                     }
                     catch (Exception hata)
                     {
                         // When the supplier lookup fails, only this record is skipped, and the
                         // loop continues with the next one.
+                        toplamgonderilemeyen++;
                         EntegratorGenel.Durum_Mesaj_Update(fatura_no, "ERROR(2)" + hata, KullaniciKod, Sifre, hata.Message + " " + hata.StackTrace);
 
                         continue;
@@ -711,6 +719,7 @@ namespace ZaldaRia
                     }
                     catch (Exception hata)
                     {
+                        toplamgonderilemeyen++;
                         EntegratorGenel.Durum_Mesaj_Update(fatura_no, "ERROR(3) " + hata, KullaniciKod, Sifre, hata.Message + " " + hata.StackTrace);
                         continue;
                     }
@@ -1128,6 +1137,7 @@ namespace ZaldaRia
                     }
                     catch (Exception hata)
                     {
+                        toplamgonderilemeyen++;
                         EntegratorGenel.Durum_Mesaj_Update(fatura_no, "ERROR(5) " + hata, KullaniciKod, Sifre, hata.Message + " " + hata.StackTrace);
                         continue;
                     }
@@ -1653,6 +1663,7 @@ namespace ZaldaRia
                     FlagResponse dogrulama = client.ValidateInvoice(invoice[0].Invoice);
                     if (!dogrulama.IsSucceded)
                     {
+                        toplamgonderilemeyen++;
                         EntegratorGenel.Durum_Mesaj_Update(fatura_no, "ERROR(8) Geçersiz Fatura" + dogrulama.Message.ToString(), KullaniciKod, Sifre, " giden " + CreateXML(invoice[0].Invoice) + " gelen " + CreateXML(dogrulama));
                     }
                     else if (!sadecekaydet)
@@ -1692,6 +1703,8 @@ namespace ZaldaRia
                             }
                             catch (Exception hata)
                             {
+                                db.Rollback();
+                                toplamgonderilemeyen++;
                                 EntegratorGenel.Durum_Mesaj_Update(fatura_no, "ERROR(10)" + hata.Message, KullaniciKod, Sifre, hata.Message + " " + hata.StackTrace);
                                 continue;
                             }
@@ -1810,6 +1823,8 @@ namespace ZaldaRia
                         {
                             // A rendering error ends the call at once with a failure result. Any
                             // remaining records are not processed, and no summary is written.
+                            db.ConnectionClose();
+                            db.Dispose();
                             return new UGEntSonuc(takip_id, hata.Message + "  " + hata.StackTrace, false);
                         }
                     }
@@ -1825,8 +1840,8 @@ namespace ZaldaRia
                 string bildiri = "";
                 // Success is reported as false only when every record read failed to send. For
                 // example, 3 records with 1 failure give the partial message. toplamgonderilemeyen
-                // is increased only when sending fails, not when validation fails and not in
-                // preview mode.
+                // is increased for a record skipped by an error, failing validation, or failing
+                // to be sent or stored.
                 if (toplamgonderilen == toplamgonderilemeyen)
                 {
                     durum = false;

@@ -179,7 +179,14 @@ namespace ZaldaRia
                 // This runs only after d2 has committed, because GibXmlOlustur opens its own
                 // connection and must see the new row. Passing both the tax number and the invoice
                 // number limits it to that row.
-                GibXmlOlustur(takip_id, xInvoice.TargetVknTckn, xInvoice.InvoiceNumber, SirketKod, KullaniciKod, Sifre);
+                UGEntSonuc xmlSonuc = GibXmlOlustur(takip_id, xInvoice.TargetVknTckn, xInvoice.InvoiceNumber, SirketKod, KullaniciKod, Sifre);
+                if (!xmlSonuc.Basarili)
+                {
+                    d1.Dr1.Close();
+                    d1.ConnectionClose();
+                    d1.Dispose();
+                    return new UGEntSonuc(takip_id, xmlSonuc.HataAciklama, false);
+                }
             }
             d1.ConnectionClose();
             d1.Dispose();
@@ -198,6 +205,7 @@ namespace ZaldaRia
             DateTime xEFaturaTarih = Convert.ToDateTime(DateTime.Now.ToString("dd/MM/yyyy"));
             string xEFaturaNo = "";
             string xEFaturaGuid = "";
+            int iptaledilemeyen = 0;
 
             Efatura.UyumSoft.IntegrationClient xEFaturaClient = CreateClient(xCorporateCode, xUserName, xPassword);
 
@@ -247,9 +255,10 @@ namespace ZaldaRia
 
                 Efatura.UyumSoft.FlagResponse SonucCancel = xEFaturaClient.CancelEArchiveInvoice(new Efatura.UyumSoft.EArchiveCancelInvoiceContext() { CancelDate = xEFaturaTarih, InvoiceId = xEFaturaGuid });
                 // A failed cancellation is logged under the invoice number and skipped without
-                // touching the table. The method still reports success at the end.
+                // touching the table. It is counted, and the method then reports failure at the end.
                 if (!SonucCancel.IsSucceded)
                 {
+                    iptaledilemeyen++;
                     EntegratorGenel.mesaj_yaz(xEFaturaNo, "ERROR(9) Fatura İptal Edilemedi." + SonucCancel.Message, KullaniciKod, Sifre);
                     continue;
                 }
@@ -267,6 +276,8 @@ namespace ZaldaRia
                 }
                 catch (Exception erra)
                 {
+                    ddd.Rollback();
+                    iptaledilemeyen++;
                     EntegratorGenel.mesaj_yaz(xEFaturaNo.ToString(), "ERROR(5) " + erra, KullaniciKod, Sifre);
                     continue;
                 }
@@ -276,9 +287,10 @@ namespace ZaldaRia
 
             ddd.ConnectionClose();
             ddd.Dispose();
-            EntegratorGenel.sonuc_yaz(takip_id, "2", "Faturalar İptal Edildi. [" + Fat_Ref + "-" + Fat_Tar.ToString("dd/MM/yyyy") + "]", KullaniciKod, Sifre);
+            string bildiri = iptaledilemeyen > 0 ? "Faturalar İptal Edilemedi." : "Faturalar İptal Edildi.";
+            EntegratorGenel.sonuc_yaz(takip_id, "2", bildiri + " [" + Fat_Ref + "-" + Fat_Tar.ToString("dd/MM/yyyy") + "]", KullaniciKod, Sifre);
 
-            return new UGEntSonuc(takip_id, "Faturalar İptal Edildi. [" + Fat_Ref + "-" + Fat_Tar.ToString("dd/MM/yyyy") + "]", true);
+            return new UGEntSonuc(takip_id, bildiri + " [" + Fat_Ref + "-" + Fat_Tar.ToString("dd/MM/yyyy") + "]", iptaledilemeyen == 0);
         }
 
         /// <summary>
@@ -559,28 +571,28 @@ namespace ZaldaRia
                 formatsizeidataxml = formatsizeidataxml.Replace("{FATURA_UUID}", FatUUID);
                 formatsizeidataxml = formatsizeidataxml.Replace("{FATURA_KESILEN_TIP}", siAlici_NoTip);
                 formatsizeidataxml = formatsizeidataxml.Replace("{FATURA_KESILEN_VKN}", siAlici_Vergi_No);
-                formatsizeidataxml = formatsizeidataxml.Replace("{FATURA_KESILEN_ISIM}", siAlici_Ad);
-                formatsizeidataxml = formatsizeidataxml.Replace("{FATURA_KESILEN_ADRES}", siAlici_Adres);
-                formatsizeidataxml = formatsizeidataxml.Replace("{FATURA_KESILEN_ILCE}", siAlici_Ilce);
-                formatsizeidataxml = formatsizeidataxml.Replace("{FATURA_KESILEN_IL}", siAlici_Il);
-                formatsizeidataxml = formatsizeidataxml.Replace("{FATURA_KESILEN_POSTA_KOD}", siAlici_Posta);
-                formatsizeidataxml = formatsizeidataxml.Replace("{FATURA_KESILEN_ULKE}", siAlici_Ulke);
-                formatsizeidataxml = formatsizeidataxml.Replace("{FATURA_KESILEN_VERGI_DAIRE}", siAlici_VDaire);
-                formatsizeidataxml = formatsizeidataxml.Replace("{FATURA_KESILEN_TELEFON}", siAlici_Tel);
-                formatsizeidataxml = formatsizeidataxml.Replace("{FATURA_KESILEN_FAKS}", siAlici_Fax);
-                formatsizeidataxml = formatsizeidataxml.Replace("{FATURA_KESILEN_MAIL}", siAlici_EMail);
+                formatsizeidataxml = formatsizeidataxml.Replace("{FATURA_KESILEN_ISIM}", SecurityElement.Escape(siAlici_Ad));
+                formatsizeidataxml = formatsizeidataxml.Replace("{FATURA_KESILEN_ADRES}", SecurityElement.Escape(siAlici_Adres));
+                formatsizeidataxml = formatsizeidataxml.Replace("{FATURA_KESILEN_ILCE}", SecurityElement.Escape(siAlici_Ilce));
+                formatsizeidataxml = formatsizeidataxml.Replace("{FATURA_KESILEN_IL}", SecurityElement.Escape(siAlici_Il));
+                formatsizeidataxml = formatsizeidataxml.Replace("{FATURA_KESILEN_POSTA_KOD}", SecurityElement.Escape(siAlici_Posta));
+                formatsizeidataxml = formatsizeidataxml.Replace("{FATURA_KESILEN_ULKE}", SecurityElement.Escape(siAlici_Ulke));
+                formatsizeidataxml = formatsizeidataxml.Replace("{FATURA_KESILEN_VERGI_DAIRE}", SecurityElement.Escape(siAlici_VDaire));
+                formatsizeidataxml = formatsizeidataxml.Replace("{FATURA_KESILEN_TELEFON}", SecurityElement.Escape(siAlici_Tel));
+                formatsizeidataxml = formatsizeidataxml.Replace("{FATURA_KESILEN_FAKS}", SecurityElement.Escape(siAlici_Fax));
+                formatsizeidataxml = formatsizeidataxml.Replace("{FATURA_KESILEN_MAIL}", SecurityElement.Escape(siAlici_EMail));
                 formatsizeidataxml = formatsizeidataxml.Replace("{FATURA_KESEN_TIP}", FatAccSupVKNTCKNType);
                 formatsizeidataxml = formatsizeidataxml.Replace("{FATURA_KESEN_VKN}", FatAccSupVKNTCKNNo);
-                formatsizeidataxml = formatsizeidataxml.Replace("{FATURA_KESEN_ISIM}", FatAccSupAccPartyCustomerName);
-                formatsizeidataxml = formatsizeidataxml.Replace("{FATURA_KESEN_ADRES}", FatAccSupAccPartyCustomerAddress);
-                formatsizeidataxml = formatsizeidataxml.Replace("{FATURA_KESEN_ILCE}", FatAccSupAccPartyCustomerDistrict);
-                formatsizeidataxml = formatsizeidataxml.Replace("{FATURA_KESEN_IL}", FatAccSupAccPartyCustomerCity);
-                formatsizeidataxml = formatsizeidataxml.Replace("{FATURA_KESEN_POSTA_KOD}", FatAccSupAccPartyCustomerPostalCode);
-                formatsizeidataxml = formatsizeidataxml.Replace("{FATURA_KESEN_ULKE}", FatAccSupAccPartyCustomerCountry);
-                formatsizeidataxml = formatsizeidataxml.Replace("{FATURA_KESEN_VERGI_DAIRE}", FatAccSupAccPartyCustomerTaxOffice);
-                formatsizeidataxml = formatsizeidataxml.Replace("{FATURA_KESEN_TELEFON}", FatAccSupAccPartyCustomerTelNo);
-                formatsizeidataxml = formatsizeidataxml.Replace("{FATURA_KESEN_FAKS}", FatAccSupAccPartyCustomerFaxNo);
-                formatsizeidataxml = formatsizeidataxml.Replace("{FATURA_KESEN_MAIL}", FatAccSupAccPartyCustomerEMail);
+                formatsizeidataxml = formatsizeidataxml.Replace("{FATURA_KESEN_ISIM}", SecurityElement.Escape(FatAccSupAccPartyCustomerName));
+                formatsizeidataxml = formatsizeidataxml.Replace("{FATURA_KESEN_ADRES}", SecurityElement.Escape(FatAccSupAccPartyCustomerAddress));
+                formatsizeidataxml = formatsizeidataxml.Replace("{FATURA_KESEN_ILCE}", SecurityElement.Escape(FatAccSupAccPartyCustomerDistrict));
+                formatsizeidataxml = formatsizeidataxml.Replace("{FATURA_KESEN_IL}", SecurityElement.Escape(FatAccSupAccPartyCustomerCity));
+                formatsizeidataxml = formatsizeidataxml.Replace("{FATURA_KESEN_POSTA_KOD}", SecurityElement.Escape(FatAccSupAccPartyCustomerPostalCode));
+                formatsizeidataxml = formatsizeidataxml.Replace("{FATURA_KESEN_ULKE}", SecurityElement.Escape(FatAccSupAccPartyCustomerCountry));
+                formatsizeidataxml = formatsizeidataxml.Replace("{FATURA_KESEN_VERGI_DAIRE}", SecurityElement.Escape(FatAccSupAccPartyCustomerTaxOffice));
+                formatsizeidataxml = formatsizeidataxml.Replace("{FATURA_KESEN_TELEFON}", SecurityElement.Escape(FatAccSupAccPartyCustomerTelNo));
+                formatsizeidataxml = formatsizeidataxml.Replace("{FATURA_KESEN_FAKS}", SecurityElement.Escape(FatAccSupAccPartyCustomerFaxNo));
+                formatsizeidataxml = formatsizeidataxml.Replace("{FATURA_KESEN_MAIL}", SecurityElement.Escape(FatAccSupAccPartyCustomerEMail));
 
                 formatsizeidataxml = formatsizeidataxml.Replace("{ARA_TOPLAM_TUTAR}", StrFatTaxableAmount);
                 formatsizeidataxml = formatsizeidataxml.Replace("{TOPLAM_TUTAR}", StrFatAllowanceTotalAmount);
@@ -588,7 +600,7 @@ namespace ZaldaRia
                 formatsizeidataxml = formatsizeidataxml.Replace("{NET_KDV_TUTAR}", StrFatTaxAmount);
                 formatsizeidataxml = formatsizeidataxml.Replace("{TEVFKIFAT_TUTAR}", StrFatTevkifAmount);
                 formatsizeidataxml = formatsizeidataxml.Replace("{KDV_TUTAR}", StrFatArtiTaxAmount);
-                formatsizeidataxml = formatsizeidataxml.Replace("{FATURA_ACIKLAMA}", FatAciklama);
+                formatsizeidataxml = formatsizeidataxml.Replace("{FATURA_ACIKLAMA}", SecurityElement.Escape(FatAciklama));
                 // The file name is <VKN>_<invoice no>.xml, so a rebuild overwrites the earlier
                 // file.
                 if (File.Exists(EntegratorEFaturaGPath + FatAccSupVKNTCKNNo + "_" + FatID + ".xml")) File.Delete(EntegratorEFaturaGPath + FatAccSupVKNTCKNNo + "_" + FatID + ".xml");
