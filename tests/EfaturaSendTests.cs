@@ -234,15 +234,21 @@ namespace Tests
             Assert.Equal("GIB2024000000123 2024-03-20 SATIS 1000.5 200.1 1200.6 1200.6", string.Join(" ", new[] { "ID", "IssueDate", "InvoiceTypeCode", "LineExtensionAmount", "TaxAmount", "TaxInclusiveAmount", "PayableAmount" }.Select(n => (string)Elements(x, n).First())));
         }
 
+        /// <summary>An incoming GIB e-archive invoice of the company's (issuer, tax, total with tax, payable and
+        /// withheld amounts) on the date t, given to GibXMLOlustur; the XML it writes.</summary>
+        private static XDocument GibXml(int kod, string id, string uuid, string tip, string vkn, string ad, decimal kdv, decimal toplam, decimal odenecek, decimal tevkifat, DateTime t)
+        {
+            MainDb.Exec("INSERT INTO EFATURA_GELEN_TABLE (SIRKET_KOD, PROFILEID, ID, UUID, ISSUEDATETIME, ACCSUPVKNTCKNTYPE, ACCSUPVKNTCKNNO, ACCSUPNAME, TAXAMOUNT, ALLOWANCETOTALAMOUNT, PAYABLEAMOUNT, TEVKIFATAMOUNT, ACIKLAMA) "
+                + "VALUES (:KOD, 'GIBEARSIV', :ID, :U, :T, :TIP, :VKN, :AD, :KDV, :TOPLAM, :ODENECEK, :TEVKIFAT, 'Gib EArsivden Kesilen')", kod, id, uuid, t, tip, vkn, ad, kdv, toplam, odenecek, tevkifat);
+            Assert.Equal("true", Field(Call("GibXMLOlustur", kod, "Vkn", vkn, "FaturaNo", id, "TakipId", "GX" + kod), "Basarili"));
+            return XDocument.Load(Path.Combine(MainDb.Root, "run", "efaturagelen", t.ToString("yyyy"), t.ToString("yyyyMMdd"), vkn + "_" + id + ".xml"));
+        }
+
         [Fact]
         public void GibXMLOlusturKeepsAnAmpersandInTheIssuersName()
         {
             Company(172, "ZSR", "ZSS");
-            MainDb.Exec("INSERT INTO EFATURA_GELEN_TABLE (SIRKET_KOD, PROFILEID, ID, UUID, ISSUEDATETIME, ACCSUPVKNTCKNTYPE, ACCSUPVKNTCKNNO, ACCSUPNAME, TAXAMOUNT, ALLOWANCETOTALAMOUNT, PAYABLEAMOUNT, TEVKIFATAMOUNT, ACIKLAMA) "
-                + "VALUES (172, 'GIBEARSIV', 'GIB2024000000300', :U, :T, 'VKN', '4440001112', 'KAYA & OĞULLARI', 20, 120, 120, 0, 'Gib EArsivden Kesilen')", "0d6c2a4e-8f0b-4c55-9d0e-3b1f2a7c9e21", new DateTime(2024, 3, 23));
-
-            Assert.Equal("true", Field(Call("GibXMLOlustur", 172, "Vkn", "4440001112", "FaturaNo", "GIB2024000000300", "TakipId", "GX2"), "Basarili"));
-            var x = XDocument.Load(Path.Combine(MainDb.Root, "run", "efaturagelen", "2024", "20240323", "4440001112_GIB2024000000300.xml"));
+            var x = GibXml(172, "GIB2024000000300", "0d6c2a4e-8f0b-4c55-9d0e-3b1f2a7c9e21", "VKN", "4440001112", "KAYA & OĞULLARI", 20, 120, 120, 0, new DateTime(2024, 3, 23));
             Assert.Equal("KAYA & OĞULLARI", (string)Elements(x, "Name").First());
         }
 
@@ -250,11 +256,7 @@ namespace Tests
         public void GibXMLOlusturWritesAWithheldInvoiceFromTheTevkifatliTemplate()
         {
             Company(76, "ZSL", "ZSM");
-            MainDb.Exec("INSERT INTO EFATURA_GELEN_TABLE (SIRKET_KOD, PROFILEID, ID, UUID, ISSUEDATETIME, ACCSUPVKNTCKNTYPE, ACCSUPVKNTCKNNO, ACCSUPNAME, TAXAMOUNT, ALLOWANCETOTALAMOUNT, PAYABLEAMOUNT, TEVKIFATAMOUNT, ACIKLAMA) "
-                + "VALUES (76, 'GIBEARSIV', 'GIB2024000000200', :U, :T, 'TCKN', '11111111110', 'VELİ KAYA', 200, 1200, 1160, 40, 'Gib EArsivden Kesilen')", "5b0e7f0a-1c1e-4a57-9a53-0f5b1f9e2a10", new DateTime(2024, 3, 22));
-
-            Assert.Equal("true", Field(Call("GibXMLOlustur", 76, "Vkn", "11111111110", "FaturaNo", "GIB2024000000200", "TakipId", "GX1"), "Basarili"));
-            var x = XDocument.Load(Path.Combine(MainDb.Root, "run", "efaturagelen", "2024", "20240322", "11111111110_GIB2024000000200.xml"));
+            var x = GibXml(76, "GIB2024000000200", "5b0e7f0a-1c1e-4a57-9a53-0f5b1f9e2a10", "TCKN", "11111111110", "VELİ KAYA", 200, 1200, 1160, 40, new DateTime(2024, 3, 22));
             XElement issuer = Elements(x, "ID")[1];
             Assert.Equal("TEVKIFAT 5b0e7f0a-1c1e-4a57-9a53-0f5b1f9e2a10 TCKN 11111111110 VELİ KAYA 1000 1160", string.Join(" ", (string)Elements(x, "InvoiceTypeCode").Single(), (string)Elements(x, "UUID").Single(),
                 (string)issuer.Attribute("schemeID"), (string)issuer, (string)Elements(x, "Name").First(), (string)Elements(x, "LineExtensionAmount").First(), (string)Elements(x, "PayableAmount").Single()));
