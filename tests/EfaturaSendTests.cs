@@ -250,6 +250,8 @@ namespace Tests
             Company(172, "ZSR", "ZSS");
             var x = GibXml(172, "GIB2024000000300", "0d6c2a4e-8f0b-4c55-9d0e-3b1f2a7c9e21", "VKN", "4440001112", "KAYA & OĞULLARI", 20, 120, 120, 0, new DateTime(2024, 3, 23));
             Assert.Equal("KAYA & OĞULLARI", (string)Elements(x, "Name").First());
+            // A refused login is answered as a failure.
+            Assert.Equal("false", Field(Soap.Call("Efaturas.asmx", "GibXMLOlustur", "SirketKod", 172, "KullaniciKod", "efgonder", "Sifre", "yanlis", "Vkn", "4440001112", "FaturaNo", "GIB2024000000300", "TakipId", "GX0"), "Basarili"));
         }
 
         [Fact]

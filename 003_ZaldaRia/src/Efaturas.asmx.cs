@@ -266,8 +266,7 @@ namespace ZaldaRia
 		[WebMethod]
 		public UGEntSonuc GibXMLOlustur(int SirketKod,string KullaniciKod,string Sifre,string Vkn,string FaturaNo,string TakipId)
 		{
-			EntUyumSoft.GibXmlOlustur(TakipId, Vkn, FaturaNo, SirketKod,KullaniciKod,Sifre);
-			return new UGEntSonuc("","",true);
+			return EntUyumSoft.GibXmlOlustur(TakipId, Vkn, FaturaNo, SirketKod,KullaniciKod,Sifre);
 		}
 
         [WebMethod]
