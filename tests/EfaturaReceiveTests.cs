@@ -24,7 +24,8 @@ namespace Tests
             MainDb.CreateUser("gelen", "g1");
             foreach (var c in new[] { new { Kod = 801, Vkn = "3210004445", User = "deltanakliyat", Pass = "Delta.2024", Muh = "E" },
                 new { Kod = 802, Vkn = "12345678901", User = "ahmetyilmaz", Pass = "Ahmet.2024", Muh = "H" },
-                new { Kod = 803, Vkn = "", User = "", Pass = "", Muh = "E" }, new { Kod = 804, Vkn = "", User = "", Pass = "", Muh = "H" } })
+                new { Kod = 803, Vkn = "", User = "", Pass = "", Muh = "E" }, new { Kod = 804, Vkn = "", User = "", Pass = "", Muh = "H" },
+                new { Kod = 805, Vkn = "3210004445", User = "deltanakliyat", Pass = "Yanlis.2024", Muh = "H" }, new { Kod = 806, Vkn = "8880002225", User = "tedarikci", Pass = "Tedarik.2024", Muh = "H" } })
                 MainDb.Exec("INSERT INTO SIRKET_TANIM_TABLE (SIRKET_KOD, UZUN_AD1, VERGI_NO, EFATURA, EFATURA_ENTEGRATOR, EFATURA_SIRKETKOD, EFATURA_USERNAME, EFATURA_PASSWORD, GELEN_EFATURA_MUHASEBE) VALUES (:KOD, 'ALICI', :VKN, 'E', 1, 'ALICI', :USR, :PASS, :MUH)", c.Kod, c.Vkn, c.User, c.Pass, c.Muh);
         }
 
@@ -71,7 +72,15 @@ namespace Tests
         /// <summary>Sends 100 + 20% KDV invoices (lines of 60 and 40) through the stand-in as the given account.</summary>
         private static void Send(string user, string password, PartyType supplier, string customer, InvoiceScenarioChoosen scenario, DateTime date, params string[] numbers)
         {
-            var infos = numbers.Select(n => new InvoiceInfo
+            Send(user, password, Invoices(supplier, customer, scenario, date, numbers));
+        }
+
+        /// <summary>Where the stand-in keeps a sent invoice's UBL document.</summary>
+        private static string Stored(InvoiceIdentity sent) { return Path.Combine(MainDb.Root, "run", "uyumsoft", "invoices", sent.Id + ".xml"); }
+
+        private static InvoiceInfo[] Invoices(PartyType supplier, string customer, InvoiceScenarioChoosen scenario, DateTime date, params string[] numbers)
+        {
+            return numbers.Select(n => new InvoiceInfo
             {
                 Scenario = scenario,
                 Invoice = new InvoiceType
@@ -93,6 +102,10 @@ namespace Tests
                     InvoiceLine = new[] { Line("1", "NAKLİYE", 60), Line("2", "HAMMALİYE", 40) }
                 }
             }).ToArray();
+        }
+
+        private static InvoiceIdentity[] Send(string user, string password, InvoiceInfo[] infos)
+        {
             var client = new IntegrationClient(new BasicHttpBinding(), new EndpointAddress(Soap.SiteUrl + "stubs/UyumSoft.asmx"));
             client.ClientCredentials.UserName.UserName = user;
             client.ClientCredentials.UserName.Password = password;
@@ -100,6 +113,7 @@ namespace Tests
             var sent = client.SendInvoice(infos);
             client.Close();
             Assert.True(sent.IsSucceded, sent.Message);
+            return sent.Value;
         }
 
         [Fact]
@@ -123,7 +137,7 @@ namespace Tests
             };
             const string headers = "SELECT ID || ' ' || PROFILEID || ' ' || TAXAMOUNT || ' ' || TEVKIFATAMOUNT || ' ' || PAYABLEAMOUNT || ' ' || MUST_KOD FROM EFATURA_GELEN_TABLE WHERE SIRKET_KOD = 801 AND ACCSUPVKNTCKNNO = '8880002225' ORDER BY PROFILEID DESC, ID";
             Assert.Equal(stored, MainDb.Column(headers));
-            Assert.Equal(new[] { "1 NAKLİYE  12", "2 HAMMALİYE  8" }, MainDb.Column("SELECT SIRA_NO || ' ' || ACIKLAMA || ' ' || TAXAMOUNT FROM EFATURA_GELEN_DETAY_TABLE WHERE ID = 'TDR2024000000003' ORDER BY SIRA_NO"));
+            Assert.Equal(new[] { "1 NAKLİYE  12 60", "2 HAMMALİYE  8 40" }, MainDb.Column("SELECT SIRA_NO || ' ' || ACIKLAMA || ' ' || TAXAMOUNT || ' ' || PAYABLEAMOUNT FROM EFATURA_GELEN_DETAY_TABLE WHERE ID = 'TDR2024000000003' ORDER BY SIRA_NO"));
             Assert.Equal("0015 20 20", MainDb.Scalar("SELECT VERGI_KODU || ' ' || ORAN || ' ' || TUTAR FROM EFATURA_GELEN_VERGI_TABLE WHERE ID = 'TDR2024000000003'"));
             Assert.Equal(new[] { "1 0015 12", "2 0015 8" }, MainDb.Column("SELECT SIRA_NO || ' ' || VERGI_KODU || ' ' || TUTAR FROM EFATURA_GELEN_DETAY_VER_TABLE WHERE ID = 'TDR2024000000003' ORDER BY SIRA_NO"));
             Assert.Equal(new[] { "VKN TEDARİKÇİ A.Ş. İSTANBUL" }, MainDb.Column("SELECT ACCSUPVKNTCKNTYPE || ' ' || ACCSUPPARTYNAME || ' ' || ACCSUPCITYNAME FROM EFATURA_GELEN_MUSTERI_TABLE WHERE ACCSUPVKNTCKNNO = '8880002225'"));
@@ -134,9 +148,24 @@ namespace Tests
             Assert.Equal(stored, MainDb.Column(headers));
             Assert.Equal("6", MainDb.Scalar("SELECT COUNT(*) || '' FROM FATURA_GIRIS_TABLE WHERE SIRKET_KOD = 801"));
 
-            // A person's invoice without the person's name fails the transfer; as the service, the
-            // job notes it and mails the failure (the mail is taken away at once: GenelServiceTests
+            // Five more invoices (the first with 3 of ÖTV on its first line): the service fails the
+            // second page, which the job reports after keeping the first.
+            var more = Invoices(supplier, "3210004445", InvoiceScenarioChoosen.eInvoice, Today, "TDR2024000000006", "TDR2024000000007", "TDR2024000000008", "TDR2024000000009", "TDR2024000000010");
+            TaxTotalType tax = more[0].Invoice.InvoiceLine[0].TaxTotal;
+            tax.TaxAmount.Value = 15;
+            tax.TaxSubtotal = tax.TaxSubtotal.Concat(new[] { new TaxSubtotalType { TaxAmount = new TaxAmountType { Value = 3 }, TaxCategory = new TaxCategoryType { TaxScheme = new TaxSchemeType { TaxTypeCode = new TaxTypeCodeType { Value = "0071" } } } } }).ToArray();
+            string unread = Stored(Send("tedarikci", "Tedarik.2024", more)[4]);
+            File.Move(unread, unread + ".x");
+            r = Call("GetNewInvoice", 801, "TakipId", "GN5", "IslemiYapan", "");
+            File.Move(unread + ".x", unread);
+            Assert.Equal("false HATA(10) Gelen kutusu okunamadı.", Field(r, "Basarili") + " " + Field(r, "HataAciklama"));
+            Assert.Equal(new[] { "1 15", "2 8" }, MainDb.Column("SELECT SIRA_NO || ' ' || TAXAMOUNT FROM EFATURA_GELEN_DETAY_TABLE WHERE ID = 'TDR2024000000006' ORDER BY SIRA_NO"));
+
+            // Four more, then a person's invoice without the person's name: it fails the transfer
+            // on the second page, whose other invoice is undone with it. As the service, the job
+            // notes it and mails the failure (the mail is taken away at once: GenelServiceTests
             // counts the mails).
+            Send("tedarikci", "Tedarik.2024", supplier, "3210004445", InvoiceScenarioChoosen.eInvoice, Today, "TDR2024000000011", "TDR2024000000012", "TDR2024000000013", "TDR2024000000014");
             Send("ayseyilmaz", "Ayse.2024", Party("TCKN", "11111111110", "AYŞE YILMAZ"), "3210004445", InvoiceScenarioChoosen.eInvoice, Today, "AYS2024000000001");
             Call("GetNewInvoice", 801, "TakipId", "GN3", "IslemiYapan", "SERVIS");
             string mailFile = Directory.GetFiles(Path.Combine(MainDb.Root, "run", "mail", "new")).Single(f => File.ReadAllText(f).Contains("X-RcptTo: muhasebe@zaldaria.test"));
@@ -145,6 +174,7 @@ namespace Tests
             Assert.StartsWith("HATA(11) 11111111110 ", (string)MainDb.Scalar("SELECT MESAJ FROM EFATURA_HATA_TABLE WHERE ID = 'GN3' AND MESAJ LIKE 'HATA%'"));
             Assert.Contains("X-MailFrom: efatura@zaldaria.test", mail);
             Assert.Equal("ZALDARIA Şirketinde Gelen Fatura Transfer Servisi Başarısız Oldu.", Subject(mail));
+            Assert.Equal("13 TDR2024000000013", MainDb.Scalar("SELECT COUNT(*) || ' ' || MAX(ID) FROM EFATURA_GELEN_TABLE WHERE SIRKET_KOD = 801 AND ID LIKE 'TDR%'"));
         }
 
         /// <summary>The Subject header's text, as the mail carries it: UTF-8 in quoted-printable encoded words.</summary>
@@ -185,6 +215,23 @@ namespace Tests
                 "GELEN AKE2024000000001 GIBEARSIV 4560001112 K1  0 120", "GELEN AKT2024000000001 TEMELFATURA 4560001112 K1 R1 1 120",
                 "GIDEN AHM2024000000001 EARSIVFATURA 9990001117 M9 R2 1 120"
             }, MainDb.Column("SELECT YON || ' ' || FATURA_NO || ' ' || FATURA_TUR || ' ' || VKN || ' ' || MUST_KOD || ' ' || MUHASEBE_REF || ' ' || ADET || ' ' || ODENECEK_TUTAR FROM RAP_FATURA_KONTROL_TABLE WHERE SIRKET_KOD = 802 AND OP_ID = 'gelen' ORDER BY YON, FATURA_NO"));
+        }
+
+        [Fact]
+        public void InvoiceKontrolKeepsTheEndDaysLocalInvoicesAndTheReceivingJobsReportARefusedLogin()
+        {
+            // Company 806: an invoice stored here, issued in the afternoon of the report's last day.
+            MainDb.Exec("INSERT INTO EFATURA_GELEN_TABLE (SIRKET_KOD, ID, ACCSUPVKNTCKNNO, PROFILEID, ISSUEDATETIME, TAXAMOUNT, ALLOWANCETOTALAMOUNT, PAYABLEAMOUNT, KAYNAK) VALUES (806, 'GIB2024000000001', '5550001110', 'GIBEARSIV', :T, 20, 120, 120, 'INTERAKTIF VD')", Today.AddHours(14.5));
+            string[] range = { "BasTar", Today.AddDays(-1).ToString("yyyyMMdd"), "BitTar", Today.ToString("yyyyMMdd") };
+            var r = Call("InvoiceKontrol", 806, new object[] { "TakipId", "IK2", "IslemiYapan", "" }.Concat(range).ToArray());
+            Assert.Equal("true", Field(r, "Basarili"));
+            Assert.Equal("GIB2024000000001 100 120", MainDb.Scalar("SELECT FATURA_NO || ' ' || TUTAR || ' ' || ODENECEK_TUTAR FROM RAP_FATURA_KONTROL_TABLE WHERE SIRKET_KOD = 806 AND KAYNAK = 'INTERAKTIF VD'"));
+
+            // Company 805's password is refused: both jobs say so, and the last run's report stays.
+            MainDb.Exec("INSERT INTO RAP_FATURA_KONTROL_TABLE (SIRKET_KOD, OP_ID, FATURA_NO, YON, XML_YOL) VALUES (805, 'gelen', 'AKT2024000000009', 'GELEN', :YOL)", Path.Combine(MainDb.Root, "README.md"));
+            foreach (XElement refused in new[] { Call("GetNewInvoice", 805, "TakipId", "GN4", "IslemiYapan", ""), Call("InvoiceKontrol", 805, new object[] { "TakipId", "IK3", "IslemiYapan", "" }.Concat(range).ToArray()) })
+                Assert.Equal("false HATA(10) Kullanıcı adı veya şifre hatalı.", Field(refused, "Basarili") + " " + Field(refused, "HataAciklama"));
+            Assert.Equal("AKT2024000000009", MainDb.Scalar("SELECT FATURA_NO FROM RAP_FATURA_KONTROL_TABLE WHERE SIRKET_KOD = 805"));
         }
 
         [Fact]

@@ -41,18 +41,18 @@ namespace ZaldaRia
 
             if (res.IsSucceded == true)
             {
-                // The array is sized from the first response. Slot i receives the UUID of the i-th
-                // invoice of the page being processed.
-                String[] _ids = new String[res.Value.Items.Length];
-                // One transaction is opened before the loop. Each page's rows are committed at 476
-                // only after the service accepts the taken flags, and every failure path rolls
-                // back, closes and disposes before returning.
+                // The array is sized for each page as it arrives. Slot i receives the UUID of the
+                // i-th invoice of the page being processed.
+                String[] _ids;
+                // One transaction is opened before the loop and a new one after each page's commit.
+                // Each page's rows are committed only after the service accepts the taken flags,
+                // and every failure path rolls back, closes and disposes before returning.
                 DB.BeginTransaction();
 
                 // The loop runs until the service reports no pages or returns no items. Every pass
                 // asks for page 0 again, so progress depends on the invoices flagged taken at 467
-                // dropping out of the newest-only result. A page whose flagging fails ends the
-                // method instead.
+                // dropping out of the newest-only result. A page whose request or flagging fails
+                // ends the method instead.
                 while (res.Value.TotalPages > 0 && res.Value.Items != null)
                 {
                     query = new Efatura.UyumSoft.InboxInvoiceQueryModel { PageIndex = 0, PageSize = 20, OnlyNewestInvoices = true };
@@ -64,6 +64,7 @@ namespace ZaldaRia
                         if (res.Value.Items != null)
                         {
                             list.AddRange(res.Value.Items);
+                            _ids = new String[list.Count];
 
                             for (int i = 0; i < list.Count; i++)
                             {
@@ -295,26 +296,27 @@ namespace ZaldaRia
                                 if (list[i].Invoice.LegalMonetaryTotal.PayableAmount != null) LineExtensionAmount = list[i].Invoice.LegalMonetaryTotal.LineExtensionAmount.Value;
                                 Decimal PayableAmount = 0;
                                 if (list[i].Invoice.LegalMonetaryTotal.PayableAmount != null) PayableAmount = list[i].Invoice.LegalMonetaryTotal.PayableAmount.Value;
-                                // From here on AllowanceTotalAmount holds PayableAmount. When the
-                                // invoice has AllowanceCharge entries, it is rebuilt as the sum of
-                                // their BaseAmount values plus TaxAmount, and entries without a
-                                // BaseAmount are skipped by the empty catch. Example: bases of 100
-                                // and 50 with a TaxAmount of 27 give 177. This value is stored on
-                                // the header and spread over the lines at 363.
-                                AllowanceTotalAmount = PayableAmount;
+                                // The header's AllowanceTotalAmount column holds the total with
+                                // tax, as the other importers fill it and InvoiceKontrol reads it:
+                                // PayableAmount. When the invoice has AllowanceCharge entries, it
+                                // is rebuilt as the sum of their BaseAmount values plus TaxAmount,
+                                // and entries without a BaseAmount are skipped by the empty catch.
+                                // Example: bases of 100 and 50 with a TaxAmount of 27 give 177.
+                                // The lines share the invoice's own AllowanceTotalAmount below.
+                                Decimal ToplamTutar = PayableAmount;
                                 if (list[i].Invoice.AllowanceCharge != null)
                                 {
-                                    AllowanceTotalAmount = 0;
+                                    ToplamTutar = 0;
                                     for (int j = 0; j < list[i].Invoice.AllowanceCharge.Length; j++)
                                     {
                                         try
                                         {
-                                            AllowanceTotalAmount += list[i].Invoice.AllowanceCharge[j].BaseAmount.Value;
+                                            ToplamTutar += list[i].Invoice.AllowanceCharge[j].BaseAmount.Value;
                                         }
                                         catch
                                         { }
                                     }
-                                    AllowanceTotalAmount += TaxAmount;
+                                    ToplamTutar += TaxAmount;
                                 }
 
 
@@ -327,7 +329,7 @@ namespace ZaldaRia
                                        + " :AccSupName , :CityName , :CitySubdivisionName , :TaxAmount , :TevkifatAmount , :AllowanceTotalAmount , :ChargeTotalAmount , :PayableAmount , :Aciklama , :KAYNAK ) ",
                                        SirketKod, list[i].Invoice.ProfileID.Value, list[i].Invoice.ID.Value, list[i].Invoice.UUID.Value, CopyIndicator, IssueDateTime,
                                        list[i].Invoice.InvoiceTypeCode.Value, list[i].Invoice.DocumentCurrencyCode.Value, AccSupVKNTCKNType, AccSupVKNTCKNNO, AccSupName,
-                                       CityName, CitySubdivisionName, TaxAmount, TevkifatAmount, AllowanceTotalAmount, ChargeTotalAmount, PayableAmount, Aciklama, "UYUMSOFT");
+                                       CityName, CitySubdivisionName, TaxAmount, TevkifatAmount, ToplamTutar, ChargeTotalAmount, PayableAmount, Aciklama, "UYUMSOFT");
                                 }
                                 catch (Exception ex)
                                 {
@@ -385,8 +387,8 @@ namespace ZaldaRia
                                         {
                                             if (list[i].Invoice.InvoiceLine[j].TaxTotal.TaxSubtotal[k].TaxCategory.TaxScheme.TaxTypeCode != null)
                                                 if (list[i].Invoice.InvoiceLine[j].TaxTotal.TaxSubtotal[k].TaxCategory.TaxScheme.TaxTypeCode.Value == "9015"
-                                                    || list[i].Invoice.InvoiceLine[j].TaxTotal.TaxSubtotal[k].TaxCategory.TaxScheme.TaxTypeCode.Value == "0003") TaxAmount2 += list[i].Invoice.InvoiceLine[j].TaxTotal.TaxAmount.Value;
-                                                else TaxAmount1 += list[i].Invoice.InvoiceLine[j].TaxTotal.TaxAmount.Value;
+                                                    || list[i].Invoice.InvoiceLine[j].TaxTotal.TaxSubtotal[k].TaxCategory.TaxScheme.TaxTypeCode.Value == "0003") TaxAmount2 += list[i].Invoice.InvoiceLine[j].TaxTotal.TaxSubtotal[k].TaxAmount.Value;
+                                                else TaxAmount1 += list[i].Invoice.InvoiceLine[j].TaxTotal.TaxSubtotal[k].TaxAmount.Value;
                                         }
                                     }
                                     PayableAmount = 0;
@@ -565,8 +567,17 @@ namespace ZaldaRia
                             }
 
                             DB.Commit();
+                            DB.BeginTransaction();
                         }
 
+                    }
+                    else
+                    {
+                        DB.Rollback();
+                        DB.ConnectionClose();
+                        DB.Dispose();
+                        EntegratorGenel.mesaj_yaz(takip_id, "HATA(10) " + res.Message, KullaniciKod, Sifre);
+                        return new UGEntSonuc(takip_id, "HATA(10) " + res.Message, false);
                     }
                 }
 
@@ -580,11 +591,12 @@ namespace ZaldaRia
 
             else
             {
-                // A failed first query also ends up here and is reported as success with "Yeni
-                // Gelen Fatura Yok".
+                // A failed first query is logged and returned as the error, with the service's
+                // message.
                 DB.ConnectionClose();
                 DB.Dispose();
-                return new UGEntSonuc(takip_id, "Yeni Gelen Fatura Yok", true);
+                EntegratorGenel.mesaj_yaz(takip_id, "HATA(10) " + res.Message, KullaniciKod, Sifre);
+                return new UGEntSonuc(takip_id, "HATA(10) " + res.Message, false);
             }
 
         }

@@ -5,7 +5,8 @@ namespace ZaldaRia
         /// <summary>
         /// Loads inbox, e-archive and outbox invoices plus locally stored incoming ones into
         /// RAP_FATURA_KONTROL_TABLE for this company and user. It then links customers, postings
-        /// and XML paths. If the first inbox request fails, it only retries missing XML files.
+        /// and XML paths. If the first inbox request fails, it only retries the missing XML files
+        /// of the last run's rows and returns the failure.
         /// </summary>
         public static UGEntSonuc InvoiceKontrol(string takip_id, string xCorporateCode, string xUserName, string xPassword,
             int SirketKod, string KullaniciKod, string Sifre, string Bastar, string BitTar)
@@ -59,8 +60,8 @@ namespace ZaldaRia
                 //toplam sayfa sayisini okur
                 int totalPages = answer.Value.TotalPages;
                 // TotalPages comes from the first response only. The loop also stops as soon as a
-                // page arrives with null Items.
-                for (i = 0; i < totalPages && answer.Value.Items != null; ++i)
+                // page request fails or a page arrives with null Items.
+                for (i = 0; i < totalPages && answer.IsSucceded && answer.Value.Items != null; ++i)
                 {
                     if (i > 0)
                     {
@@ -283,7 +284,7 @@ namespace ZaldaRia
                             gibQueryModel.PageIndex = gibPage;
                             gibAnswer = gibClient.GetInboxInvoiceList(gibQueryModel);
                         }
-                        for (i = 0; i < gibAnswer.Value.Items.Length; i++)
+                        for (i = 0; gibAnswer.IsSucceded && gibAnswer.Value.Items != null && i < gibAnswer.Value.Items.Length; i++)
                         {
                             // Each e-archive invoice is written in its own transaction, committed
                             // right after its insert.
@@ -347,7 +348,7 @@ namespace ZaldaRia
                     DB.BeginTransaction();
                     //toplam sayfa sayisini okur
                     totalPages = answer.Value.TotalPages;
-                    for (i = 0; i < totalPages && answer.Value.Items != null; ++i)
+                    for (i = 0; i < totalPages && answer.IsSucceded && answer.Value.Items != null; ++i)
                     {
                         if (i > 0)
                         {
@@ -504,12 +505,12 @@ namespace ZaldaRia
                 #endregion
 
                 // Adds invoices stored locally in efatura_gelen_table with KAYNAK 'INTERAKTIF VD'
-                // and an issue time inside the exact range. It skips any whose VKN and id were
+                // and an issue time inside the exact range, up to the end of the end date. It skips any whose VKN and id were
                 // already loaded for this user. The array holds one value per placeholder in order
                 // of appearance, which is why KullaniciKod, bastar and bittar each appear more
                 // than once. TUTAR is derived here as ALLOWANCETOTALAMOUNT minus TAXAMOUNT.
-                DB.ExecuteQuery("insert into RAP_FATURA_KONTROL_TABLE(SIRKET_KOD,OP_ID,RAP_BAS_TAR,RAP_BIT_TAR,id,uuid,UNVAN,MUST_KOD,VKN,FATURA_TUR,FATURA_TIP, DOVIZ,TUTAR,KDV,TOPLAM_TUTAR,TEVKIFAT,ODENECEK_TUTAR,FATURA_TARIHI,FATURA_NO,YON,MUHASEBE_TAR,MUHASEBE_REF,XML_YOL,KAYNAK) SELECT A.SIRKET_KOD, :OP_ID , :BASTAR1 , :BITTAR1 ,id,uuid,A.ACCSUPNAME,NULL,A.ACCSUPVKNTCKNNO,A.PROFILEID,A.INVOICETYPECODE, A.DOCUMENTCURRENCYCODE,A.ALLOWANCETOTALAMOUNT-A.TAXAMOUNT,A.TAXAMOUNT,A.ALLOWANCETOTALAMOUNT,A.TEVKIFATAMOUNT,A.PAYABLEAMOUNT,A.ISSUEDATETIME,A.ID,'GELEN',null,null,a.goruntu_yol_path_xml,A.KAYNAK from efatura_gelen_table a  WHERE A.SIRKET_KOD= :SIRKET_KOD AND A.KAYNAK= :KAYNAK and a.issuedatetime>= :BASTAR2 and a.issuedatetime<= :BITTAR2 AND NOT EXISTS (SELECT 1 FROM RAP_FATURA_KONTROL_TABLE B WHERE B.SIRKET_KOD=A.SIRKET_KOD AND B.OP_ID= :OP_ID and b.rap_bas_tar>= :BASTAR3 and b.rap_bit_tar<= :BITTAR3 and b.vkn=a.accsupvkntcknno and b.id=a.id)",
-                    new object[] { KullaniciKod, bastar, bittar, SirketKod, "INTERAKTIF VD", bastar, bittar, KullaniciKod, bastar, bittar });
+                DB.ExecuteQuery("insert into RAP_FATURA_KONTROL_TABLE(SIRKET_KOD,OP_ID,RAP_BAS_TAR,RAP_BIT_TAR,id,uuid,UNVAN,MUST_KOD,VKN,FATURA_TUR,FATURA_TIP, DOVIZ,TUTAR,KDV,TOPLAM_TUTAR,TEVKIFAT,ODENECEK_TUTAR,FATURA_TARIHI,FATURA_NO,YON,MUHASEBE_TAR,MUHASEBE_REF,XML_YOL,KAYNAK) SELECT A.SIRKET_KOD, :OP_ID , :BASTAR1 , :BITTAR1 ,id,uuid,A.ACCSUPNAME,NULL,A.ACCSUPVKNTCKNNO,A.PROFILEID,A.INVOICETYPECODE, A.DOCUMENTCURRENCYCODE,A.ALLOWANCETOTALAMOUNT-A.TAXAMOUNT,A.TAXAMOUNT,A.ALLOWANCETOTALAMOUNT,A.TEVKIFATAMOUNT,A.PAYABLEAMOUNT,A.ISSUEDATETIME,A.ID,'GELEN',null,null,a.goruntu_yol_path_xml,A.KAYNAK from efatura_gelen_table a  WHERE A.SIRKET_KOD= :SIRKET_KOD AND A.KAYNAK= :KAYNAK and a.issuedatetime>= :BASTAR2 and a.issuedatetime< :BITTAR2 AND NOT EXISTS (SELECT 1 FROM RAP_FATURA_KONTROL_TABLE B WHERE B.SIRKET_KOD=A.SIRKET_KOD AND B.OP_ID= :OP_ID and b.rap_bas_tar>= :BASTAR3 and b.rap_bit_tar<= :BITTAR3 and b.vkn=a.accsupvkntcknno and b.id=a.id)",
+                    new object[] { KullaniciKod, bastar, bittar, SirketKod, "INTERAKTIF VD", bastar, bittar.AddDays(1), KullaniciKod, bastar, bittar });
 
 
                 // Trims rows to the exact range by invoice date, which undoes the ten-day
@@ -517,10 +518,10 @@ namespace ZaldaRia
                 // removed here as well.
                 DB.ExecuteQuery("delete RAP_FATURA_KONTROL_TABLE  where SIRKET_KOD= :kod  and op_id= :op_id and fatura_tarihi< :bas_tar",
                     new object[] { SirketKod, KullaniciKod, bastar });
-                // bittar is midnight at the start of the end date, so a value with a time of day
-                // on that date counts as later than bittar and is deleted.
-                DB.ExecuteQuery("delete RAP_FATURA_KONTROL_TABLE  where SIRKET_KOD= :kod  and op_id= :op_id and fatura_tarihi> :bit_tar",
-                    new object[] { SirketKod, KullaniciKod, bittar });
+                // bittar is midnight at the start of the end date, so the bound is the next
+                // midnight: a value with a time of day on the end date is kept.
+                DB.ExecuteQuery("delete RAP_FATURA_KONTROL_TABLE  where SIRKET_KOD= :kod  and op_id= :op_id and fatura_tarihi>= :bit_tar",
+                    new object[] { SirketKod, KullaniciKod, bittar.AddDays(1) });
 
 
                 // Links a customer by tax number where a posting with the same invoice number
@@ -584,9 +585,9 @@ namespace ZaldaRia
             }
             else
             {
-                // Reached when the first inbox request fails. This commit makes the delete at the
-                // top permanent before the download pass.
-                DB.Commit();
+                // Reached when the first inbox request fails. The delete at the top is undone, so
+                // the rows of the last run stay for the download pass.
+                DB.Rollback();
 
                 #region Daha once Alinip Goruntusu Download Edilmeyen Faturalari Download Eder
                 DB.BeginTransaction();
@@ -664,8 +665,9 @@ namespace ZaldaRia
                 DB.Dispose();
                 #endregion Daha once Alinip Goruntusu Download Edilmeyen Faturalari Download Eder
 
-                // This branch reports success even though the first inbox request failed.
-                return new UGEntSonuc(takip_id, "Yeni Gelen Fatura Yok", true);
+                // The failed first inbox request is logged and returned as the error.
+                EntegratorGenel.mesaj_yaz(takip_id, "HATA(10) " + answer.Message, KullaniciKod, Sifre);
+                return new UGEntSonuc(takip_id, "HATA(10) " + answer.Message, false);
             }
 
         }

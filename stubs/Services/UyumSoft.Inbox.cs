@@ -4,7 +4,7 @@
 // got it), a page at a time (at most the store's MaxPageSize), with the number of pages.
 //   GetInboxInvoices   the invoices delivered to the caller's inbox, received within the query's
 //                      execution dates when it gives them; with OnlyNewestInvoices only those not yet
-//                      taken
+//                      taken; it fails when a stored document it lists cannot be read
 //   SetInvoicesTaken   flags the given invoices of the caller's inbox as taken (empty entries are
 //                      passed over); an id its inbox lacks refuses the call
 //   GetOutboxInvoices  the invoices the caller sent, sent within the query's execution dates
@@ -38,7 +38,8 @@ namespace Stubs
             {
                 UyumSoftAccount caller = s.Login(Security);
                 if (caller == null) return Refused<InvoicesResponse>();
-                return Page(s, query, s.Invoices.Where(i => i.Receiver == caller.UserName && !(query.OnlyNewestInvoices && i.Taken)));
+                try { return Page(s, query, s.Invoices.Where(i => i.Receiver == caller.UserName && !(query.OnlyNewestInvoices && i.Taken))); }
+                catch (IOException) { return Failed<InvoicesResponse>("Gelen kutusu okunamadı."); }
             });
         }
 
