@@ -505,10 +505,11 @@ namespace ZaldaRia
                 #endregion
 
                 // Adds invoices stored locally in efatura_gelen_table with KAYNAK 'INTERAKTIF VD'
-                // and an issue time inside the exact range, up to the end of the end date. It skips any whose VKN and id were
-                // already loaded for this user. The array holds one value per placeholder in order
-                // of appearance, which is why KullaniciKod, bastar and bittar each appear more
-                // than once. TUTAR is derived here as ALLOWANCETOTALAMOUNT minus TAXAMOUNT.
+                // and an issue time inside the exact range, up to the end of the end date. It
+                // skips any whose VKN and id were already loaded for this user. The array holds
+                // one value per placeholder in order of appearance, which is why KullaniciKod,
+                // bastar and bittar each appear more than once. TUTAR is derived here as
+                // ALLOWANCETOTALAMOUNT minus TAXAMOUNT.
                 DB.ExecuteQuery("insert into RAP_FATURA_KONTROL_TABLE(SIRKET_KOD,OP_ID,RAP_BAS_TAR,RAP_BIT_TAR,id,uuid,UNVAN,MUST_KOD,VKN,FATURA_TUR,FATURA_TIP, DOVIZ,TUTAR,KDV,TOPLAM_TUTAR,TEVKIFAT,ODENECEK_TUTAR,FATURA_TARIHI,FATURA_NO,YON,MUHASEBE_TAR,MUHASEBE_REF,XML_YOL,KAYNAK) SELECT A.SIRKET_KOD, :OP_ID , :BASTAR1 , :BITTAR1 ,id,uuid,A.ACCSUPNAME,NULL,A.ACCSUPVKNTCKNNO,A.PROFILEID,A.INVOICETYPECODE, A.DOCUMENTCURRENCYCODE,A.ALLOWANCETOTALAMOUNT-A.TAXAMOUNT,A.TAXAMOUNT,A.ALLOWANCETOTALAMOUNT,A.TEVKIFATAMOUNT,A.PAYABLEAMOUNT,A.ISSUEDATETIME,A.ID,'GELEN',null,null,a.goruntu_yol_path_xml,A.KAYNAK from efatura_gelen_table a  WHERE A.SIRKET_KOD= :SIRKET_KOD AND A.KAYNAK= :KAYNAK and a.issuedatetime>= :BASTAR2 and a.issuedatetime< :BITTAR2 AND NOT EXISTS (SELECT 1 FROM RAP_FATURA_KONTROL_TABLE B WHERE B.SIRKET_KOD=A.SIRKET_KOD AND B.OP_ID= :OP_ID and b.rap_bas_tar>= :BASTAR3 and b.rap_bit_tar<= :BITTAR3 and b.vkn=a.accsupvkntcknno and b.id=a.id)",
                     new object[] { KullaniciKod, bastar, bittar, SirketKod, "INTERAKTIF VD", bastar, bittar.AddDays(1), KullaniciKod, bastar, bittar });
 
