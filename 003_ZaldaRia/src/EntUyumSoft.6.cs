@@ -172,12 +172,13 @@ namespace ZaldaRia
             };
             Efatura.UyumsoftGib.ResponseOfPagedResponseOfInboxGibArchiveInvoice gibAnswer = gibClient.GetInboxInvoiceList(gibQueryModel);
 
-            // As in GetNewInvoices, a refused first request counts as nothing new.
+            // As in GetNewInvoices, a refused first request is logged and returned as the error.
             if (!gibAnswer.IsSucceded)
             {
                 DB.ConnectionClose();
                 DB.Dispose();
-                return new UGEntSonuc(takip_id, "Yeni Gelen Gib Faturası Yok", true);
+                EntegratorGenel.mesaj_yaz(takip_id, "HATA(10) " + gibAnswer.Message, KullaniciKod, Sifre);
+                return new UGEntSonuc(takip_id, "HATA(10) " + gibAnswer.Message, false);
             }
 
             int gibTotalPages = gibAnswer.Value.TotalPages;
