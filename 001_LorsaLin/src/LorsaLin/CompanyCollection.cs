@@ -52,7 +52,7 @@ namespace LorsaLin
         public void SetDataFromReader(System.Data.IDataReader dr)
         {
 
-            Type type = typeof(T).Assembly.GetType(typeof(T).FullName);
+            Type type = typeof(T);
 
             while (dr.Read())
             {
@@ -136,7 +136,7 @@ namespace LorsaLin
             InnerDictionary.Clear();
             foreach (object m in InnerList)
             {
-                mOrginalArrayList.Add((CompanyTable)m);
+                mOrginalArrayList.Add(m);
                 InnerDictionary.Add((CompanyTable)m, ObjectStates.Orginal);
             }
 
@@ -149,7 +149,7 @@ namespace LorsaLin
             InnerDictionary.Clear();
             foreach (object m in mOrginalArrayList)
             {
-                InnerList.Add((CompanyTable)m);
+                InnerList.Add(m);
                 InnerDictionary.Add((CompanyTable)m, ObjectStates.Orginal);
             }
         }

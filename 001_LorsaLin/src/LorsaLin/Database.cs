@@ -677,19 +677,19 @@ namespace LorsaLin
         /// </summary>
         public void SpParameterAdd(ref System.Data.Common.DbCommand pcommand, string parameter_name, object Pvalue, FParameterType ParametrerType)
         {
-            int pTyp = 0;
-            if (ParametrerType == FParameterType.Number) pTyp = (int)System.Data.OracleClient.OracleType.Number;
-            if (ParametrerType == FParameterType.Date) pTyp = (int)System.Data.OracleClient.OracleType.DateTime;
-            if (ParametrerType == FParameterType.String) pTyp = (int)System.Data.OracleClient.OracleType.VarChar;
-            if (ParametrerType == FParameterType.Cursor) pTyp = (int)System.Data.OracleClient.OracleType.Cursor;
-            if (ParametrerType == FParameterType.Clob) pTyp = (int)System.Data.OracleClient.OracleType.Clob;
+            System.Data.OracleClient.OracleType pTyp = 0;
+            if (ParametrerType == FParameterType.Number) pTyp = System.Data.OracleClient.OracleType.Number;
+            if (ParametrerType == FParameterType.Date) pTyp = System.Data.OracleClient.OracleType.DateTime;
+            if (ParametrerType == FParameterType.String) pTyp = System.Data.OracleClient.OracleType.VarChar;
+            if (ParametrerType == FParameterType.Cursor) pTyp = System.Data.OracleClient.OracleType.Cursor;
+            if (ParametrerType == FParameterType.Clob) pTyp = System.Data.OracleClient.OracleType.Clob;
             if (Pvalue == null)
             {
-                ((System.Data.OracleClient.OracleCommand)pcommand).Parameters.Add(parameter_name, (System.Data.OracleClient.OracleType)pTyp).Value = System.DBNull.Value;
+                ((System.Data.OracleClient.OracleCommand)pcommand).Parameters.Add(parameter_name, pTyp).Value = System.DBNull.Value;
             }
             else
             {
-                ((System.Data.OracleClient.OracleCommand)pcommand).Parameters.Add(parameter_name, (System.Data.OracleClient.OracleType)pTyp).Value = Pvalue;
+                ((System.Data.OracleClient.OracleCommand)pcommand).Parameters.Add(parameter_name, pTyp).Value = Pvalue;
             }
         }
         public void SpParameterAdd(ref System.Data.Common.DbCommand pcommand, string parameter_name, object Pvalue, FParameterType ParametrerType, System.Data.ParameterDirection pDirection)

@@ -65,7 +65,7 @@ namespace LorsaLin
                         tempDir = tempPath; 
 
                      
-                    DirectoryInfo di = Directory.CreateDirectory(tempDir);
+                    Directory.CreateDirectory(tempDir);
                     initComplete = true;
                 }
             }
@@ -944,9 +944,7 @@ namespace LorsaLin
             ImageCodecInfo[] info = ImageCodecInfo.GetImageEncoders();
             for (int i = 0; i < info.Length; i++)
             {
-
-                String myType = type.ToString();
-                if (info[i].FormatDescription.Equals(myType))
+                if (info[i].FormatDescription.Equals(type))
                 {
                     return info[i];
                 }

@@ -62,14 +62,14 @@ namespace LorsaLin
         {
             base.OnLoad(e);
             // Registered once per page by type, so a second Timer on the same page adds no script.
-            if (!Page.ClientScript.IsClientScriptBlockRegistered(GetType(), "timer_process") == true)
+            if (!Page.ClientScript.IsClientScriptBlockRegistered(GetType(), "timer_process"))
             {
                 // The counter starts at the larger of the two numbers. It counts down when
                 // StartNumber is larger and up otherwise. It ticks once a second and opens Url as
                 // a 470x180 modal dialog (a window of that size where the browser has none) once it
                 // is below 30. Example: a 20 minute Timeout starts at 1200, and the popup opens about
                 // 1170 s after the page loads.
-                string javascript = ("var saniye =" + (StartNumber > EndNumber ? StartNumber : EndNumber) + ";") + " function geriSay() {  saniye" + (StartNumber > EndNumber ? "--;" : "++;") + " if (saniye < 30) {  var popurl='" + Url + 
+                string javascript = "var saniye =" + (StartNumber > EndNumber ? StartNumber : EndNumber) + ";" + " function geriSay() {  saniye" + (StartNumber > EndNumber ? "--;" : "++;") + " if (saniye < 30) {  var popurl='" + Url + 
                     "';if (window.showModalDialog) {window.showModalDialog(popurl,window,'dialogWidth=470px;dialogHeight=180px');} else {window.open(popurl,window,'height=180,width=470,toolbar=no,directories=no,status=no,menubar=no,scrollbars=yes,resizable=yes ,modal=yes');}     } else {  setTimeout('geriSay()',1000); }" + 
                     "}";
                 Page.ClientScript.RegisterClientScriptBlock(GetType(), "timer_process", javascript, true);

@@ -41,14 +41,14 @@ namespace LorsaLin.Component
             /// Handlers are kept in private fields so OnLoad and OnInit can test for null to tell
             /// whether anyone subscribed.
             /// </summary>
-            public event GdsEvent OnBeforeShow { add { beforeShowHandler = (GdsEvent)(beforeShowHandler + value); } remove { beforeShowHandler = (GdsEvent)(beforeShowHandler - value); } }
-            public event GdsEvent OnEnter { add { enterHandler = (GdsEvent)(enterHandler + value); } remove { enterHandler = (GdsEvent)(enterHandler - value); } }
-            public event GdsEvent OnDelete { add { deleteHandler = (GdsEvent)(deleteHandler + value); } remove { deleteHandler = (GdsEvent)(deleteHandler - value); } }
-            public event GdsEvent OnModify { add { modifyHandler = (GdsEvent)(modifyHandler + value); } remove { modifyHandler = (GdsEvent)(modifyHandler - value); } }
-            public event GdsEvent OnCancel { add { cancelHandler = (GdsEvent)(cancelHandler + value); } remove { cancelHandler = (GdsEvent)(cancelHandler - value); } }
-            public event GdsEvent OnView { add { viewHandler = (GdsEvent)(viewHandler + value); } remove { viewHandler = (GdsEvent)(viewHandler - value); } }
-            public event GdsEvent OnCopy { add { copyHandler = (GdsEvent)(copyHandler + value); } remove { copyHandler = (GdsEvent)(copyHandler - value); } }
-            public event GdsEvent OnAfterShow { add { afterShowHandler = (GdsEvent)(afterShowHandler + value); } remove { afterShowHandler = (GdsEvent)(afterShowHandler - value); } }
+            public event GdsEvent OnBeforeShow { add { beforeShowHandler = beforeShowHandler + value; } remove { beforeShowHandler = beforeShowHandler - value; } }
+            public event GdsEvent OnEnter { add { enterHandler = enterHandler + value; } remove { enterHandler = enterHandler - value; } }
+            public event GdsEvent OnDelete { add { deleteHandler = deleteHandler + value; } remove { deleteHandler = deleteHandler - value; } }
+            public event GdsEvent OnModify { add { modifyHandler = modifyHandler + value; } remove { modifyHandler = modifyHandler - value; } }
+            public event GdsEvent OnCancel { add { cancelHandler = cancelHandler + value; } remove { cancelHandler = cancelHandler - value; } }
+            public event GdsEvent OnView { add { viewHandler = viewHandler + value; } remove { viewHandler = viewHandler - value; } }
+            public event GdsEvent OnCopy { add { copyHandler = copyHandler + value; } remove { copyHandler = copyHandler - value; } }
+            public event GdsEvent OnAfterShow { add { afterShowHandler = afterShowHandler + value; } remove { afterShowHandler = afterShowHandler - value; } }
 
             private string _ValidatorGroup;
             private GdsType _Choice;

@@ -16,8 +16,7 @@ namespace LorsaLin.Component
         {
             try
             {
-                MessageBox _MessageBox = (MessageBox)this.Component;
-                return _MessageBox.GetDesignCode();
+                return ((MessageBox)Component).GetDesignCode();
             }
             catch (Exception ex)
             {

@@ -427,7 +427,7 @@ namespace LorsaLin.Component
                 {
                     string[] datearray = args.Value.Split('/');
                     DateTime dd;
-                    dd = new DateTime(Convert.ToInt16((string)datearray[2]), Convert.ToInt16((string)datearray[1]), Convert.ToInt16((string)datearray[0]));
+                    dd = new DateTime(Convert.ToInt16(datearray[2]), Convert.ToInt16(datearray[1]), Convert.ToInt16(datearray[0]));
                     args.IsValid = true;
                 }
                 catch
