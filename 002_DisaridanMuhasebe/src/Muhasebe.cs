@@ -23,11 +23,11 @@ namespace DisaridanMuhasebe
             d1 = new Database();
         }
 
-        public Muhasebe(string _ConnectionType, string _ConnectionString)
+        public Muhasebe(string connectionType, string connectionString)
         {
             d1 = new Database();
-            this.ConnectionString = _ConnectionString;
-            this.ConnectionType = _ConnectionType;
+            this.ConnectionString = connectionString;
+            this.ConnectionType = connectionType;
 
 
         }
@@ -169,7 +169,6 @@ namespace DisaridanMuhasebe
                 // This is a string max, so the order is lexical. The suffixes are padded to at
                 // least four digits so that "0042" sorts above "0041".
                 d1.Dr1 = d1.SetQuery(@"select max(CARKOD) from CARKART WHERE CARKOD LIKE  @HESAP_NO +'%'", new object[] { AnaHesapNo });
-                MaxHesap = "";
                 d1.Dr1.Read();
                 MaxHesap = d1.Dr1[0].ToString();
                 d1.Dr1.Close();
@@ -187,9 +186,9 @@ namespace DisaridanMuhasebe
                 this.d1.BeginTransaction();
                 string FirmaUnvan1 = FirmaUnvan;
                 string FirmaUnvan2 = "";
-                string Adre1 = Adres;
-                string Adre2 = "";
-                string Adre3 = "";
+                string Adres1 = Adres;
+                string Adres2 = "";
+                string Adres3 = "";
 
                 // The title is split at 80 characters. The second part keeps the whole remainder,
                 // with no limit applied.
@@ -203,12 +202,12 @@ namespace DisaridanMuhasebe
                 // 40, and anything past 160 characters all goes into the third part.
                 if (Adres.Length > 80)
                 {
-                    Adre1 = Adres.Substring(0, 80);
-                    Adre2 = Adres.Substring(80);
-                    if (Adre2.Length > 80)
+                    Adres1 = Adres.Substring(0, 80);
+                    Adres2 = Adres.Substring(80);
+                    if (Adres2.Length > 80)
                     {
-                        Adre3 = Adre2.Substring(80);
-                        Adre2 = Adre2.Substring(0, 80);
+                        Adres3 = Adres2.Substring(80);
+                        Adres2 = Adres2.Substring(0, 80);
                     }
 
                 }
@@ -220,7 +219,7 @@ namespace DisaridanMuhasebe
 
                 d1.ExecuteQuery(@"INSERT INTO CARKART (CARKOD,CARUNVAN,CARUNVAN2,CARVERDAIRE,CARVERHESNO,CARMUHTIPI, CARMUHKODU,CARYAZADRNO,CARFATADRNO,CARIRSADRNO,CARCALFLAG) VALUES ( @CARKOD , @CARUNVAN , @CARUNVAN2 , @CARVERDAIRE , @CARVERHESNO , @CARMUHTIPI ,  @CARMUHKODU , @CARYAZADRNO , @CARFATADRNO , @CARIRSADRNO , @CARCALFLAG)", new object[] { txtHesap, FirmaUnvan1, FirmaUnvan2, VergiDaire, VergiNo, 1, txtHesap, 1, 1, 2, 1 });
 
-                d1.ExecuteQuery(@"INSERT INTO ADRESLER (ADRMODUL,ADRKONU,ADRTIP,ADRKOD1,ADRITEMNO,ADRADRES1,ADRADRES2,ADRADRES3,ADRULKE,ADRIL,ADRILCE,ADRPOSTAKOD,ADRTEL1,ADRTEL2,ADREMAIL1,ADRURL1) VALUES ( @ADRMODUL , @ADRKONU , @ADRTIP , @ADRKOD1 , @ADRITEMNO , @ADRADRES1 ,  @ADRADRES2 , @ADRADRES3 , @ADRULKE , @ADRIL , @ADRILCE , @ADRPOSTAKOD , @ADRTEL1 ,  @ADRTEL2 , @ADREMAIL1 , @ADRURL1 )", new object[] { 2, 1, 1, txtHesap, 1, Adre1, Adre2, Adre3, Ulke, Il, Ilce, PostaKod, Telefon1, Telefon2, Eposta, WebSite });
+                d1.ExecuteQuery(@"INSERT INTO ADRESLER (ADRMODUL,ADRKONU,ADRTIP,ADRKOD1,ADRITEMNO,ADRADRES1,ADRADRES2,ADRADRES3,ADRULKE,ADRIL,ADRILCE,ADRPOSTAKOD,ADRTEL1,ADRTEL2,ADREMAIL1,ADRURL1) VALUES ( @ADRMODUL , @ADRKONU , @ADRTIP , @ADRKOD1 , @ADRITEMNO , @ADRADRES1 ,  @ADRADRES2 , @ADRADRES3 , @ADRULKE , @ADRIL , @ADRILCE , @ADRPOSTAKOD , @ADRTEL1 ,  @ADRTEL2 , @ADREMAIL1 , @ADRURL1 )", new object[] { 2, 1, 1, txtHesap, 1, Adres1, Adres2, Adres3, Ulke, Il, Ilce, PostaKod, Telefon1, Telefon2, Eposta, WebSite });
 
 
                 this.d1.Commit();
