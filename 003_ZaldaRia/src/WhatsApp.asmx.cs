@@ -236,7 +236,7 @@ namespace ZaldaRia
             string liste = "";
             string liste2 = "";
             string RetStr;
-            double SayacNo;
+            double MesajNo;
             int dongu = 0;
             int son_dongu;
             DateTime bSaat;
@@ -269,7 +269,7 @@ namespace ZaldaRia
                 using (TimedWebClient client = new TimedWebClient())
                 {
 
-                    SayacNo = 0;
+                    MesajNo = 0;
                     son_dongu = bekle_adet;
                     bSaat = DateTime.Now;
 
@@ -285,8 +285,8 @@ namespace ZaldaRia
                             {
                                 if (sayi >= son_dongu)
                                 {
-                                    DateTime test1 = Convert.ToDateTime(formDb.Dr1["teslim_tarih"]);
-                                    TimeSpan tm = DateTime.Now - test1;
+                                    DateTime sonTeslimTarih = Convert.ToDateTime(formDb.Dr1["teslim_tarih"]);
+                                    TimeSpan tm = DateTime.Now - sonTeslimTarih;
                                     if (tm.TotalSeconds < bekle_sn)
                                     {
                                         formDb.Dr1.Close();
@@ -315,7 +315,7 @@ namespace ZaldaRia
                     { 
                         try
                         { 
-                        SayacNo = Convert.ToDouble(formDb.Dr1["mesaj_no"]);
+                        MesajNo = Convert.ToDouble(formDb.Dr1["mesaj_no"]);
                             string tel;
 
                             if (formDb.Dr1["ALICI"].ToString().IndexOf("é") > -1) {
@@ -364,7 +364,7 @@ namespace ZaldaRia
                                     var dat = client1.UploadData(new Uri(url), "POST", Encoding.UTF8.GetBytes(liste2));
                                     String ret2 = Encoding.UTF8.GetString(dat);
                                     var serializer2 = new System.Web.Script.Serialization.JavaScriptSerializer();
-                                    var RetSendMessage2 = serializer2.Deserialize<CollectApiReturn.SendMessageReturn>(ret2);
+                                    serializer2.Deserialize<CollectApiReturn.SendMessageReturn>(ret2);
                                     sonuc.ErrorMessage = ret2;
 
                                     formDb.BeginTransaction();
@@ -393,8 +393,8 @@ namespace ZaldaRia
                         else
                         {
                             formDb.BeginTransaction();
-                            formDb.ExecuteQuery("INSERT INTO WHATSAPP_MESAJ_SONUC_TABLE(SIRKET_KOD,ID,MESAJ_NO,GONDERME_TARIHI,CHATID,MSGID) VALUES ( :SIRKET_KOD , :ID , :MESAJ_NO , :GONDERME_TARIHI , :CHATID , :MSGID )", SirketKod, PhoneID, SayacNo, DateTime.Now, RetSendMessage.data.chatId, RetSendMessage.data.msgId);
-                            formDb.ExecuteQuery("UPDATE MESAJ_GONDER_TABLE a set a.teslim_tarih= :TESLIM_TARIH ,A.TESLIM_OPID= :TESLIM_OP_ID WHERE SIRKET_KOD= :SIRKET_KOD  AND MESAJ_NO= :MESAJ_NO", bSaat, UserName, SirketKod, SayacNo);
+                            formDb.ExecuteQuery("INSERT INTO WHATSAPP_MESAJ_SONUC_TABLE(SIRKET_KOD,ID,MESAJ_NO,GONDERME_TARIHI,CHATID,MSGID) VALUES ( :SIRKET_KOD , :ID , :MESAJ_NO , :GONDERME_TARIHI , :CHATID , :MSGID )", SirketKod, PhoneID, MesajNo, DateTime.Now, RetSendMessage.data.chatId, RetSendMessage.data.msgId);
+                            formDb.ExecuteQuery("UPDATE MESAJ_GONDER_TABLE a set a.teslim_tarih= :TESLIM_TARIH ,A.TESLIM_OPID= :TESLIM_OP_ID WHERE SIRKET_KOD= :SIRKET_KOD  AND MESAJ_NO= :MESAJ_NO", bSaat, UserName, SirketKod, MesajNo);
                             formDb.Commit();
                             Thread.Sleep(1000 * Convert.ToInt16(ConfigurationSettings.AppSettings["CollectApi.WhatsApp.Sleep"]));
                             sonuc.Sucsess = true;
@@ -1086,11 +1086,11 @@ namespace ZaldaRia
                     client.Headers.Add("Authorization", "apikey " + token);
                     response = client.DownloadString(new Uri(url));
                     var serializer = new System.Web.Script.Serialization.JavaScriptSerializer();
-                    var RetImageUrl = serializer.Deserialize<CollectApiReturn.StatusReturn>(response);
+                    var RetStatus = serializer.Deserialize<CollectApiReturn.StatusReturn>(response);
 
                     formDb.ExecuteQuery(" INSERT INTO COLLECT_API_LOG(LOG_DATE,LOG_OPID,LOG_FUNCTION,LOG_RESPONS,LOG_RESULT) VALUES ( :LOG_DATE , :LOG_OPID , :LOG_FUNCTION , :LOG_RESPONS , :LOG_RESULT )", DateTime.Now, UserName, "purgeQueue-purgeQueue", PhoneID + "/purgeQueue", response);
 
-                    if (RetImageUrl.success)
+                    if (RetStatus.success)
                     {
                         sonuc.Sucsess = true;
 
@@ -1099,7 +1099,7 @@ namespace ZaldaRia
                     {
                         sonuc.Sucsess = false;
                         sonuc.ErrorNo = "WHATS-STATUS-0001";
-                        sonuc.ErrorMessage = RetImageUrl.message;
+                        sonuc.ErrorMessage = RetStatus.message;
                     }
 
                 }
@@ -1189,11 +1189,11 @@ namespace ZaldaRia
                     client.Headers.Add("Authorization", "apikey " + token);
                     response = client.DownloadString(new Uri(url));
                     var serializer = new System.Web.Script.Serialization.JavaScriptSerializer();
-                    var RetImageUrl = serializer.Deserialize<CollectApiReturn.StatusReturn>(response);
+                    var RetStatus = serializer.Deserialize<CollectApiReturn.StatusReturn>(response);
 
                     formDb.ExecuteQuery(" INSERT INTO COLLECT_API_LOG(LOG_DATE,LOG_OPID,LOG_FUNCTION,LOG_RESPONS,LOG_RESULT) VALUES ( :LOG_DATE , :LOG_OPID , :LOG_FUNCTION , :LOG_RESPONS , :LOG_RESULT )", DateTime.Now, UserName, "Redeploy-redeploy", PhoneID + "/redeploy", response);
 
-                    if (RetImageUrl.success)
+                    if (RetStatus.success)
                     {
                         sonuc.Sucsess = true;
 
@@ -1202,7 +1202,7 @@ namespace ZaldaRia
                     {
                         sonuc.Sucsess = false;
                         sonuc.ErrorNo = "WHATS-STATUS-0001";
-                        sonuc.ErrorMessage = RetImageUrl.message;
+                        sonuc.ErrorMessage = RetStatus.message;
                     }
 
                 }
@@ -1288,11 +1288,11 @@ namespace ZaldaRia
                     client.Headers.Add("Authorization", "apikey " + token);
                     response = client.DownloadString(new Uri(url));
                     var serializer = new System.Web.Script.Serialization.JavaScriptSerializer();
-                    var RetImageUrl = serializer.Deserialize<CollectApiReturn.StatusReturn>(response);
+                    var RetStatus = serializer.Deserialize<CollectApiReturn.StatusReturn>(response);
 
                     formDb.ExecuteQuery(" INSERT INTO COLLECT_API_LOG(LOG_DATE,LOG_OPID,LOG_FUNCTION,LOG_RESPONS,LOG_RESULT) VALUES ( :LOG_DATE , :LOG_OPID , :LOG_FUNCTION , :LOG_RESPONS , :LOG_RESULT )", DateTime.Now, UserName, "Screen-screen", PhoneID + "/screen", response);
 
-                    if (RetImageUrl.success)
+                    if (RetStatus.success)
                     {
                         sonuc.Sucsess = true;
 
@@ -1301,7 +1301,7 @@ namespace ZaldaRia
                     {
                         sonuc.Sucsess = false;
                         sonuc.ErrorNo = "WHATS-SCREEN-0001";
-                        sonuc.ErrorMessage = RetImageUrl.message;
+                        sonuc.ErrorMessage = RetStatus.message;
                     }
 
                 }
@@ -1388,24 +1388,24 @@ namespace ZaldaRia
                     client.Headers.Add("Authorization", "apikey " + token);
                     response = client.DownloadString(new Uri(url));
                     var serializer = new System.Web.Script.Serialization.JavaScriptSerializer();
-                    var RetPhoneList = serializer.Deserialize<CollectApiReturn.StatusReturn>(response);
+                    var RetStatus = serializer.Deserialize<CollectApiReturn.StatusReturn>(response);
                     
                     formDb.ExecuteQuery(" INSERT INTO COLLECT_API_LOG(LOG_DATE,LOG_OPID,LOG_FUNCTION,LOG_RESPONS,LOG_RESULT) VALUES ( :LOG_DATE , :LOG_OPID , :LOG_FUNCTION , :LOG_RESPONS , :LOG_RESULT )", DateTime.Now, UserName, "Status-status", PhoneID+"/status", response);
 
-                    if (RetPhoneList.success)
+                    if (RetStatus.success)
                     {
                         sonuc.Sucsess = true;
                         formDb.ExecuteQuery(" DELETE WHATSAPP_TELEFON_STATUS_TABLE WHERE SIRKET_KOD= :SIRKET_KOD AND ID= :ID", SirketKod, PhoneID);
 
                         formDb.ExecuteQuery("insert into WHATSAPP_TELEFON_STATUS_TABLE (SIRKET_KOD,ID,LOGGEDIN,ISQR,LOADING,CONNRETRY,MESSAGE,PVERSION,PUPDATE,PHONE,MULTIDEVICE)" +
                             "values ( :SIRKET_KOD , :ID , :LOGGEDIN , :ISQR , :LOADING , :CONNRETRY , :MESSAGE , :PVERSION , :PUPDATE , :PHONE , :MULTIDEVICE )"
-                                              , SirketKod, PhoneID, RetPhoneList.status.loggedIn ? "E" : "H", RetPhoneList.status.isQr ? "E" : "H", RetPhoneList.status.loading ? "E" : "H", RetPhoneList.status.connRetry ? "E" : "H", RetPhoneList.status.message, RetPhoneList.status.version, RetPhoneList.status.update, RetPhoneList.status.number, RetPhoneList.status.multidevice);
+                                              , SirketKod, PhoneID, RetStatus.status.loggedIn ? "E" : "H", RetStatus.status.isQr ? "E" : "H", RetStatus.status.loading ? "E" : "H", RetStatus.status.connRetry ? "E" : "H", RetStatus.status.message, RetStatus.status.version, RetStatus.status.update, RetStatus.status.number, RetStatus.status.multidevice);
                     }
                     else
                     {
                         sonuc.Sucsess = false;
                         sonuc.ErrorNo = "WHATS-STATUS-0001";
-                        sonuc.ErrorMessage = RetPhoneList.message;
+                        sonuc.ErrorMessage = RetStatus.message;
                     }
 
                 }
@@ -1493,11 +1493,11 @@ namespace ZaldaRia
                     client.Headers.Add("Authorization", "apikey " + token);
                     response = client.DownloadString(new Uri(url));
                     var serializer = new System.Web.Script.Serialization.JavaScriptSerializer();
-                    var RetImageUrl = serializer.Deserialize<CollectApiReturn.QRCodeReturn>(response);
+                    var Ret = serializer.Deserialize<CollectApiReturn.QRCodeReturn>(response);
 
                     formDb.ExecuteQuery(" INSERT INTO COLLECT_API_LOG(LOG_DATE,LOG_OPID,LOG_FUNCTION,LOG_RESPONS,LOG_RESULT) VALUES ( :LOG_DATE , :LOG_OPID , :LOG_FUNCTION , :LOG_RESPONS , :LOG_RESULT )", DateTime.Now, UserName, "FactoryReset-factoryreset", PhoneID + "/factoryreset", response);
 
-                    if (RetImageUrl.success)
+                    if (Ret.success)
                     {
                         sonuc.Sucsess = true;
 
@@ -1506,7 +1506,7 @@ namespace ZaldaRia
                     {
                         sonuc.Sucsess = false;
                         sonuc.ErrorNo = "WHATS-FACTORYRESET-0001" ;
-                        sonuc.ErrorMessage = RetImageUrl.message ;
+                        sonuc.ErrorMessage = Ret.message ;
                     }
 
                 }
