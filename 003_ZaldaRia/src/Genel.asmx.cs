@@ -59,28 +59,28 @@ namespace ZaldaRia
                                  " FROM SIRKET_TANIM_TABLE A WHERE A.SIRKET_KOD= :SIRKET_KOD" , new object[] { SirketKod });
 
             Double Mesaj_No, Bagli_Mesaj_no;
-            string SmptHost, SmptKullanici, SmptSifre, SmptPort, SmptSecure, SmptDomain, SmptTimeout, SmptDomainTarget;
+            string SmtpHost, SmtpKullanici, SmtpSifre, SmtpPort, SmtpSecure, SmtpDomain, SmtpTimeout, SmtpDomainTarget;
            
             String Naklıye_Kodu, MustKod, Gonderenci, Alici, Konu, Mesaj, MesajTipi, MesajDosyasi;
 
-            SmptHost = "";
-            SmptKullanici = "";
-            SmptSifre = "";
-            SmptPort = "";
-            SmptSecure = "";
-            SmptDomain = "";
-            SmptTimeout = "";
-            SmptDomainTarget = "";
+            SmtpHost = "";
+            SmtpKullanici = "";
+            SmtpSifre = "";
+            SmtpPort = "";
+            SmtpSecure = "";
+            SmtpDomain = "";
+            SmtpTimeout = "";
+            SmtpDomainTarget = "";
 
             if (Db.Dr1.HasRows)
             {
                 Db.Dr1.Read();
-                SmptHost = Db.Dr1["MAIL_HOST"].ToString();
-                SmptKullanici = Db.Dr1["MAIL_USER"].ToString().Replace("é","@").Replace("İ","i").Replace("ı","i");
-                SmptSifre = Db.Dr1["MAIL_PASSWORD"].ToString();
-                SmptPort = Db.Dr1["MAIL_PORT"].ToString();
-                SmptSecure = Db.Dr1["MAIL_SSL"].ToString();                
-                SmptDomain = "";
+                SmtpHost = Db.Dr1["MAIL_HOST"].ToString();
+                SmtpKullanici = Db.Dr1["MAIL_USER"].ToString().Replace("é","@").Replace("İ","i").Replace("ı","i");
+                SmtpSifre = Db.Dr1["MAIL_PASSWORD"].ToString();
+                SmtpPort = Db.Dr1["MAIL_PORT"].ToString();
+                SmtpSecure = Db.Dr1["MAIL_SSL"].ToString();                
+                SmtpDomain = "";
                 Db.Dr1.Close();
 
                 Db.Dr1 = Db.SetQuery("SELECT A.SIRKET_KOD,A.MESAJ_NO,A.BAGLI_MESAJ_NO,A.NAKLIYE_KODU,A.MUST_KOD,A.GONDERENCI,A.ALICI,"+
@@ -117,31 +117,31 @@ namespace ZaldaRia
                             mail.Priority = MailPriority.High;
                             mail.IsBodyHtml = true;
 
-                            NetworkCredential cred_note = new NetworkCredential(SmptKullanici, SmptSifre);
+                            NetworkCredential credential = new NetworkCredential(SmtpKullanici, SmtpSifre);
 
-                            if (SmptDomain.Length > 0) cred_note = new NetworkCredential(SmptKullanici, SmptSifre, SmptDomain);
+                            if (SmtpDomain.Length > 0) credential = new NetworkCredential(SmtpKullanici, SmtpSifre, SmtpDomain);
 
                             SmtpClient smtp = new SmtpClient();
 
-                            smtp.Host = SmptHost;
-                            smtp.Port = Convert.ToInt16(SmptPort);
+                            smtp.Host = SmtpHost;
+                            smtp.Port = Convert.ToInt16(SmtpPort);
 
-                            if (SmptTimeout.Length > 0) smtp.Timeout = Convert.ToInt16(SmptTimeout);
-                            if (SmptPort.Length > 0) smtp.Port = Convert.ToInt16(SmptPort);
+                            if (SmtpTimeout.Length > 0) smtp.Timeout = Convert.ToInt16(SmtpTimeout);
+                            if (SmtpPort.Length > 0) smtp.Port = Convert.ToInt16(SmtpPort);
 
                             smtp.UseDefaultCredentials = false;
 
-                            smtp.Credentials = cred_note;
+                            smtp.Credentials = credential;
                             smtp.DeliveryMethod = SmtpDeliveryMethod.Network;
 
-                            if (SmptSecure.Length > 0)
+                            if (SmtpSecure.Length > 0)
                             {
-                                smtp.EnableSsl = SmptSecure == "E" ? true : false;
+                                smtp.EnableSsl = SmtpSecure == "E";
                             }
 
-                            if (SmptDomainTarget.Length > 0)
+                            if (SmtpDomainTarget.Length > 0)
                             {
-                                smtp.TargetName = SmptDomainTarget;
+                                smtp.TargetName = SmtpDomainTarget;
                             }
 
 
@@ -294,7 +294,7 @@ namespace ZaldaRia
                               DeviceImeiNo,
                               DeviceType,
                               ret.ErrorNo,
-                              ret.Sucsess == true ? "1" : "0");
+                              ret.Sucsess ? "1" : "0");
 
 
             Db.Commit();
@@ -391,7 +391,7 @@ namespace ZaldaRia
                       wc.Timeout =Convert.ToInt32(ConfigurationSettings.AppSettings["CollectApi.Mazot.TimeOut"]+"000");
                       wc.Headers.Add(HttpRequestHeader.ContentType, "application/json");
                       wc.Headers.Add("Authorization", "apikey " + token);
-                      string htmlResult = wc.UploadString(@url, "POST", "");
+                      string htmlResult = wc.UploadString(url, "POST", "");
                       htmlResult = htmlResult == null ? "" : htmlResult;
                       JavaScriptSerializer serializer = new JavaScriptSerializer();
                       Mazot d = serializer.Deserialize<Mazot>(htmlResult);
@@ -401,7 +401,6 @@ namespace ZaldaRia
                       {
                           
                           ret.Sucsess = true;
-                          ret.ErrorMessage = htmlResult;
                           string ondalikAyrac = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
                           
                           Db.ExecuteQuery("DELETE MAZOT_FIYAT_TABLE WHERE SIRKET_KOD= :SIRKET_KOD AND TARIH= :TARIH",SirketKod,DateTime.Today);
@@ -492,7 +491,6 @@ namespace ZaldaRia
                 {
                     Db.BeginTransaction();
                     wc.Headers.Clear();
-                    string token = ConfigurationSettings.AppSettings["CollectApi.Mazot.Token"];
                     string url = ConfigurationSettings.AppSettings["Opet.Url"] + "api/fuelprices/prices/archive?DistrictCode="+ distirictcode + "&StartDate="+bastar+"T21:00:00.000Z&EndDate="+bittar+"T21:00:00.000Z&IncludeAllProducts=true";
 
                     wc.Timeout = Convert.ToInt32(ConfigurationSettings.AppSettings["CollectApi.Mazot.TimeOut"] + "000");
@@ -505,7 +503,6 @@ namespace ZaldaRia
                     ret.ErrorMessage = htmlResult;
 
                     ret.Sucsess = true;
-                    string ondalikAyrac = System.Globalization.CultureInfo.CurrentUICulture.NumberFormat.NumberDecimalSeparator;
                     for (int i = 0; i < d.result.Count; i++)
                     {
                         string Tarih = d.result[i].day.Substring(0, 10);
@@ -527,7 +524,6 @@ namespace ZaldaRia
                             if (motorin > 0 && distil > 0) break;
                         }
                         if (motorin == 0) motorin = distil;
-                        Sec = "E";
                         Db.ExecuteQuery("INSERT INTO MAZOT_FIYAT_TABLE(SIRKET_KOD,TARIH,CITY,DISTIRCT,MARKA,KATKILI,MOTORIN,SECILI) VALUES " +
                                         "( :SIRKET_KOD , to_date( :TARIH ,'yyyy-mm-dd'), :CITY , :DISTIRCT , :MARKA , :KATKILI , :MOTORIN , :SECILI )",
                                         SirketKod,
