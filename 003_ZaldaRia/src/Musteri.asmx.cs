@@ -18,11 +18,11 @@ namespace ZaldaRia
     [System.ComponentModel.ToolboxItem(false)]
     public class Musteri : System.Web.Services.WebService
     {
-        private LoginReturn ih;
+        private LoginReturn token;
         public LoginReturn TokenProp
         {
-            get { return ih; }
-            set { ih = value; }
+            get { return token; }
+            set { token = value; }
         }
         private LorrimexReturn SetToken(ref Database d1, string TokenId)
         {
@@ -207,22 +207,22 @@ namespace ZaldaRia
                 d1.Dr1 = d1.SetQuery(query, param);
                 while (d1.Dr1.Read())
                 {
-                    var stokkare = new global::Lorrimex.Nakliye.Musteri.StokUrun();
-                    stokkare.BIRIM_AD = d1.Dr1["BIRIM_AD"].ToString();
-                    stokkare.BIRIM_KOD = d1.Dr1["BIRIM_KOD"].ToString() ;
-                    stokkare.KATAGORI_AD = d1.Dr1["KATAGORI_AD"].ToString();
-                    stokkare.KATAGORI_KOD = d1.Dr1["KATAGORI_KOD"].ToString();
-                    stokkare.MIN_ADET = Convert.ToDouble(d1.Dr1["STOK_MIN_TUTAR"]);
-                    stokkare.MUDI = "";
-                    stokkare.STOK_DURUM = 0;
+                    var stokUrun = new global::Lorrimex.Nakliye.Musteri.StokUrun();
+                    stokUrun.BIRIM_AD = d1.Dr1["BIRIM_AD"].ToString();
+                    stokUrun.BIRIM_KOD = d1.Dr1["BIRIM_KOD"].ToString() ;
+                    stokUrun.KATAGORI_AD = d1.Dr1["KATAGORI_AD"].ToString();
+                    stokUrun.KATAGORI_KOD = d1.Dr1["KATAGORI_KOD"].ToString();
+                    stokUrun.MIN_ADET = Convert.ToDouble(d1.Dr1["STOK_MIN_TUTAR"]);
+                    stokUrun.MUDI = "";
+                    stokUrun.STOK_DURUM = 0;
                     if (inputparam.StokDurumGetir)
                     {
-                        stokkare.STOK_DURUM = Convert.ToDouble(d1.Dr1["STOK_MIKTAR"]);
+                        stokUrun.STOK_DURUM = Convert.ToDouble(d1.Dr1["STOK_MIKTAR"]);
                     }
-                    stokkare.URUN_KOD = d1.Dr1["URUN_KOD"].ToString();
-                    stokkare.URUN_AD = d1.Dr1["URUN_AD"].ToString();
-                    if ((inputparam.StokDurumSadeceStokTakiler && stokkare.STOK_DURUM > 0) || !inputparam.StokDurumSadeceStokTakiler)
-                        donecekOlan.StokUrunList.Add(stokkare);
+                    stokUrun.URUN_KOD = d1.Dr1["URUN_KOD"].ToString();
+                    stokUrun.URUN_AD = d1.Dr1["URUN_AD"].ToString();
+                    if ((inputparam.StokDurumSadeceStokTakiler && stokUrun.STOK_DURUM > 0) || !inputparam.StokDurumSadeceStokTakiler)
+                        donecekOlan.StokUrunList.Add(stokUrun);
                 }
                 d1.Dr1.Close();
                 donecekOlan.Sucsess = true;
