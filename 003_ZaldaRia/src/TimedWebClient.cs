@@ -32,9 +32,7 @@ namespace ZaldaRia
                         {
                             // Password and domain may be absent; only a non-empty user name
                             // enables credentials.
-                            ICredentials NetworkCredenial = new NetworkCredential(ConfigurationSettings.AppSettings["RM.HttpProxy.UserName"], ConfigurationSettings.AppSettings["RM.HttpProxy.Password"], ConfigurationSettings.AppSettings["RM.HttpProxy.Domain"]);
-
-                            MyProxy.Credentials = NetworkCredenial;
+                            MyProxy.Credentials = new NetworkCredential(ConfigurationSettings.AppSettings["RM.HttpProxy.UserName"], ConfigurationSettings.AppSettings["RM.HttpProxy.Password"], ConfigurationSettings.AppSettings["RM.HttpProxy.Domain"]);
                         }
                     }
 
