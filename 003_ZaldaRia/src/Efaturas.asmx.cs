@@ -126,12 +126,10 @@ namespace ZaldaRia
           if (args[0].Equals("ISUSER"))
           {
 
-            bool userTur = false;
-
             if (entSelect == 1)
             {
-                string useR= EntUyumSoft.IsEFaturaUser(args[1],args[2],sirketKod,userName,pass,SirketKod,KullaniciKod,Sifre)?"EFaturali":"EFaturasiz";
-                return new UGEntSonuc(useR,"",true);
+                string kullaniciTuru= EntUyumSoft.IsEFaturaUser(args[1],args[2],sirketKod,userName,pass,SirketKod,KullaniciKod,Sifre)?"EFaturali":"EFaturasiz";
+                return new UGEntSonuc(kullaniciTuru,"",true);
             }
           }
 
@@ -248,8 +246,7 @@ namespace ZaldaRia
             {
                 return new UGEntSonuc(TakipId, "Geçersiz dosya adı.", false);
             }
-            gecici_dir = xml_file;
-            EntUyumSoft.efaturagoster(html_file, gecici_dir, xslt_file);
+            EntUyumSoft.efaturagoster(html_file, xml_file, xslt_file);
 
 
             return new UGEntSonuc("","",true);
