@@ -198,13 +198,13 @@ namespace ZaldaRia
 
             hataack = hataack.Replace("'", " ");
             db.BeginTransaction();
-            string seixed;
+            string sorgu;
 
-            seixed = "update kesilen_fat_seri_takip_table "
+            sorgu = "update kesilen_fat_seri_takip_table "
                     + " set EFATURA_DURUM_TAR = SYSDATE, EFATURA_DURUM = 5, "
                     + " EFATURA_DURUM_MESAJ = :MESAJ where eFATURA_NO = :FATURA_NO ";
 
-            db.ExecuteQuery(seixed, hataack, fatura_no);
+            db.ExecuteQuery(sorgu, hataack, fatura_no);
 
             db.Commit();
             db.ConnectionClose();
@@ -248,14 +248,14 @@ namespace ZaldaRia
                 string SirketAdi = ConfigurationSettings.AppSettings["SirketAdi"];
                 string from = ConfigurationSettings.AppSettings["FromMailAdres"];
                 string to = ConfigurationSettings.AppSettings["ToMailAdresler"];
-                string billcode = ConfigurationSettings.AppSettings["Sifre"];
+                string sifre = ConfigurationSettings.AppSettings["Sifre"];
                 string smtphost = ConfigurationSettings.AppSettings["Host"];
 
                 Subject = SirketAdi + " Şirketinde " + Subject;
 
                 Body = SirketAdi + " Şirketinde " + Body;
 
-                Fonksionlar.SendMail(from, billcode, smtphost, from, to, Subject, Body, System.Net.Mail.MailPriority.High, false);
+                Fonksionlar.SendMail(from, sifre, smtphost, from, to, Subject, Body, System.Net.Mail.MailPriority.High, false);
             }
 
             return true;
@@ -545,8 +545,7 @@ namespace ZaldaRia
                 System.IO.StreamReader sReader = new System.IO.StreamReader(mStream);
 
                 // Extract the text from the StreamReader.
-                string FormattedXML = sReader.ReadToEnd();
-                result = FormattedXML;
+                result = sReader.ReadToEnd();
             }
             catch (System.Xml.XmlException)
             {
