@@ -444,7 +444,7 @@ CREATE TABLE EFATURA_HATA_TABLE (
   OP_ID VARCHAR2(50)
 );
 
--- The e-invoice sending jobs (EntUyumSoft.4 SendInvoices, .5): the issued invoice's header and lines
+-- The e-invoice sending jobs (EntUyumSoft SendInvoices and the e-archive jobs): the issued invoice's header and lines
 -- (KESILEN_FATURA_*), the invoice layouts (FATURA_TANIM_TABLE: FATURA_ADI, the summary query's
 -- fragments, the line text template and the notes), currencies with their e-invoice codes, the
 -- customers' exemption and withholding rates with the codes' names, labels, contacts, received
@@ -608,8 +608,8 @@ CREATE TABLE EARSIV_FATURA_TABLE (
   OP_ID VARCHAR2(50)
 );
 
--- The e-invoice receiving and reconciliation jobs (EntUyumSoft.2 GetNewInvoices, .6 GetNewInvoicesGib,
--- .3 InvoiceKontrol, EntegratorGenel OtomatikMuhasebe and MusteriBakiye): an incoming invoice's lines,
+-- The e-invoice receiving and reconciliation jobs (EntUyumSoft GetNewInvoices, GetNewInvoicesGib,
+-- InvoiceKontrol, EntegratorGenel OtomatikMuhasebe and MusteriBakiye): an incoming invoice's lines,
 -- its taxes and its lines' taxes, keyed by the invoice's number (ID) and ETTN (UUID); the suppliers
 -- first met on an incoming invoice; the invoice check's rows, one run per company and user (OP_ID);
 -- the customers' movements (HAREKET_TABLE, BA 'B' debit or 'A' credit) and statements (EKSTRE_TABLE,
