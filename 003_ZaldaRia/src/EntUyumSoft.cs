@@ -13,7 +13,6 @@ namespace ZaldaRia
         public static UGEntSonuc DownloadInboxInvoiceData(string EFATURA_GIB_NO, string BelgeTipi, string takip_id, string xCorporateCode, string xUserName, string xPassword, int SirketKod, string KullaniciKod, string Sifre)
         {
             string uuid = "";
-            string eFaturaFileName = "";
             byte[] datainboxeFatura = null;
             byte[] dataeFaturaPdf = null;
 
@@ -42,11 +41,8 @@ namespace ZaldaRia
             {
                 string filepath = System.Configuration.ConfigurationSettings.AppSettings["EFaturaGelen"];
                 string xfilepath = System.Configuration.ConfigurationSettings.AppSettings["EFaturaGelen"];
-                bool downloadIsXml = false;
-                bool downloadIsPdf = false;
 
                 uuid = d1.Dr1["UUID"].ToString();
-                eFaturaFileName = d1.Dr1["ID"].ToString();
                 try
                 {
                     var client = CreateClient(xCorporateCode, xUserName, xPassword);
@@ -63,7 +59,6 @@ namespace ZaldaRia
                         if (!inboxInvoiceData.IsSucceded)
                             continue;
 
-                        eFaturaFileName = inboxInvoiceData.Value.InvoiceId;
                         datainboxeFatura = inboxInvoiceData.Value.Data;
                     }
                     if (BelgeTipi == "1" || BelgeTipi == "2")
@@ -73,7 +68,6 @@ namespace ZaldaRia
                         if (!inboxInvoicePdf.IsSucceded)
                             continue;
 
-                        eFaturaFileName = inboxInvoicePdf.Value.InvoiceId;
                         dataeFaturaPdf = inboxInvoicePdf.Value.Data;
                     }
                 }
@@ -86,8 +80,6 @@ namespace ZaldaRia
                     // Any provider exception ends the whole run, not just this row.
                     return new UGEntSonuc("710", Gib_ex.Message + " " + Gib_ex.StackTrace, false);
                 }
-
-                string xFilePathXml = "";
 
                 try
                 {
@@ -126,7 +118,6 @@ namespace ZaldaRia
                         filepath += d1.Dr1["ACCSUPVKNTCKNNO"].ToString() + "_" + d1.Dr1["ID"].ToString() + ".xml";
 
                         System.IO.File.WriteAllBytes(filepath, datainboxeFatura);
-                        xFilePathXml = eFaturaFileName + ".xml";
                     }
                     catch (System.Exception xml_ex)
                     {
@@ -147,7 +138,6 @@ namespace ZaldaRia
                         xfilepath += d1.Dr1["ACCSUPVKNTCKNNO"].ToString() + "_" + d1.Dr1["ID"].ToString() + ".pdf";
 
                         System.IO.File.WriteAllBytes(xfilepath, dataeFaturaPdf);
-                        xFilePathXml = eFaturaFileName + ".pdf";
                     }
                     catch (System.Exception pdf_ex)
                     {
@@ -185,8 +175,6 @@ namespace ZaldaRia
         public static UGEntSonuc InvoiceDataUrl(string EFATURA_GIB_NO, string BelgeTipi, string takip_id, string xCorporateCode, string xUserName, string xPassword, int SirketKod, string KullaniciKod, string Sifre)
         {
             string uuid = "";
-            string eFaturaFileName = "";
-            string Earsivtipi = "";
 
             LorsaLin.Database d1 = new LorsaLin.Database();
             string ErrorCodeMsg = UGDB.OracleLogin(ref d1, KullaniciKod, Sifre);
@@ -213,8 +201,6 @@ namespace ZaldaRia
             {
                 string xUrl = "";
                 uuid = d1.Dr1["EFATURA_GUID"].ToString();
-                eFaturaFileName = d1.Dr1["EFATURA"].ToString();
-                Earsivtipi = d1.Dr1["EARSIV"].ToString();
                 try
                 {
                     var client = CreateClient(xCorporateCode, xUserName, xPassword);
@@ -277,9 +263,6 @@ namespace ZaldaRia
         public static UGEntSonuc DownloadInvoiceData(string EFATURA_GIB_NO, string BelgeTipi, string takip_id, string xCorporateCode, string xUserName, string xPassword, int SirketKod, string KullaniciKod, string Sifre)
         {
             string uuid = "";
-            string eFaturaFileName = "";
-            string Earsivtipi = "";
-            string earsiv_guid="";
             byte[] dataOutboxInvoiceEFatura = null;
             byte[] dataeFaturaPdf = null;
 
@@ -305,25 +288,20 @@ namespace ZaldaRia
             {
                 string filepath = System.Configuration.ConfigurationSettings.AppSettings["EFaturaPath"];
                 string xfilepath = System.Configuration.ConfigurationSettings.AppSettings["EFaturaPath"];
-                bool downloadIsXml = false;
-                bool downloadIsPdf = false;
 
                 uuid = d1.Dr1["EFATURA_GUID"].ToString();
-                earsiv_guid = d1.Dr1["EFATURA"].ToString();
-                Earsivtipi = d1.Dr1["EARSIV"].ToString();
                 try
                 {
                     var client = CreateClient(xCorporateCode, xUserName, xPassword);
 
                     if (BelgeTipi == "0" || BelgeTipi == "2")
                     {
-                        var inboxInvoiceData = client.GetOutboxInvoiceData(uuid);
+                        var outboxInvoiceData = client.GetOutboxInvoiceData(uuid);
 
-                        if (!inboxInvoiceData.IsSucceded)
+                        if (!outboxInvoiceData.IsSucceded)
                             continue;
 
-                        eFaturaFileName = inboxInvoiceData.Value.InvoiceId;
-                        dataOutboxInvoiceEFatura = inboxInvoiceData.Value.Data;
+                        dataOutboxInvoiceEFatura = outboxInvoiceData.Value.Data;
                     }
                     if (BelgeTipi == "1" || BelgeTipi == "2")
                     {
@@ -332,7 +310,6 @@ namespace ZaldaRia
                         if (!outboxInvoicePdf.IsSucceded)
                             continue;
 
-                        eFaturaFileName = outboxInvoicePdf.Value.InvoiceId;
                         dataeFaturaPdf = outboxInvoicePdf.Value.Data;
                     }
                 }
@@ -344,8 +321,6 @@ namespace ZaldaRia
 
                     return new UGEntSonuc("710", Gib_ex.Message + " " + Gib_ex.StackTrace, false);
                 }
-                
-                string xFilePathXml="";
 
                 try
                 {
@@ -381,7 +356,6 @@ namespace ZaldaRia
                         filepath += d1.Dr1["EFATURA_GIB_NO"].ToString() + ".xml";
 
                         System.IO.File.WriteAllBytes(filepath, dataOutboxInvoiceEFatura);
-                        xFilePathXml = eFaturaFileName + ".xml";
                     }
                     catch (System.Exception xml_ex)
                     {
@@ -402,7 +376,6 @@ namespace ZaldaRia
                         xfilepath += d1.Dr1["EFATURA_GIB_NO"].ToString() + ".pdf";
 
                         System.IO.File.WriteAllBytes(xfilepath, dataeFaturaPdf);
-                        xFilePathXml = eFaturaFileName + ".pdf";
                     }
                     catch (System.Exception pdf_ex)
                     {
@@ -527,10 +500,7 @@ namespace ZaldaRia
                     }
                 }
 
-                int KayitAdet = 0;
                 string strUsers = "";
-
-                string xEFaturaTarih = "";
 
                 EntegratorGenel.Create_temp_Vergi_PK_Table(d2);
                 // Every provider user goes into the temporary table. A failed insert is swallowed
@@ -542,10 +512,6 @@ namespace ZaldaRia
                             EntegratorGenel.insert_temp_Vergi_PK_Table(d2, x.TaxNumber, x.Alias, "", x.FirstCreationTime?.ToString("yyyy/MM/dd", System.Globalization.CultureInfo.InvariantCulture));
                         }
                         catch { }
-                        if (x.FirstCreationTime != null && xEFaturaTarih != x.FirstCreationTime.ToString())
-                        {
-                            xEFaturaTarih = x.FirstCreationTime.ToString();
-                        };
                     });
 
                 // These run only after the temporary table holds every fetched user.
@@ -706,7 +672,7 @@ namespace ZaldaRia
             if (result.Value == true)
             {
                 isUser = "E";
-                var aliasesRespone = client.GetUserAliasses(vergino);
+                client.GetUserAliasses(vergino);
 
             }
 
