@@ -30,14 +30,14 @@ namespace ZaldaRia
                 return new UGEntSonuc(takip_id, "HATA : " + sonuc, false);
             }
 
-            Efatura.UyumSoft.IntegrationClient cEntRap = CreateClient(xCorporateCode, xUserName, xPassword);
+            Efatura.UyumSoft.IntegrationClient client = CreateClient(xCorporateCode, xUserName, xPassword);
 
             List<Efatura.UyumSoft.InvoiceInfo> list = new List<Efatura.UyumSoft.InvoiceInfo>();
 
             // This first request only decides whether the service answered. The loop requests the
             // same page again before storing anything.
             Efatura.UyumSoft.InboxInvoiceQueryModel query = new Efatura.UyumSoft.InboxInvoiceQueryModel { PageIndex = 0, PageSize = 20, OnlyNewestInvoices = true };
-            Efatura.UyumSoft.InvoicesResponse res = cEntRap.GetInboxInvoices(query);
+            Efatura.UyumSoft.InvoicesResponse res = client.GetInboxInvoices(query);
 
             if (res.IsSucceded == true)
             {
@@ -50,13 +50,13 @@ namespace ZaldaRia
                 DB.BeginTransaction();
 
                 // The loop runs until the service reports no pages or returns no items. Every pass
-                // asks for page 0 again, so progress depends on the invoices flagged taken at 467
+                // asks for page 0 again, so progress depends on the invoices flagged taken by SetInvoicesTaken
                 // dropping out of the newest-only result. A page whose request or flagging fails
                 // ends the method instead.
                 while (res.Value.TotalPages > 0 && res.Value.Items != null)
                 {
                     query = new Efatura.UyumSoft.InboxInvoiceQueryModel { PageIndex = 0, PageSize = 20, OnlyNewestInvoices = true };
-                    res = cEntRap.GetInboxInvoices(query);
+                    res = client.GetInboxInvoices(query);
 
                     list.Clear();
                     if (res.IsSucceded == true)
@@ -80,12 +80,12 @@ namespace ZaldaRia
                                 if (list[i].Invoice.IssueDate != null) IssueDateTime = list[i].Invoice.IssueDate.Value;
                                 Decimal TaxAmount = 0;
                                 Decimal TevkifatAmount = 0;
-                                Decimal TotalDiscountAmount = 0;
+                                Decimal TaxTotalAmount = 0;
                                 if (list[i].Invoice.TaxTotal != null)
                                 {
                                     for (int k = 0; k < list[i].Invoice.TaxTotal.Length; k++)
                                     {
-                                        if (list[i].Invoice.TaxTotal[k].TaxAmount != null) TotalDiscountAmount += list[i].Invoice.TaxTotal[k].TaxAmount.Value;
+                                        if (list[i].Invoice.TaxTotal[k].TaxAmount != null) TaxTotalAmount += list[i].Invoice.TaxTotal[k].TaxAmount.Value;
                                         if (list[i].Invoice.TaxTotal[k].TaxSubtotal != null)
                                         {
                                             for (int m = 0; m < list[i].Invoice.TaxTotal[k].TaxSubtotal.Length; m++)
@@ -122,7 +122,7 @@ namespace ZaldaRia
                                         }
                                     }
                                 }
-                                TevkifatAmount = TaxAmount - TotalDiscountAmount;
+                                TevkifatAmount = TaxAmount - TaxTotalAmount;
 
                                 String Aciklama = "";
                                 if (list[i].Invoice.DespatchDocumentReference != null)
@@ -193,7 +193,7 @@ namespace ZaldaRia
                                     return new UGEntSonuc(takip_id, "HATA(11) " + AccSupVKNTCKNNO + " " + ex.Message, false);
                                 }
 
-                                bool servet = false;
+                                bool tedarikciKayitli = false;
                                 try
                                 {
                                     // The nvl chain yields the supplier number when it is found in
@@ -214,7 +214,7 @@ namespace ZaldaRia
                                 if (DB.Dr1.HasRows)
                                 {
                                     DB.Dr1.Read();
-                                    servet = (DB.Dr1[0].ToString() != "0");
+                                    tedarikciKayitli = (DB.Dr1[0].ToString() != "0");
                                 }
 
 
@@ -223,7 +223,7 @@ namespace ZaldaRia
                                 // therefore stored with empty CityName and CitySubdivisionName.
                                 String CityName = "";
                                 String CitySubdivisionName = "";
-                                if (servet == false)
+                                if (tedarikciKayitli == false)
                                 {
                                     String AccSupWebsiteURI = "";
                                     if (list[i].Invoice.AccountingSupplierParty.Party.WebsiteURI != null
@@ -398,7 +398,7 @@ namespace ZaldaRia
                                     // Shares are only computed when the header LineExtensionAmount
                                     // is positive, which also keeps the divisions below from
                                     // dividing by zero. Otherwise the line keeps its own taxes and
-                                    // the PayableAmount from 334.
+                                    // the PayableAmount computed above.
                                     if (LineExtensionAmount > 0)
                                     {
                                         // A header tax is spread onto a line only when that line
@@ -419,7 +419,7 @@ namespace ZaldaRia
                                                 Decimal x = LineExtensionAmount1 / LineExtensionAmount;
                                                 // Math.Round with no mode rounds midpoints to even,
                                                 // unlike the away-from-zero rounding used for the
-                                                // header tax rows at 82, so a share of 0.125 becomes
+                                                // header tax rows above, so a share of 0.125 becomes
                                                 // 0.12.
                                                 TaxAmount1 = Math.Round(x * TaxAmount, 2);
                                                 itemTax = itemTax + TaxAmount1;
@@ -474,7 +474,7 @@ namespace ZaldaRia
                                     {
                                     }
                                     // A missing or blank line ID is stored as "99". The line tax
-                                    // rows at 429 and 455 use the raw line ID, not this fallback.
+                                    // rows below use the raw line ID, not this fallback.
                                     if (sira.Trim() == "") sira = "99";
                                     try
                                     {
@@ -493,11 +493,11 @@ namespace ZaldaRia
                                         return new UGEntSonuc(takip_id, "HATA(14) " + ex, false);
                                     }
 
-                                    bool say = false;
+                                    bool vergiSatiriVar = false;
                                     if (list[i].Invoice.InvoiceLine[j].TaxTotal != null && list[i].Invoice.InvoiceLine[j].TaxTotal.TaxSubtotal != null)
                                         for (int m = 0; m < list[i].Invoice.InvoiceLine[j].TaxTotal.TaxSubtotal.Length; m++)
                                         {
-                                            say = true;
+                                            vergiSatiriVar = true;
                                             String TaxCode = "";
                                             if (list[i].Invoice.InvoiceLine[j].TaxTotal.TaxSubtotal[m].TaxCategory != null
                                                 && list[i].Invoice.InvoiceLine[j].TaxTotal.TaxSubtotal[m].TaxCategory.TaxScheme != null
@@ -525,18 +525,18 @@ namespace ZaldaRia
                                     // 250 at oran 18 that is 45.00. This happens only when the
                                     // invoice has one line or exactly one header tax row, and the
                                     // header rows are matched on ID alone.
-                                    if (!say)
+                                    if (!vergiSatiriVar)
                                     {
-                                        int itemx = 0;
+                                        int vergiSatirSayisi = 0;
                                         DB.Dr1 = DB.SetQuery("select count(*) sayi "
                                           + " from efatura_gelen_vergi_table m "
                                           + " where m.ID = :id ", ID);
                                         if (DB.Dr1.HasRows)
                                         {
                                             DB.Dr1.Read();
-                                            itemx = Convert.ToInt32(DB.Dr1["sayi"].ToString());
+                                            vergiSatirSayisi = Convert.ToInt32(DB.Dr1["sayi"].ToString());
                                         }
-                                        if (itemCount == 1 || itemx == 1)
+                                        if (itemCount == 1 || vergiSatirSayisi == 1)
                                         {
                                             DB.ExecuteQuery("insert into efatura_gelen_detay_ver_table( ID, UUID, sira_no, VERGI_KODU, TUTAR ) "
                                                     + " select m.ID, m.UUID, :sira_no , m.vergi_kodu, Round((( :payamount * m.oran) / 100), 2) tutar "
@@ -549,7 +549,7 @@ namespace ZaldaRia
                                 // The bookkeeping step receives the same DB object as the inserts.
                                 // It runs after the invoice's header, lines and taxes have been
                                 // written.
-                                String hata = EntegratorGenel.OtomatikMuhasebe(DB, SirketKod, AccSupVKNTCKNNO, AccSupName, list[i].Invoice.ID.Value);
+                                EntegratorGenel.OtomatikMuhasebe(DB, SirketKod, AccSupVKNTCKNNO, AccSupName, list[i].Invoice.ID.Value);
                                 _ids[i] = list[i].Invoice.UUID.Value.ToString();
                             }
 
@@ -557,7 +557,7 @@ namespace ZaldaRia
                             // stored. If the service rejects it, the page's inserts are rolled
                             // back and the result carries an empty takip_id and message, with
                             // nothing written through mesaj_yaz.
-                            Efatura.UyumSoft.FlagResponse _res = cEntRap.SetInvoicesTaken(_ids);
+                            Efatura.UyumSoft.FlagResponse _res = client.SetInvoicesTaken(_ids);
                             if (_res.IsSucceded == false)
                             {
                                 DB.Rollback();

@@ -11,12 +11,12 @@ namespace ZaldaRia
         public static UGEntSonuc InvoiceKontrol(string takip_id, string xCorporateCode, string xUserName, string xPassword,
             int SirketKod, string KullaniciKod, string Sifre, string Bastar, string BitTar)
         {
-            System.Globalization.CultureInfo tr = System.Globalization.CultureInfo.InvariantCulture;
+            System.Globalization.CultureInfo invariant = System.Globalization.CultureInfo.InvariantCulture;
             string format = "yyyyMMdd";
             // Bastar and BitTar must be yyyyMMdd, otherwise ParseExact throws FormatException
             // before any database work. Both parse to midnight of their day.
-            System.DateTime bastar = System.DateTime.ParseExact(Bastar, format, tr);
-            System.DateTime bittar = System.DateTime.ParseExact(BitTar, format, tr);
+            System.DateTime bastar = System.DateTime.ParseExact(Bastar, format, invariant);
+            System.DateTime bittar = System.DateTime.ParseExact(BitTar, format, invariant);
 
             LorsaLin.Database DB = new LorsaLin.Database();
             string hataDonus = UGDB.OracleLogin(ref DB, KullaniciKod, Sifre);

@@ -215,9 +215,9 @@ namespace ZaldaRia
 
                         DB.Dr1 = DB.SetQuery("select nvl( nvl( (select max(vergi_no) from must_tanim_table where vergi_no = :vergi_no ),(select max(AccSupVKNTCKNNO) from eFatura_gelen_musteri_table where AccSupVKNTCKNNO = :vergi_no2 ) ),0) from dual", item.TargetVknTckn, item.TargetVknTckn);
                         DB.Dr1.Read();
-                        bool servet = (DB.Dr1[0].ToString() != "0");
+                        bool tedarikciKayitli = (DB.Dr1[0].ToString() != "0");
                         DB.Dr1.Close();
-                        if (servet == false)
+                        if (tedarikciKayitli == false)
                         {
                             DB.ExecuteQuery("insert into eFatura_gelen_musteri_table( AccSupVKNTCKNType, AccSupVKNTCKNNO, AccSupPartyName ) "
                                 + " Values( :AccSupVKNTCKNType , :AccSupVKNTCKNNO , :AccSupPartyName )",
