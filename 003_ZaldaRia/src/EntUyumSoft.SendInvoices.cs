@@ -37,10 +37,9 @@ namespace ZaldaRia
             // also replace the stored ones further down.
             bool IsTest = TestMi();
 
-            string AnaFirma_TC = "";
+            string AnaFirma_MersisNo = "";
             string Musteri_KOD = "";
-            string Musteri_Il = "";
-            string Musteri_TC = "";
+            string Musteri_TicaretSicilNo = "";
             Decimal Fatura_Toplam = 0;
             Decimal Fatura_Tevkifat = 0;
             string Musteri_VergiNo = "";
@@ -51,7 +50,7 @@ namespace ZaldaRia
             string Musteri_Eposta = "";
             string satiraciklama = "";
             string Fatura_Etiket = "";
-            int toplamgonderilen = 0, toplamgonderilemeyen = 0;
+            int toplamkayit = 0, toplamgonderilemeyen = 0;
             DateTime odemetar = DateTime.MinValue;
             IntegrationClient client = CreateClient(xCorporateCode, xUserName, xPassword);
 
@@ -387,7 +386,7 @@ namespace ZaldaRia
             {
                 while (db.Dr1.Read())
                 {
-                    toplamgonderilen++;
+                    toplamkayit++;
 
                     string fatura_no = db.Dr1["EFATURA_NO"].ToString();
 
@@ -583,7 +582,7 @@ namespace ZaldaRia
                     {
                         Value = Currency
                     };
-                    fatura.LineCountNumeric = new LineCountNumericType() { Value = (decimal)Convert.ToInt32(db.Dr1["SatirAdet"]) };
+                    fatura.LineCountNumeric = new LineCountNumericType() { Value = Convert.ToInt32(db.Dr1["SatirAdet"]) };
 
 
                     // The UUID comes from EntegratorGenel.GUID_Kontrol, which is keyed on company,
@@ -611,10 +610,9 @@ namespace ZaldaRia
                     {
 
                         db.Dr2.Read();
-                        Musteri_Il = db.Dr2["IL_AD"].ToString();
-                        AnaFirma_TC = db.Dr2["mersis_no"].ToString();
+                        AnaFirma_MersisNo = db.Dr2["mersis_no"].ToString();
 
-                        Musteri_TC = db.Dr2["TICARET_SICIL_NO"].ToString();
+                        Musteri_TicaretSicilNo = db.Dr2["TICARET_SICIL_NO"].ToString();
 
                         Musteri_VergiNo = db.Dr2["VERGI_NO"].ToString();
                         if (IsTest)
@@ -639,11 +637,11 @@ namespace ZaldaRia
                         };
                         PartyIdentification[1] = new PartyIdentificationType
                         {
-                            ID = new IDType { schemeID = "MERSISNO", Value = AnaFirma_TC }
+                            ID = new IDType { schemeID = "MERSISNO", Value = AnaFirma_MersisNo }
                         };
                         PartyIdentification[2] = new PartyIdentificationType
                         {
-                            ID = new IDType { schemeID = "TICARETSICILNO", Value = Musteri_TC }
+                            ID = new IDType { schemeID = "TICARETSICILNO", Value = Musteri_TicaretSicilNo }
                         };
 
                         fatura.AccountingSupplierParty = new SupplierPartyType
@@ -1158,8 +1156,8 @@ namespace ZaldaRia
                     string XALT_ALICI_AD1 = "";
                     string XALT_GONDEREN_AD1 = "";
                     string XALT_GONDEREN_ILILCE = "";
-                    string XALT_IADEGELEN_GUMRUK = "";
-                    string XALT_IADEGELEN_ILILCE = "";
+                    string XALT_GONDEREN_GUMRUK = "";
+                    string XALT_ALICI_ILILCE = "";
                     string XALT_GIDECEGI_GUMRUK = "";
                     string XALT_MALIN_CINSI = "";
                     string XALT_PLAKA = "";
@@ -1193,10 +1191,10 @@ namespace ZaldaRia
                                 XALT_ROTA = db.Dr2["ROTA"].ToString();
                                 XALT_ALICI_AD1 = db.Dr2["ALICI_AD1"].ToString() + " " + db.Dr2["ALICI_AD2"].ToString();
                                 XALT_GONDEREN_AD1 = db.Dr2["GONDEREN_AD1"].ToString() + " " + db.Dr2["GONDEREN_AD2"].ToString();
-                                XALT_IADEGELEN_GUMRUK =UlkeIlIlce(ref db, SirketKod, db.Dr2["GUMRUK_ULKE_KOD"].ToString(), db.Dr2["GUMRUK_IL_KOD"].ToString(),"");
+                                XALT_GONDEREN_GUMRUK =UlkeIlIlce(ref db, SirketKod, db.Dr2["GUMRUK_ULKE_KOD"].ToString(), db.Dr2["GUMRUK_IL_KOD"].ToString(),"");
                                 XALT_GONDEREN_ILILCE = UlkeIlIlce(ref db, SirketKod, db.Dr2["GONDEREN_ULKE_KOD"].ToString(), db.Dr2["GONDEREN_IL_KOD"].ToString(), db.Dr2["GONDEREN_ILCE_KOD"].ToString());
                                 XALT_GIDECEGI_GUMRUK = UlkeIlIlce(ref db, SirketKod, db.Dr2["GUMRUK_ULKE_KOD_V"].ToString(), db.Dr2["GUMRUK_IL_KOD_V"].ToString(),"");
-                                XALT_IADEGELEN_ILILCE =UlkeIlIlce(ref db, SirketKod, db.Dr2["ALICI_ULKE_KOD"].ToString(), db.Dr2["ALICI_IL_KOD"].ToString(), db.Dr2["ALICI_ILCE_KOD"].ToString());
+                                XALT_ALICI_ILILCE =UlkeIlIlce(ref db, SirketKod, db.Dr2["ALICI_ULKE_KOD"].ToString(), db.Dr2["ALICI_IL_KOD"].ToString(), db.Dr2["ALICI_ILCE_KOD"].ToString());
                                 XALT_MALIN_CINSI = db.Dr2["MALIN_CINSI"].ToString();
                                 XALT_PLAKA = db.Dr2["PLAKA"].ToString();
                                 XALT_DORSE_PLAKA = db.Dr2["DORSE_PLAKA"].ToString();
@@ -1308,7 +1306,7 @@ namespace ZaldaRia
                             }
 
 
-                            var BaseQuantity = "NIU";
+                            var birimKodu = "NIU";
                             // The transport type picks the unit code: 1 gives KGM, 2 gives MTR,
                             // and 0 or any other value gives NIU. The summary query always returns
                             // type 0 and quantity 1, so a summary line is one NIU.
@@ -1316,16 +1314,16 @@ namespace ZaldaRia
                             {
 
                                 case 0:
-                                    BaseQuantity = "NIU";
+                                    birimKodu = "NIU";
                                     break;
                                 case 1:
-                                    BaseQuantity = "KGM";
+                                    birimKodu = "KGM";
                                     break;
                                 case 2:
-                                    BaseQuantity = "MTR";
+                                    birimKodu = "MTR";
                                     break;
                                 default:
-                                    BaseQuantity = "NIU";
+                                    birimKodu = "NIU";
                                     break;
                             }
 
@@ -1341,7 +1339,7 @@ namespace ZaldaRia
                             lines[sayac] = new InvoiceLineType
                             {
                                 ID = new IDType { Value = Convert.ToString(sayac + 1) },
-                                InvoicedQuantity = new InvoicedQuantityType { unitCode = BaseQuantity, Value = Convert.ToDecimal(db.Dr2["MIKTAR"]) },
+                                InvoicedQuantity = new InvoicedQuantityType { unitCode = birimKodu, Value = Convert.ToDecimal(db.Dr2["MIKTAR"]) },
                                 LineExtensionAmount = new LineExtensionAmountType { currencyID = Currency, Value = Convert.ToDecimal(db.Dr2["TOPLAM_TUTAR"]) },
                                 Item = tg,
                                 Price = new PriceType
@@ -1550,11 +1548,11 @@ namespace ZaldaRia
                         }
                         else if (anot[i].IndexOf("[ALT_GONDEREN_GUMRUK]") > -1)
                         {
-                            Notes[Notes.Length - 1] = new NoteType() { Value = anot[i].Replace("[ALT_GONDEREN_GUMRUK]", XALT_IADEGELEN_GUMRUK) };
+                            Notes[Notes.Length - 1] = new NoteType() { Value = anot[i].Replace("[ALT_GONDEREN_GUMRUK]", XALT_GONDEREN_GUMRUK) };
                         }
                         else if (anot[i].IndexOf("[ALT_ALICI_ILILCE]") > -1)
                         {
-                            Notes[Notes.Length - 1] = new NoteType() { Value = anot[i].Replace("[ALT_ALICI_ILILCE]", XALT_IADEGELEN_ILILCE) };
+                            Notes[Notes.Length - 1] = new NoteType() { Value = anot[i].Replace("[ALT_ALICI_ILILCE]", XALT_ALICI_ILILCE) };
                         }
                         else if (anot[i].IndexOf("[ALT_ALICI_GUMRUK]") > -1)
                         {
@@ -1695,7 +1693,7 @@ namespace ZaldaRia
                                 db.ExecuteQuery(sql, new object[] { gibNo.Substring(0, 3), Convert.ToInt64(gibNo.Substring(7, 9)), gibNo, guid.ToString(), fatura_no });
                                 // When the provider reports the e-archive scenario, the record is
                                 // flagged as archive ("E") instead of e-invoice.
-                                if (senaryo.ToString().ToLower() == "earchive")
+                                if (senaryo.ToLower() == "earchive")
                                 {
                                     sql = "update KESILEN_FAT_SERI_TAKIP_TABLE  set EARSIV = 'E' ,EFATURA = 'H' where eFATURA_NO = :EFATURA_NO";
                                     db.ExecuteQuery(sql, new object[] { fatura_no });
@@ -1842,7 +1840,7 @@ namespace ZaldaRia
                 // example, 3 records with 1 failure give the partial message. toplamgonderilemeyen
                 // is increased for a record skipped by an error, failing validation, or failing
                 // to be sent or stored.
-                if (toplamgonderilen == toplamgonderilemeyen)
+                if (toplamkayit == toplamgonderilemeyen)
                 {
                     durum = false;
                     bildiri = "Faturalar Gönderilemedi";
