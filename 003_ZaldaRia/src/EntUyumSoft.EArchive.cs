@@ -5,8 +5,6 @@ using System.Text;
 
 using ZaldaRia.Efatura.UyumSoft;
 using ZaldaRia.Efatura.UyumsoftGib;
-using ZaldaRia;
-using ZaldaRia;
 using LorsaLin;
 using System.Data.OracleClient;
 using System.IO;
@@ -38,12 +36,12 @@ namespace ZaldaRia
             // fetched.
             okuAyar.XmlResolver = null;
             XslCompiledTransform xcmp = new XslCompiledTransform();
-            using (XmlReader xslOku = XmlReader.Create(@formatdosyaadi, okuAyar))
+            using (XmlReader xslOku = XmlReader.Create(formatdosyaadi, okuAyar))
             {
                 // The URL resolver lets the stylesheet's xsl:import and xsl:include be loaded.
                 xcmp.Load(xslOku, xslt, new XmlUrlResolver());
             }
-            using (XmlReader xmlOku = XmlReader.Create(@pdosyaadi, okuAyar))
+            using (XmlReader xmlOku = XmlReader.Create(pdosyaadi, okuAyar))
             using (XmlWriter htmlYaz = XmlWriter.Create(htmlfile, xcmp.OutputSettings))
             {
                 xcmp.Transform(xmlOku, htmlYaz);
@@ -87,7 +85,7 @@ namespace ZaldaRia
                 // Each invoice gets its own connection and transaction because d1 still has its
                 // reader open. A commit therefore covers one invoice only.
                 Database d2 = new Database();
-                string Sonuc2 = UGDB.OracleLogin(ref d2, KullaniciKod, Sifre);
+                UGDB.OracleLogin(ref d2, KullaniciKod, Sifre);
                 d2.BeginTransaction();
 
                 InboxGibArchiveInvoice xInvoice = new InboxGibArchiveInvoice();
@@ -112,8 +110,7 @@ namespace ZaldaRia
 
                 // A fresh GUID is used as uuid on every import, so a re-imported invoice gets a
                 // different uuid.
-                var xGuid = Guid.NewGuid();
-                string id = xGuid.ToString();
+                string id = Guid.NewGuid().ToString();
                 string xaccsupvkntckntype = "VKN";
                 // An 11-character identifier is a personal number, and anything else is labelled a
                 // tax number.
@@ -170,7 +167,7 @@ namespace ZaldaRia
 
                 // d2 is still inside its transaction here, so any statements run through it are
                 // committed or lost together with the insert above.
-                string Sonuc3 = EntegratorGenel.OtomatikMuhasebe(d2, SirketKod, xInvoice.TargetVknTckn, xInvoice.TargetTitle, xInvoice.InvoiceNumber);
+                EntegratorGenel.OtomatikMuhasebe(d2, SirketKod, xInvoice.TargetVknTckn, xInvoice.TargetTitle, xInvoice.InvoiceNumber);
 
                 d2.Commit();
                 d2.ConnectionClose();
