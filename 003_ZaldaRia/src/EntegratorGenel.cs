@@ -213,16 +213,16 @@ namespace ZaldaRia
             return true;
         }
 
-        public static XmlNode createNodeWithValue1(XmlDocument xmlDoc, string prefix, string name, string nameSpace, string value, string xmlArttName, string xmlArttValue)
+        public static XmlNode createNodeWithValue(XmlDocument xmlDoc, string prefix, string name, string nameSpace, string value, string xmlAttributeName, string xmlAttributeValue)
         {
             XmlElement node = xmlDoc.CreateElement(prefix, name, nameSpace);
 
-            if (xmlArttName != "" && xmlArttValue != "")
+            if (xmlAttributeName != "" && xmlAttributeValue != "")
             {
-                XmlAttribute att =  xmlDoc.CreateAttribute(xmlArttName);
+                XmlAttribute att =  xmlDoc.CreateAttribute(xmlAttributeName);
                 node.SetAttributeNode(att);
 
-                att.Value = xmlArttValue;
+                att.Value = xmlAttributeValue;
 
             }
 
