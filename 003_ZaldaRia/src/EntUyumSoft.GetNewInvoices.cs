@@ -50,9 +50,9 @@ namespace ZaldaRia
                 DB.BeginTransaction();
 
                 // The loop runs until the service reports no pages or returns no items. Every pass
-                // asks for page 0 again, so progress depends on the invoices flagged taken by SetInvoicesTaken
-                // dropping out of the newest-only result. A page whose request or flagging fails
-                // ends the method instead.
+                // asks for page 0 again, so progress depends on the invoices flagged taken by
+                // SetInvoicesTaken dropping out of the newest-only result. A page whose request or
+                // flagging fails ends the method instead.
                 while (res.Value.TotalPages > 0 && res.Value.Items != null)
                 {
                     query = new Efatura.UyumSoft.InboxInvoiceQueryModel { PageIndex = 0, PageSize = 20, OnlyNewestInvoices = true };
